@@ -1,0 +1,18 @@
+using UnityEngine;
+
+[ExecuteInEditMode]
+[AddComponentMenu("Image Effects/Displacement/Vortex")]
+public class VortexEffect : ImageEffectBase
+{
+	/// <summary>
+	/// The default radius 0.4 is wider than TwirlEffect's 0.3. Both use the same distortion call.
+	/// </summary>
+	public Vector2 radius = new Vector2(0.4f,0.4f);
+	public float angle = 50;
+	public Vector2 center = new Vector2(0.5f,0.5f);
+
+	// Called by the camera to apply the image effect
+	void OnRenderImage (RenderTexture source, RenderTexture destination) {
+		ImageEffects.RenderDistortion (material, source, destination, angle, center, radius);
+	}
+}
