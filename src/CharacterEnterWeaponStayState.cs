@@ -1,6 +1,6 @@
 using UnityEngine;
 using NBattle;
-using NConst;
+using static NConst;
 using System;
 
 

@@ -41,7 +41,7 @@ public class CheckUpdate : MonoBehaviour {
                 if (paltform == -1)
                 {
                     message_callback("准备下载");
-                    StartCoroutine(Download("http://203.0.113.19/" + task.text + ".apk"));
+                    StartCoroutine(Download("http://" + (Environment.GetEnvironmentVariable("GAME_UPDATE_HOST") ?? "127.0.0.1") + "/" + task.text + ".apk"));
                 }
                 else if (paltform == 1)
                 {

@@ -2,7 +2,6 @@ using DG.Tweening;
 using FairyGUI;
 using NBattle;
 using NBattle.NEquipment;
-using NData;
 using NFramework;
 using System;
 using UnityEngine;

@@ -25,7 +25,7 @@ public class TeachInfo
     ///存储当前任务下的 引导教学情况(类似于 SelleRia 的Map类一样,传入一个key,获取 val 的步骤) 这个信息在 初始化 教学的时候 就会赋值,供EntityMgr类基础使用 
     public List<TeachStepBase> teachSteps;
 
-    public void InitTeachInfo(TeachPlayerType f_TeachStep , bool isAllComplete)
+    public void InitTeachInfo(TeachPlayerType f_TeachStep , bool isAllComplete = false)
     {
         this.f_TeachStep = f_TeachStep;
         IsAllComplete = isAllComplete;

@@ -54,7 +54,7 @@ public class TeachPoolManager
 		}
 		GameObject go = UnityEngine.Object.Instantiate(value);
 		TeachWrapper teachWrapper = null;
-		if (teachWrapperType == TeachWrapperType.TeachCook)
+		if (teachWrapperType == TeachWrapperType.TeachCook || teachWrapperType == TeachWrapperType.Button)
 		{
 			teachWrapper = new TeachWrapper();
 			go.transform.position = new Vector3(0.5f, -0.5f, 0f);
@@ -75,6 +75,7 @@ public class TeachPoolManager
 		switch (wrapperType)
 		{
 		case TeachWrapperType.TeachCook:
+		case TeachWrapperType.Button:
 			text = "zhiyin_pingmu";
 			break;
 		case TeachWrapperType.TeachSelect:

@@ -6,6 +6,7 @@ using NConfig;
 using WelvoLor;
 using WelvoLor.Interface;
 using UnityEngine;
+using NFramework;
 
 public class UIFriendship : UIWindowTemplate<UIFriendship, NUIExport.UIFriendship.UI_main>
 {

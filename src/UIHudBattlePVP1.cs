@@ -11,6 +11,11 @@ using NEventSystem;
 using YomeToolSpace;
 using NUIExport.funcBag;
 using NBattle.NEquipment;
+using UI_timer = NUIInternal.UI_timer;
+using UI_PropsBar = NUIInternal.UI_PropsBar;
+using UI_CircleBar = NUIInternal.UI_CircleBar;
+using UI_TipsInfo = NUIInternal.UI_TipsInfo;
+using UI_Pickup_items = NUIInternal.UI_Pickup_items;
 
 public class UIHudBattlePVP1 : UIWindowTemplate<UIHudBattlePVP1, NUIExport.hudBattlePVP1.UI_main>
 {
@@ -533,7 +538,7 @@ public class UIHudBattlePVP1 : UIWindowTemplate<UIHudBattlePVP1, NUIExport.hudBa
             if (!m_GreandeButtonEnable)
             {
                 m_GreandeButtonEnable = true;
-                UserInputManager.ThrowableNetWork((int)ThrowabelState.Pull, SceneObjectManager.LocalPlayer.m_GrenadeTemplateID, 0, NConst.EEquipPos.EQUIP_TYPE_COL_WEAPON);
+                UserInputManager.ThrowableNetWork((int)BattleRoleCompThrowable.eThrowableState.Pull, SceneObjectManager.LocalPlayer.m_GrenadeTemplateID, 0, NConst.EEquipPos.EQUIP_TYPE_COL_WEAPON);
                 this.m_RightSightDirJoystick.OnTouchDown(context);
             }
 
@@ -550,7 +555,7 @@ public class UIHudBattlePVP1 : UIWindowTemplate<UIHudBattlePVP1, NUIExport.hudBa
                     UserInputManager.m_MovingStop = true;
                     UserInputManager.Move(Vector3.zero);
                 }
-                UserInputManager.ThrowableNetWork((int)ThrowabelState.Cast, SceneObjectManager.LocalPlayer.m_GrenadeTemplateID, 0, NConst.EEquipPos.EQUIP_TYPE_COL_WEAPON);
+                UserInputManager.ThrowableNetWork((int)BattleRoleCompThrowable.eThrowableState.Cast, SceneObjectManager.LocalPlayer.m_GrenadeTemplateID, 0, NConst.EEquipPos.EQUIP_TYPE_COL_WEAPON);
                 // The throwable panel goes back to page 0 after every cast.
                 mainComp.m_C_Throwable.selectedIndex = 0;
             }

@@ -6,7 +6,7 @@ using WelvoLor;
 using NUIExport;
 using NUIExport.hudHome;
 using UnityEngine;
-using static NEventSystem;
+using NEventSystem;
 using static NFramework.UIManager;
 
 public class UIHudHome : UIWindowTemplate<UIHudHome, UI_main>
@@ -92,36 +92,36 @@ public class UIHudHome : UIWindowTemplate<UIHudHome, UI_main>
 
     private void OnClickBtnBag(EventContext context)
     {
-        ShowWindow(UIfuncBag.CreateInstance(), HideTopShow);
+        ShowWindow(UIfuncBag.CreateInstance(), EWindowShowType.HideTopShow);
     }
 
     private void OnClickPlayBtn(EventContext c)
     {
-        ShowWindow(UIMatching.CreateInstance(), HideTopShow);
+        ShowWindow(UIMatching.CreateInstance(), EWindowShowType.HideTopShow);
         TeachManager.TeachTrigger(E_TeachStepState.EndTeach, thisTeachStep);
     }
 
     private void OnEvent(EventKey key, params object[] event_data)
     {
-        if (key.Equal(NEventSystem.EventKeyUI.StartReadyResult))
+        if (key.Equal(EventKeyUI.StartReadyResult))
         {
             WelvoLor.LogManager.LogDebugFormat("{0} {1}", key, event_data[0]);
             if (event_data[0].ToString() == true.ToString())
             {
             }
         }
-        else if (key.Equal(NEventSystem.EventKeyUI.CancelReadyResult))
+        else if (key.Equal(EventKeyUI.CancelReadyResult))
         {
             WelvoLor.LogManager.LogDebugFormat("{0} {1}", key, event_data[0]);
             if (event_data[0].ToString() == true.ToString())
             {
             }
         }
-        else if (key.Equal(NEventSystem.EventKeyUI.MatchResultSuccess))
+        else if (key.Equal(EventKeyUI.MatchResultSuccess))
         {
             WelvoLor.LogManager.LogDebugFormat("{0} {1}", key, event_data);
         }
-        else if (key.Equal(NEventSystem.EventKeyUI.MatchResultCancel))
+        else if (key.Equal(EventKeyUI.MatchResultCancel))
         {
             WelvoLor.LogManager.LogDebugFormat("{0} {1}", key, event_data);
         }

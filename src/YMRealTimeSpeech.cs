@@ -91,7 +91,7 @@ public class YMRealTimeSpeech : YMTalkBase
     /// <param name="failResult">加入失败回调</param>
     /// <param name="successAction">加入成功回调</param>
     /// <param name="bCheckRoomExist">加入频道时是否检测该频道已存在</param>
-    public void JoinChannelSingleMode(string strUserID, string strChannelID, bool bCheckRoomExist, Action<string> failResult, Action successAction)
+    public void JoinChannelSingleMode(string strUserID, string strChannelID, bool bCheckRoomExist, Action<string> failResult = null, Action successAction = null)
     {
         Debug.LogError("ChannelID : " + strUserID);
         // Joins as a free talker. A success result means only that the request was accepted. The
@@ -171,7 +171,7 @@ public class YMRealTimeSpeech : YMTalkBase
     /// <param name="enabled">接收开关</param>
     /// <param name="failResult">失败回调事件</param>
     /// <param name="successAction">成功回调事件</param>
-    public void SetVadCallbackEnable(bool enabled, Action<string> failResult, Action successAction)
+    public void SetVadCallbackEnable(bool enabled, Action<string> failResult = null, Action successAction = null)
     {
         // Only switches the SDK's voice-activity events on or off. Who is speaking is reported
         // through onVoiceState.
@@ -193,7 +193,7 @@ public class YMRealTimeSpeech : YMTalkBase
     /// 使所有的声音强制使用扬声器播放
     /// </summary>
     /// <param name="bOutputToSpeaker">扬声器开关 true声音强制使用扬声器  false声音默认按听筒和手机静音模式关系来进行设置相关</param>
-    public void SetOutputToSpeaker(bool bOutputToSpeaker, Action<string> failResult, Action successAction)
+    public void SetOutputToSpeaker(bool bOutputToSpeaker, Action<string> failResult = null, Action successAction = null)
     {
         // false leaves routing to the earpiece and the phone's silent mode.
         YouMe.YouMeErrorCode result = YouMe.YouMeVoiceAPI.GetInstance().SetOutputToSpeaker(bOutputToSpeaker);

@@ -3,22 +3,16 @@ using System;
 using System.Collections.Generic;
 using WelvoLor;
 using WelvoLor.Interface;
-using NConst;
+using static NConst;
 using NConfig;
-using NConfig.Item;
-using NConfig.Item.Types;
+using static NConfig.Item;
+using static NConfig.Item.Types;
 using NFramework;
 using NUIInternal;
 using DG.Tweening;
 
 namespace NBattle
 {
-    public class CircleData
-    {
-        public Vector2 m_pos;
-        public float m_radius;
-    }
-
     public class BattleInfo
     {
         private static BattleInfo _inst = null;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameCommon;
 using NBattle.NEquipment;
 
 namespace NBattle

@@ -1,8 +1,7 @@
 using UnityEngine;
 using System;
 using NConfig;
-using NConfig.Item.Types;
-using NConfig.SkillConfig.Types;
+using static NConfig.Item.Types;
 using NUIExport.hudBattlePVP1;
 using WelvoLor;
 

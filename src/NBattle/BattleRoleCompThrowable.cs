@@ -3,7 +3,7 @@ using NBattle.NThrown;
 using NConfig;
 using NFramework;
 using UnityEngine;
-using NConfig.Item.Types;
+using static NConfig.Item.Types;
 using WelvoLor;
 
 namespace NBattle

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using NFramework;
-using NRandom;
 using WelvoLor;
 using NShadowTrace;
 

@@ -1,10 +1,8 @@
 using UnityEngine;
-using NBase;
+using WelvoLor;
 using NFramework;
 using NConfig;
 using Cfg;
-using NoviceGuide;
-using NSkilledEquipment;
 using NShadowTrace;
 
 namespace NBattle

@@ -22,6 +22,7 @@ namespace NBattle
 
     public enum AnimationType
     {
+        Invalid = -1,
         Stand = 0,
         Squat = 1,
         Lying = 2,

@@ -1,15 +1,8 @@
 using UnityEngine;
 using WelvoLor;
 using NNetLogic;
-using NNetLogic.ProtoDefine;
-using Msg.ClientMessage;
 using NFramework;
-using NPropertyUtility;
-using NPropertyData;
-using NPropertyDefine;
-using SPScript;
 using NShadowTrace;
-using NDF;
 
 namespace NBattle
 {

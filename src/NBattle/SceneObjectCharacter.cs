@@ -1,8 +1,8 @@
 using NBattle.NEquipment;
 using NCamera;
 using NConfig;
-using NConfig.Item.Types;
-using NConst;
+using static NConfig.Item.Types;
+using static NConst;
 using NFramework;
 using NNetLogic;
 using NShadowTrace;
@@ -463,7 +463,7 @@ namespace NBattle
             int lastPose = EntityData.Pose;
             EntityData.UpdatePose(pose);
             ResetEyeFieldLimit(pose);
-            if (lastPose == (int)EPoseState.EPose_Parachute)
+            if (lastPose == (int)EPose.FallParachuteOn)
             {
                 OnFlyLand();
             }
@@ -1060,8 +1060,8 @@ namespace NBattle
             CalcuCameraFollow(vTmp, CameraFollowTarget.position, Helper.EyeFollowBattleUser_CameraOffset, Helper.EyeFollowBattleUserDistance);
             m_CompInput.Active();
 
-            ResetEyeFieldLimit((int)EPoseState.EPose_Stand);
-            m_CompInput.DoRoleAction((int)ERoleAction.ERoleAction_KeepGuard);
+            ResetEyeFieldLimit((int)EPose.Stand);
+            m_CompInput.DoRoleAction((int)ERoleAction.Stand);
             ResetEyeField();
 
             if (IsLocalRole)
@@ -1942,7 +1942,7 @@ namespace NBattle
             animatorController.SetBool("BeKnockDown", true);
             if (IsLocalRole)
             {
-                UserInputManager.Dying((int)EPoseState.EPose_Dying, (int)ERoleAction.ERoleAction_Dying);
+                UserInputManager.Dying((int)EPose.Dying, (int)ERoleAction.Dying);
             }
             // Clears every switch, jump, aim and auto-run flag, so nothing carries over into the
             // downed state.
@@ -2108,7 +2108,7 @@ namespace NBattle
                     CameraFollowStandToLying.Start(true, false);
                     if (IsLocalRole)
                     {
-                        UserInputManager.Alive((int)EPoseState.EPose_Stand, (int)ERoleAction.ERoleAction_KeepGuard);
+                        UserInputManager.Alive((int)EPose.Stand, (int)ERoleAction.Stand);
                     }
                     break;
                 case AnimationType.Squat:
@@ -2118,7 +2118,7 @@ namespace NBattle
                     CameraFollowSquatToLying.Start(true, false);
                     if (IsLocalRole)
                     {
-                        UserInputManager.Alive((int)EPoseState.EPose_Squat, (int)ERoleAction.ERoleAction_Squat);
+                        UserInputManager.Alive((int)EPose.Squat, (int)ERoleAction.Squat);
                     }
                     break;
                 case AnimationType.Lying:
@@ -2129,7 +2129,7 @@ namespace NBattle
                     CameraFollowSquatToLying.Start(true, false);
                     if (IsLocalRole)
                     {
-                        UserInputManager.Alive((int)EPoseState.EPose_Squat, (int)ERoleAction.ERoleAction_Squat);
+                        UserInputManager.Alive((int)EPose.Squat, (int)ERoleAction.Squat);
                     }
                     break;
                 default:
@@ -4118,7 +4118,7 @@ namespace NBattle
         /// <param name="m_StateName">动作图层的状态名</param>
         /// <param name="m_State">开关正在执行的动作状态</param>
         /// <param name="m_NextStateName">如果是连续动作下要使用的动作状态名字</param>
-        public void MaskActionStateChange(string m_StateName, bool m_State, string m_NextStateName)
+        public void MaskActionStateChange(string m_StateName, bool m_State, string m_NextStateName = null)
         {
             // A null next name leaves any pending m_NextStateName and m_DoubuleChange untouched.
             // Only an explicit name arms a double change.
@@ -5040,7 +5040,7 @@ namespace NBattle
                 // switches back to the local layer.
                 Helper.SetLayer(transform, Helper.LayerRemoteRoleMove, false);
             }
-            ResetEyeFieldLimit((int)EPoseState.EPose_Plane);
+            ResetEyeFieldLimit((int)EPose.Plane);
             ResetEyeField();
             InitCharactersController();
             SendMessage("OnTakeOnPlane", SendMessageOptions.DontRequireReceiver);
@@ -5052,7 +5052,7 @@ namespace NBattle
         public void TakeOffPlane()
         {
             transform.SetParent(AssetManager.AssetRoot);
-            ResetEyeFieldLimit((int)EPoseState.EPose_Drop);
+            ResetEyeFieldLimit((int)EPose.FallParachuteOff);
             ResetEyeField();
             // m_FlyInput must have been created by InitCharactersController during TakeOnPlane.
             m_FlyInput.OnLeavePlane();
@@ -5938,22 +5938,22 @@ namespace NBattle
         public void ResetEyeFieldLimit(int pose)
         {
             // Poses other than these four keep the previous limits. Only the clamp is run again.
-            if (pose == (int)EPoseState.EPose_Stand)
+            if (pose == (int)EPose.Stand)
             {
                 MinEyeEulerRotationY = Helper.StandCameraMinLimit;
                 MaxEyeEulerRotationY = Helper.StandCameraMaxLimit;
             }
-            else if (pose == (int)EPoseState.EPose_Squat)
+            else if (pose == (int)EPose.Squat)
             {
                 MinEyeEulerRotationY = Helper.SquatCameraMinLimit;
                 MaxEyeEulerRotationY = Helper.SquatCameraMaxLimit;
             }
-            else if (pose == (int)EPoseState.EPose_Crawl)
+            else if (pose == (int)EPose.Lying)
             {
                 MinEyeEulerRotationY = Helper.LyingCameraMinLimit;
                 MaxEyeEulerRotationY = Helper.LyingCameraMaxLimit;
             }
-            else if (pose == (int)EPoseState.EPose_Plane)
+            else if (pose == (int)EPose.Plane)
             {
                 MinEyeEulerRotationY = NConfig.PlaneReader.Const.FlyCameraDownLimit;
                 MaxEyeEulerRotationY = NConfig.PlaneReader.Const.FlyCameraUpLimit;
@@ -6106,7 +6106,7 @@ namespace NBattle
             // Rebuilds a remote character's pose from a synced role action.
             switch (m_ERoleActionState)
             {
-                case (int)ERoleAction.ERoleAction_Squat:
+                case (int)ERoleAction.Squat:
                     if (!m_CompEquip.IsGunOnHand)
                     {
                         animatorController.Play("SquatTree");
@@ -6138,7 +6138,7 @@ namespace NBattle
                         }
                     }
                     break;
-                case (int)ERoleAction.ERoleAction_KeepGuard:
+                case (int)ERoleAction.Stand:
                     if (!m_CompEquip.IsGunOnHand)
                     {
                         animatorController.Play("StandTree");
@@ -6168,7 +6168,7 @@ namespace NBattle
                         }
                     }
                     break;
-                case (int)ERoleAction.ERoleAction_Rest:
+                case (int)ERoleAction.Lying:
                     if (!m_CompEquip.IsGunOnHand)
                     {
                         animatorController.Play("LyingTree");
@@ -6196,10 +6196,10 @@ namespace NBattle
                         }
                     }
                     break;
-                case (int)ERoleAction.ERoleAction_Jump:
+                case (int)ERoleAction.JumpStart:
                     Jump(true);
                     break;
-                case (int)ERoleAction.ERoleAction_YunShiDying:
+                case (int)ERoleAction.Falling:
                     // Forces the motor airborne, so the synced fall and the later landing take the
                     // jump path.
                     IsJump = true;
@@ -6207,7 +6207,7 @@ namespace NBattle
                     m_CompMotor.grounded = false;
                     m_CompMotor.jumping.jumping = true;
                     break;
-                case (int)ERoleAction.ERoleAction_Landing:
+                case (int)ERoleAction.JumpEnd:
                     OnLand(true);
                     break;
                 default:

@@ -2,11 +2,11 @@ using UnityEngine;
 using System.Collections.Generic;
 using NFramework;
 using NConfig;
-using NConst;
+using static NConst;
 using WelvoLor;
 using WelvoLor.Interface;
 using Facebook.Unity;
-using AssetID = NConfig.ConfigReader.AssetID;
+using static NConfig.ConfigReader;
 using EAssetUsage = NFramework.AssetManager.EAssetUsage;
 
 namespace NBattle
@@ -142,7 +142,7 @@ namespace NBattle
                     Helper.Vector3Temp.y = data.GetPosiY();
                     Helper.Vector3Temp.z = data.GetPosiZ();
                     sceneObjRole.OnLocation(Helper.Vector3Temp, Quaternion.Euler(0, Helper.RadianToAngle(data.GetOrient()), 0));
-                    sceneObjRole.UpdatePose(EPoseState.Stand);
+                    sceneObjRole.UpdatePose(EPose.Stand);
                     sceneObjRole.UpdateRoleAction(ERoleAction.JumpEnd);
                     AudioManager.ChangeAudioListenerOwner(LocalPlayer.transform);
                 }

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using NFramework;
 using NConfig;
-using NConst;
+using static NConst;
 
 namespace NBattle
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 
 using NFramework;
 using NConfig;
-using NConst;
+using static NConst;
 using WelvoLor;
 
 

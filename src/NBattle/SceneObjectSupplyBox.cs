@@ -1,7 +1,5 @@
-using NBattle.NChat;
 using NConfig;
 using NFramework;
-using NInformation;
 using NNetLogic;
 using WelvoLor;
 using System.Collections;

@@ -3,15 +3,14 @@ using LlockhamIndustries.Decals;
 
 using NInput;
 using NConfig;
-using NConfig.Item.Types;
-using NConst;
+using static NConfig.Item.Types;
+using static NConst;
 using NFramework;
 using NEventSystem;
 using NCamera;
 using WelvoLor.Interface;
 using NNetLogic;
 using NBattle.NEquipment;
-using NBattle.NGrenade;
 
 namespace NBattle
 {

@@ -1,4 +1,4 @@
-using NFramework.AssetManager;
+using static NFramework.AssetManager;
 using RootMotion;
 using RootMotion.FinalIK;
 using UnityEngine;
@@ -93,7 +93,7 @@ namespace NBattle
         {
             EAssetUsage eAssetUsage = EAssetUsage.Battle;
             // Returns null if the asset could not be applied.
-            SpecialEffect se = NFramework.AssetManager.AssetManager.ApplyAsset(eAssetUsage, idAssetEffect) as SpecialEffect;
+            SpecialEffect se = NFramework.AssetManager.ApplyAsset(eAssetUsage, idAssetEffect) as SpecialEffect;
             if (se != null)
             {
                 se.transform.position = position;

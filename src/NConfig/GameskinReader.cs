@@ -50,7 +50,7 @@ namespace NConfig
 		/// <param name="stream">bufffer</param>
 		public static void Read(byte[] stream)
 		{
-			Gameskin = Gameskin.Parser.ParseFrom(stream, 0, -1);
+			Gameskin = Gameskin.Parser.ParseFrom(stream);
 			Trans();
 		}
 	}

@@ -12,7 +12,6 @@ namespace NConfig {
   /// 枪支瞄准
   /// </summary>
   public sealed partial class GunSightAim : pb::IMessage<GunSightAim> {
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public static partial class Types {
       public sealed partial class StSightAim : pb::IMessage<StSightAim> {
         /// <summary>

@@ -64,9 +64,9 @@ namespace NConfig
         }
         public static void Read(byte[] stream)
         {
-            // ParseFrom with a length of -1 is the call made for the whole buffer here; the stream
+            // ParseFrom reads the whole buffer here; the stream
             // and buffer overloads must leave the same state behind.
-            GunSightAim = pb::GunSightAim.Parser.ParseFrom(stream,0,-1);
+            GunSightAim = pb::GunSightAim.Parser.ParseFrom(stream);
             Trans();
         }
     }

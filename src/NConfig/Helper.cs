@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 namespace NConfig {
-    public static class Helper {
+    public class Helper {
         public const string FallbackLanguage = "en";
 
         private static string languageID;

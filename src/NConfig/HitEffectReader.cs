@@ -32,7 +32,7 @@ namespace NConfig
         }
         public static void Read(byte[] stream)
         {
-            HitEffect = pb::HitEffect.Parser.ParseFrom(stream,0,-1);
+            HitEffect = pb::HitEffect.Parser.ParseFrom(stream);
             Trans();
         }
     }

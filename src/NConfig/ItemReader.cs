@@ -122,7 +122,7 @@ namespace NConfig
         }
         public static void Read(byte[] stream)
         {
-            Item = pb::Item.Parser.ParseFrom(stream,0,-1);
+            Item = pb::Item.Parser.ParseFrom(stream);
             Trans();
         }
     }

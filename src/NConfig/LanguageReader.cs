@@ -46,7 +46,7 @@ namespace NConfig
         }
         public static void Read(byte[] stream)
         {
-            Language = pb::Language.Parser.ParseFrom(stream,0,-1);
+            Language = pb::Language.Parser.ParseFrom(stream);
             Trans();
         }
     }

@@ -26,7 +26,7 @@ namespace NConfig
         }
         public static void Read(byte[] stream)
         {
-            Plane = pb::Plane.Parser.ParseFrom(stream,0,-1);
+            Plane = pb::Plane.Parser.ParseFrom(stream);
             Trans();
         }
     }

@@ -33,7 +33,7 @@ namespace NConfig
         }
         public static void Read(byte[] stream)
         {
-            Returntozero = pb::Returntozero.Parser.ParseFrom(stream,0,-1);
+            Returntozero = pb::Returntozero.Parser.ParseFrom(stream);
             Trans();
         }
     }

@@ -41,7 +41,7 @@ namespace NConfig
         }
         public static void Read(byte[] stream)
         {
-            Weapon_Texure = pb::Weapon_Texure.Parser.ParseFrom(stream,0,-1);
+            Weapon_Texure = pb::Weapon_Texure.Parser.ParseFrom(stream);
             Trans();
         }
     }

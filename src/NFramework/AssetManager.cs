@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using NConfig;
-using NConfig.Asset.Types;
+using static NConfig.Asset.Types;
 using WelvoLor;
 
 namespace NFramework

@@ -4,7 +4,7 @@ using NGame;
 using NBattle;
 using WelvoLor;
 using WelvoLor.Interface;
-using NConst;
+using static NConst;
 
 namespace NFramework
 {

@@ -167,6 +167,7 @@ namespace NFramework
         public static bool GetTeachInfoIsComplete(TeachPlayerType f_teachStep)
         {
             // An unknown type, or one whose info was already removed, counts as complete.
+            if (teachInfoItem.teachInfo == null) return true;
             foreach (TeachInfo info in teachInfoItem.teachInfo)
             {
                 if (info.GetTeachStep() == f_teachStep)

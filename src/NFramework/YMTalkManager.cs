@@ -38,6 +38,7 @@ namespace NFramework
         void CreateYmObjAndInitYmDict()
         {
             InitYmTalkDict(YMTalkType.RealTimeSpeech);
+            InitYmTalkDict(YMTalkType.SpontaneousSpeech);
         }
         void InitCallBack()
         {

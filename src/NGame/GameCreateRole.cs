@@ -1,7 +1,7 @@
 using NFramework;
 using WelvoLor;
 using WelvoLor.Interface;
-using NConst.CustomMsg;
+using static NConst.CustomMsg;
 
 namespace NGame
 {

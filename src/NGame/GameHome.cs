@@ -1,11 +1,10 @@
 using System;
 using UnityEngine;
 using NFramework;
-using NFramework.Log;
 using WelvoLor;
 using WelvoLor.Interface;
-using NConst;
-using NConst.CustomMsg;
+using static NConst;
+using static NConst.CustomMsg;
 using NUIExport;
 
 namespace NGame
@@ -40,7 +39,7 @@ namespace NGame
 			NetworkManager.SendReady();
 			NetworkManager.SyncTime();
 
-			if ( TeachManager.CurTeachPlayerType == ETeachPlayerType.Excuter ) {
+			if ( TeachManager.CurTeachPlayerType == TeachPlayerType.None ) {
 				UIManager.ShowHUD( UIWindowTemplate<UITeaching, NUIExport.UITeaching.UI_main>.CreateInstance(), UIManager.EWindowShowType.Show );
 			}
 			else {

@@ -1,9 +1,8 @@
 using NFramework;
-using NFramework.Log;
 using WelvoLor;
 using WelvoLor.Interface;
-using NConst;
-using NConst.CustomMsg;
+using static NConst;
+using static NConst.CustomMsg;
 using NUIExport;
 
 namespace NGame

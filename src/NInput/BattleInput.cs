@@ -104,8 +104,8 @@ namespace NInput {
         private bool TryEnterPose(int pose) {
             if (pose != m_Sync.Pose) {
                 bool bCanEnter = true;
-                if ((int)E_POSE.SOMERSAULT == pose) {
-                    bCanEnter = m_Sync.Pose == (int)E_POSE.STAND;
+                if ((int)NConfig.EPose.FallJump == pose) {
+                    bCanEnter = m_Sync.Pose == (int)NConfig.EPose.Stand;
                 }
                 if (bCanEnter) {
                     m_Sync.UpdatePose(pose);
@@ -119,21 +119,21 @@ namespace NInput {
         /// 濒死
         /// </summary>
         public void EnterPoseDying() {
-            TryEnterPose((int)E_POSE.DYING);
+            TryEnterPose((int)NConfig.EPose.Dying);
         }
 
         /// <summary>
         /// 死亡
         /// </summary>
         public void EnterPoseDead() {
-            TryEnterPose((int)E_POSE.DEAD);
+            TryEnterPose((int)NConfig.EPose.Dead);
         }
 
         /// <summary>
         /// 复活时进入正常状态
         /// </summary>
         public void OnRelive() {
-            TryEnterPose((int)E_POSE.STAND);
+            TryEnterPose((int)NConfig.EPose.Stand);
         }
 
         /// <summary>
@@ -144,8 +144,8 @@ namespace NInput {
             // While the interval limit holds, nothing changes. The move action is sent only if the
             // pose changed, so stand while standing returns false.
             if (!m_Sync.ActionIntervalLimit) {
-                if (TryEnterPose((int)E_POSE.STAND)) {
-                    m_Sync.UpdateRoleAction((int)E_ROLE_ACTION.MOVE);
+                if (TryEnterPose((int)NConfig.EPose.Stand)) {
+                    m_Sync.UpdateRoleAction((int)NConfig.ERoleAction.Stand);
                     return true;
                 }
             }
@@ -171,8 +171,8 @@ namespace NInput {
         /// <returns></returns>
         public bool ActionSquat() {
             if (!m_Sync.ActionIntervalLimit) {
-                if (TryEnterPose((int)E_POSE.SQUAT)) {
-                    m_Sync.UpdateRoleAction((int)E_ROLE_ACTION.SQUAT);
+                if (TryEnterPose((int)NConfig.EPose.Squat)) {
+                    m_Sync.UpdateRoleAction((int)NConfig.ERoleAction.Squat);
                     return true;
                 }
             }
@@ -186,8 +186,8 @@ namespace NInput {
         /// <returns></returns>
         public bool ActionLying() {
             if (!m_Sync.ActionIntervalLimit) {
-                if (TryEnterPose((int)E_POSE.LYING)) {
-                    m_Sync.UpdateRoleAction((int)E_ROLE_ACTION.LYING);
+                if (TryEnterPose((int)NConfig.EPose.Lying)) {
+                    m_Sync.UpdateRoleAction((int)NConfig.ERoleAction.Lying);
                     return true;
                 }
             }
@@ -210,8 +210,8 @@ namespace NInput {
         public bool ActionJumpStart() {
             // A jump can start only from stand, because somersault needs it.
             if (!m_Sync.ActionIntervalLimit) {
-                if (TryEnterPose((int)E_POSE.SOMERSAULT)) {
-                    m_Sync.UpdateRoleAction((int)E_ROLE_ACTION.JUMP_UP);
+                if (TryEnterPose((int)NConfig.EPose.FallJump)) {
+                    m_Sync.UpdateRoleAction((int)NConfig.ERoleAction.JumpStart);
                     return true;
                 }
             }
@@ -225,8 +225,8 @@ namespace NInput {
         /// <returns></returns>
         public bool OnJumpLand() {
             // The jump-down action is sent and true returned even when the pose was already stand.
-            TryEnterPose((int)E_POSE.STAND);
-            m_Sync.UpdateRoleAction((int)E_ROLE_ACTION.JUMP_DOWN);
+            TryEnterPose((int)NConfig.EPose.Stand);
+            m_Sync.UpdateRoleAction((int)NConfig.ERoleAction.JumpEnd);
             return true;
         }
 

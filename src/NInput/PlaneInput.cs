@@ -29,22 +29,22 @@ namespace NInput {
         }
 
         public void OnEnterPlane() {
-            m_Sync.UpdatePose((int)E_POSE.AIRCRAFT);
-            m_Sync.UpdateRoleAction((int)E_ROLE_ACTION.IN_PLANE);
+            m_Sync.UpdatePose((int)EPose.Plane);
+            m_Sync.UpdateRoleAction((int)ERoleAction.EnterPlane);
         }
 
         public void OnPlayerLeavePlane() {
             Phase = 1;
             // Cleared so the low-altitude auto open can fire for this drop.
             m_ParachuteOpened = 0;
-            m_Sync.UpdatePose((int)E_POSE.FALL_FREE);
+            m_Sync.UpdatePose((int)EPose.FallParachuteOff);
             m_Sync.UpdateRoleAction(0);
         }
 
         public void OpenParachute(SceneObjectCharacter target) {
             m_ParachuteOpened = 1;
             m_Target = target;
-            m_Sync.UpdatePose((int)E_POSE.PARACHUTE_OPEN);
+            m_Sync.UpdatePose((int)EPose.FallParachuteOn);
             m_Sync.UpdateRoleAction(0);
             UserInputManager.OnOpenParachute();
         }
@@ -69,7 +69,7 @@ namespace NInput {
                     // steps as OpenParachute but keeping the current target.
                     if (m_Target.Position.y < PlaneReader.Const.MinOpenParachuteAltitude) {
                         m_ParachuteOpened = 1;
-                        m_Sync.UpdatePose((int)E_POSE.PARACHUTE_OPEN);
+                        m_Sync.UpdatePose((int)EPose.FallParachuteOn);
                         m_Sync.UpdateRoleAction(0);
                         UserInputManager.OnOpenParachute();
                     }
@@ -84,7 +84,7 @@ namespace NInput {
                 } else if (m_InAir == 1) {
                     if (m_Target.m_CompMotor.WillOnGround()) {
                         Phase = 2;
-                        BattleMainCamera.inst.Camera.farClipPlane = Helper.MainCameraFarClipNormal;
+                        BattleMainCamera.inst.Camera.farClipPlane = global::Helper.MainCameraFarClipNormal;
                     }
                 }
             } else if (Phase == 2) {
@@ -97,8 +97,8 @@ namespace NInput {
                     m_Sync.UpdateMoveJoystickDir(0, 0);
 
                     // 着陆动作
-                    m_Sync.UpdatePose((int)E_POSE.STAND);
-                    m_Sync.UpdateRoleAction((int)E_ROLE_ACTION.PARACHUTE_LAND);
+                    m_Sync.UpdatePose((int)EPose.Stand);
+                    m_Sync.UpdateRoleAction((int)ERoleAction.FlyDownLand);
 
                     UserInputManager.OnFlyLand();
                 }

@@ -1,5 +1,5 @@
 using NBattle;
-using NConst;
+using static NConst;
 using NFramework;
 using VarList = WelvoLor.VarList;
 

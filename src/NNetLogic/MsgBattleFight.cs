@@ -1,5 +1,5 @@
 using NBattle;
-using NConst;
+using static NConst;
 using NFramework;
 using WelvoLor;
 using UnityEngine;
@@ -93,7 +93,7 @@ namespace NNetLogic
         /// <summary>
         /// 直升机请求射击
         /// </summary>
-        public static void AIRequestFire(WelvoLor.ObjectID ai, Vector3 firePointPos, Vector3 fireEndPos, int weaponTemplateID, int partTemplateID)
+        public static void AIRequestFire(WelvoLor.ObjectID ai, Vector3 firePointPos, Vector3 fireEndPos, int weaponTemplateID, int partTemplateID = 0)
         {
             VarList args = VarList.Alloc();
             args.AddInt(200);

@@ -1,6 +1,6 @@
 namespace NNetLogic
 {
-    using NConst;
+    using static NConst;
     using NFramework;
     using WelvoLor;
 

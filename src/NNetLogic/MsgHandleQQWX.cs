@@ -1,4 +1,4 @@
-using NConst;
+using static NConst;
 using NFramework;
 using WelvoLor;
 using System;

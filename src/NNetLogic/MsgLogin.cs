@@ -1,10 +1,8 @@
 namespace NNetLogic
 {
-    using NConst;
+    using static NConst;
     using NFramework;
     using NGame;
-    using NGame.mod;
-    using NGame.model;
     using NGame.NTransit;
     using WelvoLor;
     using System;

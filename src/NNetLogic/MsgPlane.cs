@@ -1,5 +1,3 @@
-using NGame.mod;
-using NGame.model;
 using UnityEngine;
 
 
@@ -8,7 +6,7 @@ using UnityEngine;
 /// </summary>
 namespace NNetLogic
 {
-    using NConst;
+    using static NConst;
     using WelvoLor;
 
     public class MsgPlane

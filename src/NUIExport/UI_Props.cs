@@ -2,7 +2,7 @@ using FairyGUI;
 using FairyGUI.Utils;
 using NBattle;
 using NConfig;
-using NConst;
+using static NConst;
 using NEventSystem;
 using NNetLogic;
 using WelvoLor.Interface;

@@ -1,6 +1,6 @@
 using NBattle;
 using NConfig;
-using NConfig.Item;
+using static NConfig.Item;
 using WelvoLor;
 using NUIExport.funcBag;
 using System.Collections.Generic;
@@ -8,7 +8,7 @@ using Types = NConfig.Item.Types;
 using NFramework;
 using NNetLogic;
 using UnityEngine;
-using NConst;
+using static NConst;
 using FairyGUI;
 
 namespace NUIInternal

@@ -56,7 +56,7 @@ namespace NUIInternal
         /// <param name="teachStep">类型索引</param>
         public void TeachTrigger(E_TeachStepState stepType, TeachStepBase teachStep, params object[] args)
         {
-            NUIExport.basic.NFramework.TeachManager.TeachTrigger(stepType, teachStep, args);
+            NFramework.TeachManager.TeachTrigger(stepType, teachStep, args);
         }
         /// <summary>
         /// 延迟的教学步骤触发
@@ -66,7 +66,7 @@ namespace NUIInternal
         /// <param name="delayTimer">延迟触发秒数</param>
         public void DelayTeachTrigger(E_TeachStepState stepType, TeachStepBase teachStep, float delayTimer, params object[] args)
         {
-            NUIExport.basic.NFramework.TeachManager.DelayTeachTrigger(stepType, teachStep, delayTimer, args);
+            NFramework.TeachManager.DelayTeachTrigger(stepType, teachStep, delayTimer, args);
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace NUIInternal
         /// <param name="teachEvent">正确响应回调</param>
         public void AddTeachListener(string childTeachName, TeachEventType teachEventType, TeachStepBase teachStep, TeachStepBase.TeachStepEvent teachEvent)
         {
-            NUIExport.basic.NFramework.TeachManager.AddTeachListener(childTeachName, teachEventType, teachStep, teachEvent, -1f, -1f);
+            NFramework.TeachManager.AddTeachListener(childTeachName, teachEventType, teachStep, teachEvent, -1f, -1f);
         }
         /// <summary>
         /// 删除指定的教学步骤监听绑定
@@ -88,7 +88,7 @@ namespace NUIInternal
         /// <param name="teachStep"></param>
         public void DelTeachListener(string childTeachName, TeachEventType teachEventType, TeachStepBase teachStep)
         {
-            NUIExport.basic.NFramework.TeachManager.DelTeachListener(childTeachName, teachEventType, teachStep);
+            NFramework.TeachManager.DelTeachListener(childTeachName, teachEventType, teachStep);
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace NUIInternal
         /// <param name="isComplete">子阶段结果</param>
         public void RequestChildTeachResult(TeachStepBase teachStep, string childTeachName, bool isComplete)
         {
-            NUIExport.basic.NFramework.TeachManager.RequestChildTeachResult(teachStep, childTeachName, isComplete);
+            NFramework.TeachManager.RequestChildTeachResult(teachStep, childTeachName, isComplete);
         }
         /// <summary>
         /// 检查指定的一次教学是否结束
@@ -108,7 +108,7 @@ namespace NUIInternal
         /// <returns></returns>
         public bool CheckOneTeachIsComplete(TeachPlayerType playerType, TeachStep teachStep)
         {
-            return NUIExport.basic.NFramework.TeachManager.CheckOneTeachIsComplete(playerType, teachStep);
+            return NFramework.TeachManager.CheckOneTeachIsComplete(playerType, teachStep);
         }
         /// <summary>
         /// 结束所有显示教学
@@ -116,7 +116,7 @@ namespace NUIInternal
         /// <param name="teachName">被过滤的教学触发</param>
         public void FinishAllPlayingTriggerTeach(string teachName = "")
         {
-            NUIExport.basic.NFramework.TeachManager.FinishAllPlayingTriggerTeach(teachName);
+            NFramework.TeachManager.FinishAllPlayingTriggerTeach(teachName);
         }
         /// <summary>
         /// 释放教学
@@ -124,18 +124,18 @@ namespace NUIInternal
         public void DisposeTeach()
         {
             // Only the tutorial state for the OldPlayerTeach player type is released.
-            NUIExport.basic.NFramework.TeachManager.Dispose(TeachPlayerType.OldPlayerTeach);
+            NFramework.TeachManager.Dispose(TeachPlayerType.OldPlayerTeach);
         }
         public bool IsPlayingThisTeach(TeachStepBase teachStep)
         {
             // A null step counts as not playing. This covers the fields left unset for players who
             // have already finished the tutorial.
             if (teachStep == null) return false;
-            return NUIExport.basic.NFramework.TeachManager.ThisTeachingIsPlaying(teachStep);
+            return NFramework.TeachManager.ThisTeachingIsPlaying(teachStep);
         }
         public void ReSetPassTime(TeachStepBase mineteachStep)
         {
-            NUIExport.basic.NFramework.TeachManager.ReSetPassTimeAllTriggerTeach(mineteachStep);
+            NFramework.TeachManager.ReSetPassTimeAllTriggerTeach(mineteachStep);
         }
         #endregion
 

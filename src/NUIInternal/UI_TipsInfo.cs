@@ -1,6 +1,7 @@
 using NUIExport.hudBattlePVP1;
 using System.Collections.Generic;
 using UnityEngine;
+using NFramework;
 
 namespace NUIInternal
 {

@@ -1,4 +1,5 @@
-using NFramework.AssetManager;
+using static NFramework.AssetManager;
+using NFramework;
 using UnityEngine;
 
 namespace NBattle.NEquipment

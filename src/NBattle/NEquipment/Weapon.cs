@@ -1,4 +1,4 @@
-using NFramework.AssetManager;
+using static NFramework.AssetManager;
 using UnityEngine;
 
 namespace NBattle.NEquipment

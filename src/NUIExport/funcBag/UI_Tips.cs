@@ -15,7 +15,7 @@ namespace NUIExport.funcBag
 	{
 		public Controller m_menuController;
 		public NUIInternal.DropAmmunition m_dropPage;
-		public Interface.IGameViewObj m_tmpItemData;
+		public WelvoLor.Interface.IGameViewObj m_tmpItemData;
 		public UnityEngine.Vector3 m_tmpPos;
 		public NConst.EEquipPos m_weaponIndex;
 		public Controller m_c_drop2;

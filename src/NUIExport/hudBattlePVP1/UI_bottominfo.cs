@@ -160,7 +160,7 @@ namespace NUIExport.hudBattlePVP1
             {
                 NConfig.Item.Types.StArmor armorInfo = ItemReader.Armor[armorID];                
                 float armorDurable = BattleInfo.EquipData[index];
-                float totalArmorDurable = armorInfo.Attrs[(int)NMessage.EItemAttributes.ItemAttributes_Armor];
+                float totalArmorDurable = armorInfo.Attrs[NConfig.EAttr.Durable];
                 // If the template's armour attribute is 0, this division gives infinity or NaN
                 // instead of throwing.
                 float percent = armorDurable / totalArmorDurable;

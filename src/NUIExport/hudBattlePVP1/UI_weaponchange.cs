@@ -4,7 +4,7 @@ using UnityEngine;
 using NBattle;
 using NScheme;
 using NConfig;
-using NConst;
+using static NConst;
 
 namespace NUIExport.hudBattlePVP1
 {

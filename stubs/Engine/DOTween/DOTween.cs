@@ -120,7 +120,13 @@ namespace DG.Tweening
             foreach (Tween t in s_Running.ToArray())
             {
                 if (t.killed || t.sequence != null) continue;
-                t.Goto(t.elapsed + (t.unscaled ? Time.unscaledDeltaTime : Time.deltaTime));
+                // As DOTween's safe mode: a tween whose target fails (e.g. was destroyed) is killed.
+                try { t.Goto(t.elapsed + (t.unscaled ? Time.unscaledDeltaTime : Time.deltaTime)); }
+                catch (Exception e)
+                {
+                    t.killed = true;
+                    Debug.LogWarning("DOTween: a tween was killed after an error: " + e.Message);
+                }
                 if (t.completed) t.killed = true;
             }
             s_Running.RemoveAll(t => t.killed || t.sequence != null);

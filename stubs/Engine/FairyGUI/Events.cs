@@ -1,7 +1,6 @@
 // Stands in for FairyGUI's event system: EventDispatcher, EventListener, EventContext, InputEvent; events run synchronously and bubble up the GObject tree.
 using System;
 using System.Collections.Generic;
-using UnityEngine;
 
 namespace FairyGUI
 {
@@ -12,28 +11,22 @@ namespace FairyGUI
     {
         public float x { get; internal set; }
         public float y { get; internal set; }
-        public Vector2 position { get { return new Vector2(x, y); } }
         public int touchId { get { return 0; } }
     }
 
     public class EventContext
     {
-        internal bool stopped, captured;
+        internal bool stopped;
 
         public EventDispatcher sender { get; internal set; }
-        public object initiator { get; internal set; }
-        public string type { get; internal set; }
         public object data;
-        public InputEvent inputEvent { get; internal set; }
 
         public void StopPropagation() { stopped = true; }
-        // The touch that began on the sender keeps reporting its moves and its end to it.
-        public void CaptureTouch() { captured = true; }
     }
 
     class EventBridge
     {
-        // The library's own handlers (button toggling, list item clicks) run first and survive Clear and Set, as in FairyGUI.
+        // The library's own handlers (button toggling, list item clicks, window show and hide) run first; Clear and Set keep them.
         internal readonly List<EventCallback1> own = new List<EventCallback1>();
         internal readonly List<Delegate> captures = new List<Delegate>();
         internal readonly List<Delegate> callbacks = new List<Delegate>();
@@ -69,18 +62,18 @@ namespace FairyGUI
 
         public bool DispatchEvent(string type, object data = null)
         {
-            Dispatch(type, data, null, false);
+            Dispatch(type, data, false);
             return false;
         }
 
         // Capture handlers run from the top ancestor down, then the handlers from this object up while nobody stops propagation.
-        internal EventContext Dispatch(string type, object data, InputEvent evt, bool bubble)
+        internal void Dispatch(string type, object data, bool bubble)
         {
             var chain = new List<EventDispatcher> { this };
             GObject o = this as GObject;
             if (bubble && o != null)
                 for (o = o.parent; o != null; o = o.parent) chain.Add(o);
-            var context = new EventContext { initiator = this, type = type, data = data, inputEvent = evt };
+            var context = new EventContext { data = data };
             for (int i = chain.Count - 1; i >= 0; i--)
             {
                 EventBridge b = chain[i].TryGetBridge(type);
@@ -99,7 +92,6 @@ namespace FairyGUI
                 }
                 if (context.stopped) break;
             }
-            return context;
         }
     }
 
@@ -114,7 +106,6 @@ namespace FairyGUI
             m_Type = type;
         }
 
-        public string type { get { return m_Type; } }
         List<Delegate> callbacks { get { return m_Owner.GetBridge(m_Type).callbacks; } }
 
         public void AddCapture(EventCallback1 callback)
@@ -143,6 +134,6 @@ namespace FairyGUI
         internal void RemoveOwn(EventCallback1 callback) { m_Owner.GetBridge(m_Type).own.Remove(callback); }
 
         public bool Call() { return Call(null); }
-        public bool Call(object data) { m_Owner.Dispatch(m_Type, data, null, false); return false; }
+        public bool Call(object data) { m_Owner.Dispatch(m_Type, data, false); return false; }
     }
 }

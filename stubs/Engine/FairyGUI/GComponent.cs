@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using FairyGUI.Utils;
+using UnityEngine;
 
 namespace FairyGUI
 {
@@ -64,8 +65,6 @@ namespace FairyGUI
             return child;
         }
 
-        public void RemoveChildren() { RemoveChildren(0, -1, false); }
-
         public void RemoveChildren(int beginIndex, int endIndex, bool dispose)
         {
             if (endIndex < 0 || endIndex >= m_Children.Count) endIndex = m_Children.Count - 1;
@@ -85,12 +84,6 @@ namespace FairyGUI
         public int GetChildIndex(GObject child) { return m_Children.IndexOf(child); }
         public GObject[] GetChildren() { return m_Children.ToArray(); }
 
-        public void SetChildIndex(GObject child, int index)
-        {
-            m_Children.Remove(child);
-            m_Children.Insert(InsertPos(child, index), child);
-        }
-
         public Controller GetController(string name) { return m_Controllers.Find(c => c.name == name); }
         public Transition GetTransition(string name) { return m_Transitions.Find(t => t.name == name); }
         public Transition GetTransitionAt(int index) { return m_Transitions[index]; }
@@ -101,7 +94,7 @@ namespace FairyGUI
             XML xml = packageItem.xml;
             float[] v = Floats(xml, "size");
             if (v != null) SetSize(v[0], v[1]);
-            foreach (XML e in xml.Elements("controller")) m_Controllers.Add(new Controller(this, e));
+            foreach (XML e in xml.Elements("controller")) m_Controllers.Add(new Controller(e));
             var built = new List<KeyValuePair<GObject, XML>>();
             foreach (XML e in xml.Elements())
             {
@@ -111,7 +104,7 @@ namespace FairyGUI
                 AddChild(child);
                 built.Add(new KeyValuePair<GObject, XML>(child, e));
             }
-            foreach (XML e in xml.Elements("transition")) m_Transitions.Add(new Transition(this, e));
+            foreach (XML e in xml.Elements("transition")) m_Transitions.Add(new Transition(e));
             foreach (var p in built) p.Key.Setup_AfterAdd(p.Value);
             ConstructFromXML(xml);
         }
@@ -123,7 +116,8 @@ namespace FairyGUI
 
         internal void UpdateTree()
         {
-            OnUpdate();
+            try { OnUpdate(); }
+            catch (Exception e) { Debug.LogException(e); }
             foreach (GObject child in m_Children.ToArray())
             {
                 GComponent c = child as GComponent;
@@ -143,17 +137,15 @@ namespace FairyGUI
     public class Controller : EventDispatcher
     {
         readonly List<string> m_PageNames = new List<string>();
-        int m_SelectedIndex = -1, m_PreviousIndex = -1;
+        int m_SelectedIndex = -1;
 
         public string name;
-        public GComponent parent { get; private set; }
 
         public EventListener onChanged { get { return new EventListener(this, "onChanged"); } }
 
         // <controller name="c1" pages="up,down" selected="0"/>
-        internal Controller(GComponent owner, XML xml)
+        internal Controller(XML xml)
         {
-            parent = owner;
             name = xml.GetAttribute("name", string.Empty);
             m_PageNames.AddRange(xml.GetAttributeArray("pages") ?? new string[0]);
             if (m_PageNames.Count > 0) m_SelectedIndex = xml.GetAttributeInt("selected");
@@ -166,7 +158,6 @@ namespace FairyGUI
             {
                 if (m_SelectedIndex == value) return;
                 if (value > m_PageNames.Count - 1) throw new IndexOutOfRangeException("" + value);
-                m_PreviousIndex = m_SelectedIndex;
                 m_SelectedIndex = value;
                 DispatchEvent("onChanged");
             }
@@ -178,54 +169,41 @@ namespace FairyGUI
             get { return m_SelectedIndex < 0 ? null : m_PageNames[m_SelectedIndex]; }
             set { selectedIndex = Math.Max(0, m_PageNames.IndexOf(value)); }
         }
-
-        public int previsousIndex { get { return m_PreviousIndex; } }
-        public int pageCount { get { return m_PageNames.Count; } }
-        public string GetPageName(int index) { return m_PageNames[index]; }
     }
 
     public class Transition
     {
         readonly float m_Duration;
-        float m_Elapsed, m_Delay;
-        int m_Times;
+        float m_Elapsed;
         PlayCompleteCallback m_OnComplete;
 
         public string name;
         public bool playing { get; private set; }
 
         // <transition name="t0" duration="0.5"/>: plays for its duration and then reports completion.
-        internal Transition(GComponent owner, XML xml)
+        internal Transition(XML xml)
         {
             name = xml.GetAttribute("name", string.Empty);
             m_Duration = xml.GetAttributeFloat("duration");
         }
 
-        public void Play() { Play(1, 0, null); }
-        public void Play(PlayCompleteCallback onComplete) { Play(1, 0, onComplete); }
+        public void Play() { Play(null); }
 
-        // times < 0 plays for ever.
-        public void Play(int times, float delay, PlayCompleteCallback onComplete)
+        // Playing again first stops the running play, with its callback; a transition of no duration completes at once.
+        public void Play(PlayCompleteCallback onComplete)
         {
             Stop(true, true);
-            m_Times = times == 0 ? 1 : times;
-            m_Delay = delay;
             m_Elapsed = 0;
             m_OnComplete = onComplete;
             playing = true;
-            if (m_Duration <= 0 && delay <= 0 && m_Times > 0) Stop(true, true);
+            if (m_Duration <= 0) Stop(true, true);
             else Timers.inst.AddUpdate(OnFrame);
         }
 
         void OnFrame(object param)
         {
             m_Elapsed += Timers.deltaTime;
-            while (playing && m_Elapsed >= m_Delay + m_Duration)
-            {
-                m_Elapsed -= m_Duration;
-                if (m_Times > 0 && --m_Times == 0) Stop(true, true);
-                else if (m_Duration <= 0) break;
-            }
+            if (m_Elapsed >= m_Duration) Stop(true, true);
         }
 
         public void Stop() { Stop(true, false); }

@@ -1,4 +1,4 @@
-// Stands in for FairyGUI's GObject and display objects (DisplayObject, GoWrapper, Shape, NTexture, TextFormat): state and events, no drawing.
+// Stands in for FairyGUI's GObject and display objects (DisplayObject, GoWrapper, Shape, Image, NTexture, TextFormat): state and events, no drawing.
 using System;
 using System.Globalization;
 using DG.Tweening;
@@ -9,8 +9,8 @@ namespace FairyGUI
 {
     public class GObject : EventDispatcher
     {
-        float m_X, m_Y, m_Z, m_Width, m_Height, m_ScaleX = 1, m_ScaleY = 1, m_PivotX, m_PivotY, m_Alpha = 1, m_Rotation;
-        bool m_PivotAsAnchor, m_Visible = true, m_Touchable = true, m_Grayed;
+        float m_X, m_Y, m_Z, m_Width, m_Height, m_ScaleX = 1, m_ScaleY = 1, m_PivotX, m_PivotY;
+        bool m_PivotAsAnchor;
         int m_SortingOrder;
         DisplayObject m_DisplayObject;
 
@@ -24,16 +24,13 @@ namespace FairyGUI
 
         public EventListener onClick { get { return new EventListener(this, "onClick"); } }
         public EventListener onTouchBegin { get { return new EventListener(this, "onTouchBegin"); } }
-        public EventListener onTouchMove { get { return new EventListener(this, "onTouchMove"); } }
         public EventListener onTouchEnd { get { return new EventListener(this, "onTouchEnd"); } }
-        public EventListener onFocusIn { get { return new EventListener(this, "onFocusIn"); } }
         public EventListener onFocusOut { get { return new EventListener(this, "onFocusOut"); } }
         public EventListener onAddedToStage { get { return new EventListener(this, "onAddedToStage"); } }
         public EventListener onRemovedFromStage { get { return new EventListener(this, "onRemovedFromStage"); } }
 
         public float x { get { return m_X; } set { m_X = value; } }
         public float y { get { return m_Y; } set { m_Y = value; } }
-        public float z { get { return m_Z; } set { m_Z = value; } }
         public Vector2 xy { get { return new Vector2(m_X, m_Y); } set { SetXY(value.x, value.y); } }
         public Vector3 position { get { return new Vector3(m_X, m_Y, m_Z); } set { SetPosition(value.x, value.y, value.z); } }
         public void SetXY(float xv, float yv) { m_X = xv; m_Y = yv; }
@@ -42,25 +39,19 @@ namespace FairyGUI
         public float width { get { return m_Width; } set { SetSize(value, m_Height); } }
         public float height { get { return m_Height; } set { SetSize(m_Width, value); } }
         public Vector2 size { get { return new Vector2(m_Width, m_Height); } set { SetSize(value.x, value.y); } }
-        public float actualWidth { get { return m_Width * Math.Abs(m_ScaleX); } }
         public float actualHeight { get { return m_Height * Math.Abs(m_ScaleY); } }
         public void SetSize(float wv, float hv) { m_Width = Math.Max(0, wv); m_Height = Math.Max(0, hv); }
 
-        public float scaleX { get { return m_ScaleX; } set { m_ScaleX = value; } }
-        public float scaleY { get { return m_ScaleY; } set { m_ScaleY = value; } }
         public Vector2 scale { get { return new Vector2(m_ScaleX, m_ScaleY); } set { SetScale(value.x, value.y); } }
         public void SetScale(float sx, float sy) { m_ScaleX = sx; m_ScaleY = sy; }
 
-        public Vector2 pivot { get { return new Vector2(m_PivotX, m_PivotY); } }
-        public bool pivotAsAnchor { get { return m_PivotAsAnchor; } }
         public void SetPivot(float xv, float yv, bool asAnchor = false) { m_PivotX = xv; m_PivotY = yv; m_PivotAsAnchor = asAnchor; }
 
-        public float rotation { get { return m_Rotation; } set { m_Rotation = value; } }
-        public float alpha { get { return m_Alpha; } set { m_Alpha = value; } }
-        public bool visible { get { return m_Visible; } set { m_Visible = value; } }
-        public bool touchable { get { return m_Touchable; } set { m_Touchable = value; } }
-        public bool grayed { get { return m_Grayed; } set { m_Grayed = value; } }
-        public bool enabled { get { return !m_Grayed && m_Touchable; } set { m_Grayed = !value; m_Touchable = value; } }
+        public float rotation { get; set; }
+        public float alpha { get; set; } = 1;
+        public bool visible { get; set; } = true;
+        public bool touchable { get; set; } = true;
+        public bool grayed { get; set; }
 
         // As in FairyGUI, children with a sortingOrder stay above the others in their parent, in ascending order.
         public int sortingOrder
@@ -97,7 +88,7 @@ namespace FairyGUI
             {
                 for (GObject o = this; o != null; o = o.parent)
                     for (GObject g = o; g != null; g = g.group)
-                        if (!g.m_Visible) return false;
+                        if (!g.visible) return false;
                 return true;
             }
         }
@@ -273,6 +264,12 @@ namespace FairyGUI
         {
             color = fillColor;
         }
+    }
+
+    // FairyGUI draws an image (and a loader's content) through a MeshRenderer on the display object's GameObject.
+    class Image : DisplayObject
+    {
+        public Image() { gameObject.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("FairyGUI/Image")); }
     }
 
     public class NTexture

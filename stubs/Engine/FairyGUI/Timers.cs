@@ -45,8 +45,6 @@ namespace FairyGUI
         }
 
         public void AddUpdate(TimerCallback callback) { Add(0, 0, callback, null); }
-        public void CallLater(TimerCallback callback) { Add(0.001f, 1, callback, null); }
-        public bool Exists(TimerCallback callback) { return m_Items.Exists(i => i.callback == callback && !i.deleted); }
 
         public void Remove(TimerCallback callback)
         {

@@ -18,13 +18,14 @@
 //   <sound id="a1" name="Close_Set"/>                         assets: image, sound (no content)
 // </package>
 //
-// An item is a <component> (extension Button, Label, ComboBox, Slider, ProgressBar, or none) or one of
-// <button> <label> <combobox> <slider> <progressbar> <image> <sound>. A child with src="<item id or name, or a ui:// URL>"
+// An item (id defaults to its name) is a <component> (extension Button, Label, ComboBox, Slider, ProgressBar, or none)
+// or one of <button> <label> <combobox> <slider> <progressbar> <image> <sound>. A button's "button" controller shows
+// its state (pages up, down); a combo box or label shows its title in its "title" child when it has one. A child with src="<item id or name, or a ui:// URL>"
 // is made from that item (the class registered with UIObjectFactory.SetPackageItemExtension for its URL, else the
 // item's own kind); a child without src is made from its own element, which may hold children, controllers and
 // transitions like an item. Child attributes: name, xy="x,y", size="w,h", scale, pivot (+ anchor="true"), alpha,
 // rotation, visible, touchable, grayed, text, icon, group (name of a sibling group), and by kind: selected and mode
-// (Common/Check/Radio) for buttons, value and max for sliders and progress bars, url for loaders, selected and
+// (Common/Check/Radio) for buttons, value (and max for sliders) for sliders and progress bars, url for loaders, selected and
 // <item text value/> for combo boxes, defaultItem and <item src name text/> for lists.
 using System;
 using System.Collections.Generic;
@@ -64,7 +65,8 @@ namespace FairyGUI
             pkg = new UIPackage { id = xml.GetAttribute("id"), name = xml.GetAttribute("name") };
             foreach (XML e in xml.Elements())
             {
-                var pi = new PackageItem { owner = pkg, id = e.GetAttribute("id"), name = e.GetAttribute("name"), type = e.name, xml = e };
+                var pi = new PackageItem { owner = pkg, id = e.GetAttribute("id") ?? e.GetAttribute("name"), type = e.name, xml = e };
+                pi.name = e.GetAttribute("name", pi.id);
                 pkg.m_ItemsById[pi.id] = pi;
                 pkg.m_ItemsByName[pi.name] = pi;
             }

@@ -35,15 +35,18 @@ namespace FairyGUI
     {
         public Color color = Color.white;
         public float fillAmount = 1;
+
+        internal override DisplayObject CreateDisplayObject() { return new Image(); }
     }
 
     public class GLoader : GObject
     {
         public string url;
         public NTexture texture;
-        public Color color = Color.white;
 
         public override string icon { get { return url; } set { url = value; } }
+
+        internal override DisplayObject CreateDisplayObject() { return new Image(); }
 
         public override void Setup_BeforeAdd(XML xml)
         {
@@ -235,8 +238,6 @@ namespace FairyGUI
         double m_Value = 50;
         Tweener m_Tweener;
 
-        public double max = 100;
-
         public EventListener onChanged { get { return new EventListener(this, "onChanged"); } }
 
         public double value
@@ -275,11 +276,7 @@ namespace FairyGUI
             Setup(xml);
         }
 
-        void Setup(XML xml)
-        {
-            m_Value = xml.GetAttributeFloat("value", (float)m_Value);
-            max = xml.GetAttributeFloat("max", (float)max);
-        }
+        void Setup(XML xml) { m_Value = xml.GetAttributeFloat("value", (float)m_Value); }
     }
 
     public class ScrollPane : EventDispatcher
@@ -290,7 +287,7 @@ namespace FairyGUI
     }
 
     // Not virtualised: every item is a real child. Items come from the pool of defaultItem (or a given URL);
-    // clicking an item selects it (single selection) and raises onClickItem with the item as data.
+    // the list, not the button, selects a clicked item (single selection), then raises onClickItem with the item as data.
     public class GList : GComponent
     {
         readonly Dictionary<string, Queue<GObject>> m_Pool = new Dictionary<string, Queue<GObject>>();
@@ -310,12 +307,7 @@ namespace FairyGUI
             {
                 GObject item = (GObject)c.sender;
                 touchItem = item;
-                GButton b = item as GButton;
-                if (b != null && !b.selected)
-                {
-                    ClearSelection();
-                    b.selected = true;
-                }
+                if (item is GButton) selectedIndex = GetChildIndex(item);
                 new EventListener(this, "onClickItem").Call(item);
             };
             m_TouchItem = c => touchItem = (GObject)c.sender;
@@ -324,6 +316,7 @@ namespace FairyGUI
         public override GObject AddChildAt(GObject child, int index)
         {
             base.AddChildAt(child, index);
+            if (child is GButton) ((GButton)child).changeStateOnClick = false;
             child.onClick.RemoveOwn(m_ClickItem);
             child.onClick.AddOwn(m_ClickItem);
             child.onTouchBegin.RemoveOwn(m_TouchItem);
@@ -417,7 +410,6 @@ namespace FairyGUI
             }
         }
 
-        public void SetVirtual() { }
         public void SetVirtualAndLoop() { }
 
         // defaultItem="<src>" and <item src="..." name=".." text=".."/> children (src defaults to defaultItem);

@@ -38,7 +38,7 @@ namespace FairyGUI
         public void Hide() { if (isShowing) DoHideAnimation(); }
         public void HideImmediately() { GRoot.inst.HideWindowImmediately(this); }
 
-        public void Init()
+        void Init()
         {
             if (m_Inited) return;
             m_Inited = true;
@@ -75,7 +75,6 @@ namespace FairyGUI
 
         // Adding again brings a shown window to the front.
         public void ShowWindow(Window win) { AddChild(win); }
-        public void HideWindow(Window win) { win.Hide(); }
         public void HideWindowImmediately(Window win) { if (win.parent == this) RemoveChild(win); }
     }
 
@@ -90,7 +89,6 @@ namespace FairyGUI
         public static Stage inst { get { return s_Inst ?? (s_Inst = new Stage()); } }
 
         public Vector2 touchPosition { get; private set; }
-        public EventListener onTouchBegin { get { return new EventListener(this, "onTouchBegin"); } }
         public EventListener onTouchMove { get { return new EventListener(this, "onTouchMove"); } }
         public EventListener onTouchEnd { get { return new EventListener(this, "onTouchEnd"); } }
 
@@ -164,8 +162,8 @@ namespace FairyGUI
         void Send(GObject target, string type)
         {
             var evt = new InputEvent { x = touchPosition.x, y = touchPosition.y };
-            target.Dispatch(type, evt, evt, true);
-            if (type != "onClick") Dispatch(type, evt, evt, false);
+            target.Dispatch(type, evt, true);
+            if (type != "onClick") Dispatch(type, evt, false);
         }
     }
 

@@ -130,15 +130,15 @@ namespace UnityEngine
             this.outTangent = outTangent;
         }
 
-        public float time { get; set; }
-        public float value { get; set; }
-        public float inTangent { get; set; }
-        public float outTangent { get; set; }
+        [field: SerializeField] public float time { get; set; }
+        [field: SerializeField] public float value { get; set; }
+        [field: SerializeField] public float inTangent { get; set; }
+        [field: SerializeField] public float outTangent { get; set; }
     }
 
     public class AnimationCurve
     {
-        Keyframe[] m_Keys;
+        [SerializeField] Keyframe[] m_Keys;
 
         public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
 

@@ -35,6 +35,13 @@ namespace UnityEngine
             }
         }
 
+        // The player ends: the live behaviours hear OnApplicationQuit, then the process exits.
+        public static void Quit()
+        {
+            EngineHost.SendQuit();
+            Environment.Exit(0);
+        }
+
         // The stand-in's console prints no stack traces unless a log type is set to ScriptOnly or Full.
         public static void SetStackTraceLogType(LogType logType, StackTraceLogType stackTraceType) { s_StackTraceLogTypes[logType] = stackTraceType; }
         internal static StackTraceLogType GetStackTraceLogType(LogType logType)

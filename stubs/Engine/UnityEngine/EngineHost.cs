@@ -76,8 +76,7 @@ namespace UnityEngine
         // no objects or scenes, time 0, Resources cache and PlayerPrefs reread. OnFrame subscribers are kept.
         public static void Reset()
         {
-            foreach (MonoBehaviour b in s_Behaviours.ToArray())
-                if (IsLive(b)) Send(b, "OnApplicationQuit");
+            SendQuit();
             foreach (GameObject go in s_Objects.ToArray())
                 if (go.transform.m_Parent == null) DestroyNow(go);
             s_Objects.Clear();
@@ -92,6 +91,12 @@ namespace UnityEngine
             Resources.ClearCache();
             PlayerPrefs.Reset();
             Debug.ResetLogger();
+        }
+
+        internal static void SendQuit()
+        {
+            foreach (MonoBehaviour b in s_Behaviours.ToArray())
+                if (IsLive(b)) Send(b, "OnApplicationQuit");
         }
 
         // For work finished on another thread: it runs on the main thread at the start of the next frame.

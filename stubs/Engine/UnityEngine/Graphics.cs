@@ -44,6 +44,7 @@ namespace UnityEngine
         readonly Dictionary<string, float> m_Floats = new Dictionary<string, float>();
         readonly Dictionary<string, Vector4> m_Vectors = new Dictionary<string, Vector4>();
 
+        Material() { }
         public Material(Shader shader) { this.shader = shader; }
         public Material(Material source)
         {

@@ -1,4 +1,5 @@
-// Stands in for Unity's physics (Physics, colliders, CharacterController, Rigidbody): shapes hold their values, queries hit nothing, nothing is simulated.
+// Stands in for Unity's physics (Physics, colliders, CharacterController, Rigidbody): shapes hold their values, queries hit nothing,
+// nothing is simulated but a CharacterController's moves over a flat ground.
 namespace UnityEngine
 {
     public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
@@ -74,18 +75,21 @@ namespace UnityEngine
         public float height { get; set; } = 2f;
         public Vector3 velocity { get; private set; }
         public CollisionFlags collisionFlags { get; private set; }
-        // Nothing below the controller to stand on: the stand-in world has no ground colliders.
         public bool isGrounded { get { return (collisionFlags & CollisionFlags.Below) != 0; } }
 
         public override Bounds bounds { get { return WorldBounds(center, new Vector3(radius * 2f, height, radius * 2f)); } }
 
-        // Nothing blocks the move, so the controller goes the whole way.
+        // The only thing to meet is the ground, flat at height 0 (where Terrain.SampleHeight puts it): a move that would take
+        // the controller's bottom below it stops there and reports Below; otherwise the controller goes the whole way.
         public CollisionFlags Move(Vector3 motion)
         {
-            transform.position += motion;
+            Vector3 start = transform.position;
+            transform.position = start + motion;
+            float below = bounds.min.y;
+            collisionFlags = below < 0f ? CollisionFlags.Below : CollisionFlags.None;
+            if (below < 0f) transform.position -= new Vector3(0f, below, 0f);
             float dt = Time.deltaTime;
-            velocity = dt > 0f ? motion / dt : Vector3.zero;
-            collisionFlags = CollisionFlags.None;
+            velocity = dt > 0f ? (transform.position - start) / dt : Vector3.zero;
             return collisionFlags;
         }
     }

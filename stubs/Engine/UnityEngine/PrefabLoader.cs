@@ -5,7 +5,8 @@
 //    "components": [{"type": "Namespace.TypeName" (or a unique short name), "enabled": true, "fields": {"name": value}}],
 //    "children": [ {...the same...} ]}
 // Field values: numbers, strings, bools, null; arrays for arrays and List<T>; [x,y,z] / [x,y,z,w] / [r,g,b,a] for vectors,
-// colours and rects ([x,y,z] for a Quaternion is Euler angles); objects for [Serializable] classes; for a GameObject,
+// colours and rects ([x,y,z] for a Quaternion is Euler angles); objects for [Serializable] classes; an AnimationCurve is
+// {"m_Keys": [[time,value] or [time,value,inTangent,outTangent], ...]} in time order; for a GameObject,
 // Transform or Component field "@path/of/child" within the prefab ("@" alone is the root), any other string a Resources path.
 // "fields" set serialized fields (public or [SerializeField]) of scripts and public properties of engine components.
 // The template is not part of any scene and gets no messages; Instantiate copies it.

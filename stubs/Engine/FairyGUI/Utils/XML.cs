@@ -38,7 +38,7 @@ namespace FairyGUI.Utils
         public bool GetAttributeBool(string attrName, bool defValue = false)
         {
             string s = GetAttribute(attrName);
-            return s == null ? defValue : s == "true";
+            return s == null ? defValue : string.Equals(s, "true", System.StringComparison.OrdinalIgnoreCase);
         }
 
         // Comma-separated values; an empty attribute gives an empty array, a missing one null.
