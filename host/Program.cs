@@ -31,6 +31,7 @@ static class Program
             catch (Exception e)
             {
                 Console.WriteLine("error: " + e.Message);
+                Console.Error.WriteLine(e);
             }
             Run(0.2f);
         }

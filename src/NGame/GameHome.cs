@@ -30,6 +30,8 @@ namespace NGame
 		public override void OnSwitch()
 		{
 			base.OnSwitch();
+			// What the home scene held: the spawn points of the team members' models.
+			UnityEngine.Object.Instantiate( Resources.Load( "Scenes/" + SceneName() ) );
 			GameManager.EndTransit();
 		}
 
