@@ -1,5 +1,9 @@
+extern alias server;
 using System;
 using System.IO;
+using System.Linq;
+using FairyGUI;
+using NFramework;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -34,5 +38,37 @@ static class Boot
             Thread.Sleep(2);
         }
         return false;
+    }
+
+    /// <summary>The shown window of the given class.</summary>
+    public static T Window<T>() where T : GObject
+    {
+        return GRoot.inst.GetChildren().OfType<T>().FirstOrDefault();
+    }
+
+    /// <summary>The start, then the login screen pointed at the stand-in server; signs in the account and presses enter.</summary>
+    public static void Enter(server::GameServer.Server gameServer, string account)
+    {
+        Start();
+        Assert.True(Until(() => Window<UIHudLogin>() != null));
+        UIHudLogin login = Window<UIHudLogin>();
+        login.mainComp.m_channel.text = string.Format("Channel_None|Editor|127.0.0.1|{0}|1|http://127.0.0.1:{1}/login", gameServer.TcpPort, gameServer.HttpPort);
+        login.mainComp.m_account.text = account;
+        Assert.True(Stage.inst.Click(login.mainComp.m_login));
+        Assert.True(Until(() => !string.IsNullOrEmpty(StorageManager.Account.LoginToken)));
+        Assert.True(Stage.inst.Click(login.mainComp.m_enter));
+    }
+
+    /// <summary>Enter, create the role and choose the veteran start: the lobby is open.</summary>
+    public static void Home(server::GameServer.Server gameServer, string account)
+    {
+        Enter(gameServer, account);
+        Assert.True(Until(() => Window<UISelectRoles>() != null));
+        Window<UISelectRoles>().mainComp.m_NickName.text = account;
+        Assert.True(Stage.inst.Click(Window<UISelectRoles>().mainComp.m_BtnSubmit));
+        Assert.True(Until(() => Window<UITeaching>() != null));
+        Assert.True(Stage.inst.Click(Window<UITeaching>().mainComp.m_oldPeopleBtn1));
+        Assert.True(Stage.inst.Click(Window<UITeaching>().mainComp.m_btn_Confirm));
+        Assert.True(Until(() => Window<UIhudHomematching>() != null));
     }
 }
