@@ -101,10 +101,11 @@ namespace NFramework
             Application.inst.StartCoroutine(routine);
         }
 
-        /// <summary>The game left its scene: its timers end.</summary>
+        /// <summary>The game left its scene: its timers and late updates end.</summary>
         public static void OnGameEnd()
         {
             m_Timers.RemoveAll(t => t.m_Scope == ELifeScope.Scene);
+            m_LateUpdates.Clear();
         }
 
         internal static void FixedUpdate()

@@ -138,7 +138,8 @@ namespace NFramework
 
         private static UIWindow Top()
         {
-            return m_Stack.Count > 0 ? m_Stack[m_Stack.Count - 1] : m_Hud;
+            m_Stack.RemoveAll(w => w.isDisposed);
+            return m_Stack.Count > 0 ? m_Stack[m_Stack.Count - 1] : m_Hud != null && !m_Hud.isDisposed ? m_Hud : null;
         }
 
         /// <summary>
@@ -147,7 +148,7 @@ namespace NFramework
         public static string GetWindowName(bool topWindow)
         {
             UIWindow window = topWindow ? m_TopWindow : m_Hud;
-            return window != null ? window.GetType().Name : string.Empty;
+            return window != null && !window.isDisposed ? window.GetType().Name : string.Empty;
         }
 
         /// <summary>
