@@ -2,8 +2,8 @@
 // time, and turns typed lines into touches on the FairyGUI screen stand-in. Commands (one a line, from stdin):
 //   show | click <path> | type <path> <text> | select <path> <index or value> | touch <path> begin|end
 //   drag <path> <dx> <dy> | wait <seconds> | quit
-// A path names FairyGUI children by name from a window down, e.g. hudLogin/main/login; the window is named by its
-// package or its class.
+// A path names FairyGUI children by name from a window down, e.g. hudLogin/main/login, list items by index; the window
+// is named by its package or its class.
 using System;
 using System.Diagnostics;
 using System.Threading;
@@ -128,7 +128,7 @@ static class Program
         for (int i = 1; obj != null && i < names.Length; ++i)
         {
             GComponent com = obj is Window ? ((Window)obj).contentPane : obj.asCom;
-            obj = com?.GetChild(names[i]);
+            obj = com?.GetChild(names[i]) ?? (com is GList && int.TryParse(names[i], out int n) && n < com.numChildren ? com.GetChildAt(n) : null);
         }
         if (obj == null) throw new Exception("no " + path);
         return obj;
@@ -148,6 +148,7 @@ static class Program
         foreach (GObject child in com.GetChildren())
         {
             if (!string.IsNullOrEmpty(child.name)) Show(child, child.name, depth + 1);
+            else if (com is GList) Show(child, com.GetChildIndex(child).ToString(), depth + 1);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using FairyGUI;
 using NBattle;
@@ -128,8 +129,15 @@ public class InjuryIndication : MonoBehaviour
     {
         IndicationBase marker = poolInst.Get(type);
         marker.gameObject.SetActive(true);
-        marker.Play(source);
+        StartCoroutine(Play(marker, source));
         return marker;
+    }
+
+    /// <summary>A sound marker takes its loader in Start, which a new marker runs at the next frame.</summary>
+    IEnumerator Play(IndicationBase marker, Transform source)
+    {
+        yield return null;
+        marker.Play(source);
     }
 
     public void StopAudioAni(IndicationBase marker, Action<IndicationType> onStopped)

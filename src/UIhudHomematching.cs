@@ -76,6 +76,8 @@ public class UIhudHomematching : UIWindowTemplate<UIhudHomematching, NUIExport.h
                 }));
         RefreshName();
         RefreshGoldMsg();
+        ui_PhoneState = new NUIInternal.UI_PhoneState((NUIExport.basic.UI_timewifiele)mainComp.AddChild(NUIExport.basic.UI_timewifiele.CreateInstance()));
+        ui_PhoneState.StartShowPhoneState();
     }
 
 
@@ -167,6 +169,7 @@ public class UIhudHomematching : UIWindowTemplate<UIhudHomematching, NUIExport.h
         _event_currentPlayer.PropChanged -= CurrentPlayer_PropChanged;
 
         UnRegisterEvents();
+        ui_PhoneState.Dispose();
 
         // The matching window is created lazily in RefreshMatching, so it may still be null here.
         if (matchingWindow != null) {

@@ -47,9 +47,9 @@ namespace NBattle
     /// </summary>
     public enum TakeOffPlaneStatusType
     {
-        FlyUiNextOpen = 1,
-        OpenParachute = 3,
-        HasFallenDown = 4,
+        HasFallenDown = 1,
+        FlyUiNextOpen = 3,
+        OpenParachute = 4,
         FlyUIClose = 5,
     }
 

@@ -41,6 +41,7 @@ namespace NFramework
         {
             inst = this;
             m_Managers.Clear();
+            TimeManager.Clear();
             DontDestroyOnLoad(gameObject);
             gameObject.AddComponent<CheckUpdate>();
             CreateManager<UIManager>();

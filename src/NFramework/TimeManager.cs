@@ -16,7 +16,6 @@ namespace NFramework
     public class TimerInfo
     {
         internal ELifeScope m_Scope;
-        internal bool m_RealTime;
         internal float m_Interval;
         internal int m_Count;
         internal float m_Elapsed;
@@ -68,10 +67,14 @@ namespace NFramework
             m_LastServerTimestamp = serverTimestamp;
         }
 
-        /// <summary>Calls back every interval seconds, count times (-1: until stopped); interval 0 calls once a frame.</summary>
-        public static TimerInfo AddTimer(ELifeScope scope, bool realTime, float interval, int count, delegate_void_void callback)
+        /// <summary>
+        /// Calls back every interval seconds of real time, count times (-1: until stopped); interval 0 calls once a
+        /// frame. Time.timeScale does not slow them: the death camera stops it and then waits on a timer. The flag
+        /// is not read.
+        /// </summary>
+        public static TimerInfo AddTimer(ELifeScope scope, bool flag, float interval, int count, delegate_void_void callback)
         {
-            TimerInfo timer = new TimerInfo { m_Scope = scope, m_RealTime = realTime, m_Interval = interval, m_Count = count, m_Callback = callback };
+            TimerInfo timer = new TimerInfo { m_Scope = scope, m_Interval = interval, m_Count = count, m_Callback = callback };
             m_Timers.Add(timer);
             return timer;
         }
@@ -108,6 +111,15 @@ namespace NFramework
             m_LateUpdates.Clear();
         }
 
+        /// <summary>A new start begins with no timers or callbacks.</summary>
+        internal static void Clear()
+        {
+            m_Timers.Clear();
+            m_FixedUpdates.Clear();
+            m_LateUpdates.Clear();
+            m_FrameEnds.Clear();
+        }
+
         internal static void FixedUpdate()
         {
             LocalTimestampOnFixedUpdate = LocalTimestamp;
@@ -122,7 +134,7 @@ namespace NFramework
             foreach (TimerInfo timer in m_Timers.ToArray())
             {
                 if (timer.m_Count == 0) continue;
-                timer.m_Elapsed += timer.m_RealTime ? Time.unscaledDeltaTime : Time.deltaTime;
+                timer.m_Elapsed += Time.unscaledDeltaTime;
                 if (timer.m_Elapsed < timer.m_Interval) continue;
                 timer.m_Elapsed = timer.m_Interval > 0 ? timer.m_Elapsed - timer.m_Interval : 0;
                 if (timer.m_Count > 0) --timer.m_Count;

@@ -222,7 +222,8 @@ namespace WelvoLor
 
         public int Num() { return QueryPropInt(NConst.ItemProperty.Amount); }
 
-        public int EquipIndex() { return QueryPropInt(NConst.EquipProperty.BindWeaponPos); }
+        /// <summary>The slot (EEquipPos) of the gun an attachment is on, -1 for none: BindWeaponPos is one-based.</summary>
+        public int EquipIndex() { return QueryPropInt(NConst.EquipProperty.BindWeaponPos) - 1; }
     }
 
     public class GameView : GameObj, IGameView

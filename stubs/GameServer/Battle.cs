@@ -1,56 +1,443 @@
-// Stand-in for the game server: what a battle scene sends its player once the client is READY.
+// Stand-in for the game server: what a battle scene sends its player once the client is READY, and the answers to the
+// player's battle requests (plane, fire and hits, pick up and drop, attachments, reload, switch, grenades, items).
 using System;
+using System.Collections.Generic;
+using System.Threading;
 using WelvoLor;
 using static NConst;
+using static NConst.CustomMsg;
 
 namespace GameServer
 {
     partial class Session
     {
         // Item templates (Assets/Resources/Item.bytes): the roles and what the battle hands out.
-        const int MaleRole = 80101, FemaleRole = 80102, Rifle = 10301, RedDot = 30301, Ammo556 = 20401, Bandage = 60301;
+        const int MaleRole = 80101, FemaleRole = 80102, Rifle = 10301, RifleClip = 30, RedDot = 30301, Compensator = 30101,
+            Ammo556 = 20401, Bandage = 60301, EnergyDrink = 60201, Grenade = 70101, ReloadMs = 2000;
+        // The plane flies north over the island at this height and speed (m, m/s).
+        const float PlaneY = 300f, PlaneSpeed = 100f, PlaneZ = -1500f;
 
         /// <summary>
-        /// The scene (its clock, the first poison rings, CanJump), the views of the player's bag,
-        /// the player (its ident, a role template) with its team record, a rival carrying a rifle
-        /// with a sight, and loot on the ground.
+        /// A view object the player carries: a gun of the equip view (Bind its slot + 1, its rounds and the
+        /// attachments on it) or a stack of the item view (an attachment's Bind is the slot + 1 of the gun it is on).
+        /// </summary>
+        class Carried
+        {
+            public string View, Ident;
+            public int Template, Amount, Bind, Ammo;
+            public readonly List<long> Mounts = new List<long>();
+        }
+
+        readonly List<Carried> m_Bag = new List<Carried>();
+        // Loot on the ground: template and amount by ident.
+        readonly Dictionary<ObjectID, int[]> m_Loot = new Dictionary<ObjectID, int[]>();
+        readonly List<Timer> m_Timers = new List<Timer>();
+        int m_NextView, m_Hand, m_Hp;
+        ObjectID m_Rival;
+        // Where the player is (its moves, BattleEnd.cs's OnSync) and when the plane took off.
+        float m_X, m_Y, m_Z;
+        DateTime m_TakeOff;
+
+        /// <summary>
+        /// The scene (its clock, the plane's start time, the first poison rings), the bag views, the player (its ident,
+        /// a role template) with its team record and a bag of a red dot, rounds, bandages, a drink and a grenade, a rival
+        /// ahead carrying a rifle with a sight, and loot a step ahead: a loaded rifle and a compensator. The plane takes
+        /// off at the start time.
         /// </summary>
         void OnBattleReady()
         {
+            m_Timers.ForEach(t => t.Dispose());
+            m_Timers.Clear();
+            m_Bag.Clear();
+            m_Loot.Clear();
+            m_NextView = 0;
+            m_Hand = 0;
+            m_Hp = 100;
+            m_X = m_Y = m_Z = 0f;
+            long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             Send(GlobalServerMsg.SERVER_SCENE_PROPERTY, w =>
             {
                 w.WriteInt8(1);
-                Props(w, Property.CloneSceneCreateTime, DateTimeOffset.UtcNow.ToUnixTimeSeconds(), Property.CloneSceneStartTimes, 60L,
-                    Property.CanJump, 0, "Survivors", 2, Property.PoisonRingId, 0,
-                    Property.PoisonRingCenterX, 0f, Property.PoisonRingCenterZ, 0f, Property.PoisonRingRaidus, 1024,
-                    Property.NextPoisonRingCenterX, 100f, Property.NextPoisonRingCenterZ, -100f, Property.NextPoisonRingRaidus, 400,
-                    Property.PoisonRingScaleTime, 120L, Property.PoisonRingMovingTime, 60);
+                Props(w, Property.CloneSceneCreateTime, now, Property.CloneSceneStartTimes, now + m_Server.BattleStartSeconds,
+                    Property.CanJump, 0, "Survivors", 2, Property.PoisonRingId, -1);
             });
-
-            // The bag: a rifle with a red dot in the first weapon slot, rounds and bandages.
             Send(GlobalServerMsg.SERVER_CREATE_VIEW, w => { w.WriteString(ViewTypeEquip); Props(w); });
             Send(GlobalServerMsg.SERVER_CREATE_VIEW, w => { w.WriteString(ViewTypeItem); Props(w); });
-            ViewAdd(ViewTypeEquip, m_Server.NewId(), Int64Record("mounting_rec", RedDot), ItemProperty.ConfigID, Rifle, EquipProperty.EquipType, 1,
-                EquipProperty.BindWeaponPos, 1, WeaponProperty.AmmoNum, 30);
-            ViewAdd(ViewTypeItem, m_Server.NewId(), null, ItemProperty.ConfigID, Ammo556, ItemProperty.Amount, 60);
-            ViewAdd(ViewTypeItem, m_Server.NewId(), null, ItemProperty.ConfigID, Bandage, ItemProperty.Amount, 3);
 
-            AddObject(m_Role.Id, MaleRole, 1, 0f, 2f, 0f, RoleProperty.Name, m_Role.Name, RoleProperty.Hp, 100, RoleProperty.Dead, 0,
+            AddObject(m_Role.Id, MaleRole, 1, 0f, 2f, 0f, RoleProperty.Name, m_Role.Name, RoleProperty.Hp, m_Hp, RoleProperty.Dead, 0,
                 RoleProperty.UseWeaponPos, 0);
             AddRow(m_Role.Id, "scene_team_rec", m_Role.Name);
+            foreach (int[] item in new[] { new[] { RedDot, 1 }, new[] { Ammo556, 60 }, new[] { Bandage, 3 }, new[] { EnergyDrink, 1 },
+                new[] { Grenade, 1 } })
+            {
+                Give(item[0], item[1]);
+            }
 
-            ObjectID rival = m_Server.NewId();
-            AddObject(rival, FemaleRole, 1, 10f, 2f, 10f, RoleProperty.Name, "Rival", RoleProperty.Hp, 100, RoleProperty.Dead, 0,
+            m_Rival = m_Server.NewId();
+            AddObject(m_Rival, FemaleRole, 1, 0.3f, 2f, 15f, RoleProperty.Name, "Rival", RoleProperty.Hp, 100, RoleProperty.Dead, 0,
                 RoleProperty.UseWeaponPos, 1);
-            AddRow(rival, "player_equip_rec", (long)Rifle, 1);
-            AddRow(rival, "equip_mounting_rec", (long)RedDot);
+            AddRow(m_Rival, "player_equip_rec", (long)Rifle, 1);
+            AddRow(m_Rival, "equip_mounting_rec", (long)RedDot);
 
-            AddObject(m_Server.NewId(), Ammo556, 0, 2f, 0f, 3f, Property.Amount, 30);
-            AddObject(m_Server.NewId(), Bandage, 0, -2f, 0f, 3f, Property.Amount, 2);
+            Drop(Rifle, RifleClip, 0f, 1.5f);
+            Drop(Compensator, 1, -1f, 1.5f);
+            After(m_Server.BattleStartSeconds * 1000, TakeOff);
+            OnBattleStarted();
         }
 
+        /// <summary>Runs the action later in this session's lock, while the player is still in the battle.</summary>
+        void After(int ms, Action action)
+        {
+            int scene = m_Scene;
+            m_Timers.Add(new Timer(_ =>
+            {
+                lock (this)
+                {
+                    if (m_Scene == scene)
+                    {
+                        action();
+                    }
+                }
+            }, null, ms, Timeout.Infinite));
+        }
+
+        /// <summary>The plane takes off (custom 315: from, to, the time in s, the speed); the player may jump at once.</summary>
+        void TakeOff()
+        {
+            m_TakeOff = DateTime.UtcNow;
+            SendCustom(315, 0f, PlaneY, PlaneZ, 0f, PlaneY, -PlaneZ, DateTimeOffset.UtcNow.ToUnixTimeSeconds(), PlaneSpeed);
+            Send(GlobalServerMsg.SERVER_SCENE_PROPERTY, w => { w.WriteInt8(0); Props(w, Property.CanJump, 1); });
+        }
+
+        void OnBattleCustom(VarList args)
+        {
+            if (m_Scene < BattleScene)
+            {
+                return;
+            }
+            int sub = args.GetCount() > 1 ? args.GetInt(1) : 0;
+            switch (args.GetInt(0) * 100 + sub)
+            {
+                case 311 * 100:
+                    // Out of the plane where it is now.
+                    m_X = 0f;
+                    m_Y = PlaneY;
+                    m_Z = PlaneZ + PlaneSpeed * (float)(DateTime.UtcNow - m_TakeOff).TotalSeconds;
+                    SendCustom(311, m_Role.Id, m_X, m_Y, m_Z, 0f);
+                    break;
+                case 200 * 100 + (int)CLIENT_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_CUSTOM_C2S_FIRE_REQ:
+                    OnFire(args);
+                    break;
+                case 200 * 100 + (int)CLIENT_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_CUSTOM_C2S_FIRE_RESULT:
+                    OnShootHit(args);
+                    break;
+                case 200 * 100 + (int)CLIENT_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_CUSTOM_C2S_FIGHT_INFO:
+                    // Taking a grenade out (state 0) puts it in the hand; the throw itself (its floats) goes to others.
+                    if (args.GetCount() == 6 && args.GetInt(3) == 0)
+                    {
+                        SendCustom(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_FIGHT_INFO, m_Role.Id,
+                            (int)EM_THROW_EQUIPMENT_TYPE.EM_THROW_TYPE_NONE, args.GetInt(4), 0);
+                    }
+                    break;
+                case 200 * 100 + (int)CLIENT_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_CUSTOM_C2S_GRENADE_DAMAGE:
+                    if (args.GetObject(4) == m_Role.Id)
+                    {
+                        Damage(m_Role.Id, 30, args.GetObject(3), args.GetInt(2));
+                    }
+                    break;
+                case 516 * 100 + (int)CLIENT_CUSTOMMSG_TOOL_ITEM.ESubProtocol.TOOLITEM_CUSTOM_SUB_PICKUP_ITEM:
+                    OnPickUp(args.GetObject(2));
+                    break;
+                case 516 * 100 + (int)CLIENT_CUSTOMMSG_TOOL_ITEM.ESubProtocol.TOOLITEM_CUSTOM_SUB_GIVE_UP:
+                    OnGiveUp(Find(args.GetInt(3)), args.GetInt(4));
+                    break;
+                case 516 * 100 + (int)CLIENT_CUSTOMMSG_TOOL_ITEM.ESubProtocol.TOOLITEM_CUSTOM_SUB_USE_ITEM:
+                    OnUseItem(Find(args.GetInt(3)));
+                    break;
+                case 516 * 100 + (int)CLIENT_CUSTOMMSG_TOOL_ITEM.ESubProtocol.TOOLITEM_CUSTOM_SUB_USE_GRENADE:
+                    // The pin is pulled: one grenade fewer ([6] the template the client pulls).
+                    Take(Find(args.GetInt(3)), 1);
+                    SendCustom(453, (int)SERVER_CUSTOMMSG_ITEM.EUseItems.TOOLITEM_SERVER_SUB_USE_GRENADE, m_Role.Id, 0, 0, args.GetInt(4));
+                    break;
+                case 517 * 100 + (int)CLIENT_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_CUSTOM_SUB_SWITCH_POS:
+                    OnSwitch(args.GetInt(2));
+                    break;
+                case 517 * 100 + (int)CLIENT_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_CUSTOM_SUB_EQUIP_MOUNTING:
+                    Mount(Find(args.GetInt(3)), Find(args.GetInt(5)));
+                    break;
+                case 517 * 100 + (int)CLIENT_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_CUSTOM_SUB_DEMOUNT_MOUNTING:
+                    Demount(Find(args.GetInt(3)), Find(args.GetInt(5)));
+                    break;
+                case 517 * 100 + (int)CLIENT_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_CUSTOM_SUB_RELOAD:
+                    OnReload();
+                    break;
+            }
+        }
+
+        // ------------------------------------------------------------------ fight
+
+        /// <summary>[2] shot id, [3..5] fire point, [6..8] aim, [9] gun, [10] muzzle: the shot for all, a round fewer.</summary>
+        void OnFire(VarList args)
+        {
+            Carried gun = m_Bag.Find(c => c.View == ViewTypeEquip && c.Bind == m_Hand);
+            if (gun == null || gun.Ammo < 1)
+            {
+                return;
+            }
+            SendCustom(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_FIRE_RSP, m_Role.Id, args.GetInt(2),
+                args.GetFloat(3), args.GetFloat(4), args.GetFloat(5), args.GetFloat(6), args.GetFloat(7), args.GetFloat(8), args.GetInt(9), args.GetInt(10));
+            ViewProp(gun, WeaponProperty.AmmoNum, --gun.Ammo);
+        }
+
+        /// <summary>
+        /// [2] shot id, [3] target, [4] 0 head or 1 body, [5..7] hit point, [11] tag, [12..14] shooter, [15] gun: the hit for
+        /// all, and the damage (BattleEnd.cs: knocked down, killed, the kill message). The rival, still standing, fires back.
+        /// </summary>
+        void OnShootHit(VarList args)
+        {
+            Fighter target;
+            if (!m_Fighters.TryGetValue(args.GetObject(3), out target) || target.Dead == 2)
+            {
+                return;
+            }
+            HitMessage(m_Role.Id, args.GetInt(2), target.Id, args.GetFloat(12), args.GetFloat(13), args.GetFloat(14),
+                args.GetFloat(5), args.GetFloat(6), args.GetFloat(7), args.GetString(11), args.GetInt(15));
+            Damage(target.Id, args.GetInt(4) == 0 ? 50 : 25, m_Role.Id, args.GetInt(15));
+            if (target.Id == m_Rival && target.Dead == 0)
+            {
+                SendCustom(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_FIRE_RSP, m_Rival, 0,
+                    target.X, target.Y + 1.5f, target.Z, m_X, m_Y + 1f, m_Z, Rifle, 0);
+                HitMessage(m_Rival, 0, m_Role.Id, target.X, target.Y + 1.5f, target.Z, m_X, m_Y + 1f, m_Z, "Untagged", Rifle);
+                Damage(m_Role.Id, 10, m_Rival, Rifle);
+            }
+        }
+
+        /// <summary>A hit for all (700/2): [3] shooter, [4] shot, [5] target, [7..9] from, [10..12] to, [13] tag, [14..16] the shot's way, [17] gun.</summary>
+        void HitMessage(ObjectID shooter, int shot, ObjectID target, float fx, float fy, float fz, float tx, float ty, float tz, string tag, int gun)
+        {
+            SendCustom(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_FIRE_RESULT, shooter, shot, target, 1,
+                fx, fy, fz, tx, ty, tz, tag, tx - fx, ty - fy, tz - fz, gun);
+        }
+
+        // ------------------------------------------------------------------ the bag
+
+        Carried Find(int ident)
+        {
+            return m_Bag.Find(c => c.Ident == ident.ToString());
+        }
+
+        /// <summary>
+        /// Into the bag (for a gun the amount is the rounds in it): a gun into a free weapon slot (into the hand when it is empty: a pick up of type 0, else on the back:
+        /// type 1), anything else onto its stack or as a new view object.
+        /// </summary>
+        void Give(int template, int amount)
+        {
+            if (template / 10000 == 1)
+            {
+                int slot = m_Bag.Exists(c => c.View == ViewTypeEquip && c.Bind == 1) ? 2 : 1;
+                Carried gun = new Carried { View = ViewTypeEquip, Ident = (++m_NextView).ToString(), Template = template, Bind = slot, Ammo = amount };
+                m_Bag.Add(gun);
+                ViewAdd(ViewTypeEquip, gun.Ident, Int64Record("mounting_rec"), ItemProperty.ConfigID, template, EquipProperty.EquipType, slot,
+                    EquipProperty.BindWeaponPos, slot, WeaponProperty.AmmoNum, gun.Ammo);
+                AddRow(m_Role.Id, "player_equip_rec", (long)template, slot);
+                bool hand = m_Hand == 0;
+                if (hand)
+                {
+                    ObjectProp(m_Role.Id, RoleProperty.UseWeaponPos, m_Hand = slot);
+                }
+                SendCustom(452, (int)SESRVER_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_SERVER_SUB_PICK_UP, m_Role.Id, hand ? 0 : 1, slot);
+                return;
+            }
+            Carried stack = m_Bag.Find(c => c.View == ViewTypeItem && c.Template == template && template / 10000 != 3);
+            if (stack != null)
+            {
+                ViewProp(stack, ItemProperty.Amount, stack.Amount += amount);
+                return;
+            }
+            stack = new Carried { View = ViewTypeItem, Ident = (++m_NextView).ToString(), Template = template, Amount = amount };
+            m_Bag.Add(stack);
+            ViewAdd(ViewTypeItem, stack.Ident, null, ItemProperty.ConfigID, template, ItemProperty.Amount, amount, EquipProperty.BindWeaponPos, 0);
+        }
+
+        /// <summary>Takes some of a stack out of the bag; the last of it leaves the view.</summary>
+        void Take(Carried item, int amount)
+        {
+            if (item == null)
+            {
+                return;
+            }
+            item.Amount -= amount;
+            if (item.Amount > 0)
+            {
+                ViewProp(item, ItemProperty.Amount, item.Amount);
+                return;
+            }
+            m_Bag.Remove(item);
+            Send(GlobalServerMsg.SERVER_VIEW_REMOVE, w => { w.WriteString(item.View); w.WriteString(item.Ident); });
+        }
+
+        /// <summary>Loot on the ground (an object of kind 0 with its amount; a gun's are its rounds).</summary>
+        void Drop(int template, int amount, float x, float z)
+        {
+            ObjectID ident = m_Server.NewId();
+            m_Loot[ident] = new[] { template, amount };
+            AddObject(ident, template, 0, x, 0f, z, Property.Amount, amount);
+        }
+
+        void OnPickUp(ObjectID ident)
+        {
+            int[] loot;
+            if (!m_Loot.TryGetValue(ident, out loot))
+            {
+                return;
+            }
+            m_Loot.Remove(ident);
+            Send(GlobalServerMsg.SERVER_REMOVE_OBJECT, w => w.WriteObject(ident));
+            Give(loot[0], loot[1]);
+            if (loot[0] / 10000 != 1)
+            {
+                SendCustom(452, (int)SESRVER_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_SERVER_SUB_PICK_UP_ITEM);
+            }
+        }
+
+        /// <summary>Gives up a count of a stack, or a gun (its attachments stay in the bag), to the ground at the player's feet.</summary>
+        void OnGiveUp(Carried item, int count)
+        {
+            if (item == null || count < 1)
+            {
+                return;
+            }
+            if (item.View == ViewTypeEquip)
+            {
+                foreach (Carried att in m_Bag.FindAll(c => c.View == ViewTypeItem && c.Bind == item.Bind))
+                {
+                    Demount(item, att);
+                }
+                m_Bag.Remove(item);
+                Send(GlobalServerMsg.SERVER_VIEW_REMOVE, w => { w.WriteString(item.View); w.WriteString(item.Ident); });
+                SendCustom(452, (int)SESRVER_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_SERVER_SUB_GIVE_UP, m_Role.Id, 0, item.Bind);
+                if (m_Hand == item.Bind)
+                {
+                    ObjectProp(m_Role.Id, RoleProperty.UseWeaponPos, m_Hand = 0);
+                }
+                Drop(item.Template, item.Ammo, m_X + 1f, m_Z);
+                return;
+            }
+            if (item.Bind != 0)
+            {
+                Demount(m_Bag.Find(c => c.View == ViewTypeEquip && c.Bind == item.Bind), item);
+            }
+            count = Math.Min(count, item.Amount);
+            Take(item, count);
+            Drop(item.Template, count, m_X + 1f, m_Z);
+        }
+
+        /// <summary>The attachment onto the gun: its Bind, then a row of the gun's mounting_rec.</summary>
+        void Mount(Carried gun, Carried att)
+        {
+            if (gun == null || att == null || att.Bind != 0)
+            {
+                return;
+            }
+            ViewProp(att, EquipProperty.BindWeaponPos, att.Bind = gun.Bind);
+            gun.Mounts.Add(att.Template);
+            Send(GlobalServerMsg.SERVER_RECORD_ADDROW, w =>
+            {
+                w.WriteInt8(3);
+                w.WriteString(gun.View);
+                w.WriteString(gun.Ident);
+                w.WriteString("mounting_rec");
+                w.WriteInt32(-1);
+                w.WriteUInt16(1);
+                w.WriteUInt16(1);
+                w.WriteVar(V((long)att.Template));
+            });
+        }
+
+        void Demount(Carried gun, Carried att)
+        {
+            int row = gun == null || att == null ? -1 : gun.Mounts.IndexOf(att.Template);
+            if (row < 0)
+            {
+                return;
+            }
+            ViewProp(att, EquipProperty.BindWeaponPos, att.Bind = 0);
+            gun.Mounts.RemoveAt(row);
+            Send(GlobalServerMsg.SERVER_RECORD_DELROW, w =>
+            {
+                w.WriteInt8(3);
+                w.WriteString(gun.View);
+                w.WriteString(gun.Ident);
+                w.WriteString("mounting_rec");
+                w.WriteInt32(row);
+            });
+        }
+
+        /// <summary>To the weapon slot pos (one-based, 4 the empty hand): the hand's property, then a pick up of type 2.</summary>
+        void OnSwitch(int pos)
+        {
+            if (pos != 4 && !m_Bag.Exists(c => c.View == ViewTypeEquip && c.Bind == pos) || pos == m_Hand)
+            {
+                return;
+            }
+            ObjectProp(m_Role.Id, RoleProperty.UseWeaponPos, m_Hand = pos);
+            SendCustom(452, (int)SESRVER_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_SERVER_SUB_PICK_UP, m_Role.Id, 2, pos);
+        }
+
+        /// <summary>The gun in hand takes rounds from the bag: reloading for ReloadMs, then the rounds move, then success.</summary>
+        void OnReload()
+        {
+            Carried gun = m_Bag.Find(c => c.View == ViewTypeEquip && c.Bind == m_Hand);
+            Carried rounds = m_Bag.Find(c => c.Template == Ammo556);
+            if (gun == null || rounds == null || gun.Ammo >= RifleClip)
+            {
+                return;
+            }
+            SendCustom(452, (int)SESRVER_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_SERVER_SUB_RELOADING, m_Role.Id, ReloadMs);
+            After(ReloadMs, () =>
+            {
+                int count = Math.Min(RifleClip - gun.Ammo, rounds.Amount);
+                Take(rounds, count);
+                ViewProp(gun, WeaponProperty.AmmoNum, gun.Ammo += count);
+                SendCustom(452, (int)SESRVER_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_SERVER_SUB_RELOADING_SUCCES);
+            });
+        }
+
+        /// <summary>
+        /// A consumable takes its use time (453/1: the item, the ms), then one is used up, it heals (its recovery up to its
+        /// limit) and 453/2 says it worked.
+        /// </summary>
+        void OnUseItem(Carried item)
+        {
+            // Use time, recovery and limit of each consumable (the Item table's StConsumable).
+            var use = new Dictionary<int, int[]> { { 60101, new[] { 6000, 75, 75 } }, { EnergyDrink, new[] { 4000, 0, 100 } },
+                { Bandage, new[] { 4000, 10, 75 } }, { 60401, new[] { 8000, 100, 100 } }, { 60501, new[] { 6000, 0, 100 } } };
+            int[] how;
+            if (item == null || !use.TryGetValue(item.Template, out how))
+            {
+                return;
+            }
+            SendCustom(453, (int)SERVER_CUSTOMMSG_ITEM.EUseItems.TOOLITEM_SERVER_SUB_USE_ITEM, m_Role.Id, item.Template, how[0]);
+            After(how[0], () =>
+            {
+                Take(item, 1);
+                SendCustom(453, (int)SERVER_CUSTOMMSG_ITEM.EUseItems.TOOLITEM_SERVER_SUB_USE_ITEM_SUCCESS, m_Role.Id, 0, 0);
+                if (m_Hp < how[2])
+                {
+                    SetHp(m_Fighters[m_Role.Id], Math.Min(how[2], m_Hp + how[1]));
+                }
+            });
+        }
+
+        // ------------------------------------------------------------------ messages
+
+        /// <summary>A scene object: kind 0 loot, 1 a player, 2 a bot (each role joins the battle's fighters).</summary>
         void AddObject(ObjectID ident, int template, int kind, float x, float y, float z, params object[] props)
         {
+            if (kind != 0)
+            {
+                Enlist(ident, x, y, z, props);
+            }
             Send(GlobalServerMsg.SERVER_ADD_OBJECT, w =>
             {
                 w.WriteObject(ident);
@@ -62,6 +449,16 @@ namespace GameServer
                 w.WriteFloat(0f);
                 Props(w, props);
                 w.WriteUInt16(0);
+            });
+        }
+
+        void ObjectProp(ObjectID ident, string name, object value)
+        {
+            Send(GlobalServerMsg.SERVER_OBJECT_PROPERTY, w =>
+            {
+                w.WriteObject(ident);
+                w.WriteInt8(0);
+                Props(w, name, value);
             });
         }
 
@@ -89,18 +486,28 @@ namespace GameServer
             return w => Record(w, name, Cols(VarType.Int64), Array.ConvertAll(values, v => new object[] { v }));
         }
 
-        void ViewAdd(string view, ObjectID ident, Action<StreamByteWriter> record, params object[] props)
+        void ViewAdd(string view, string ident, Action<StreamByteWriter> record, params object[] props)
         {
             Send(GlobalServerMsg.SERVER_VIEW_ADD, w =>
             {
                 w.WriteString(view);
-                w.WriteString(ident.ToString());
+                w.WriteString(ident);
                 Props(w, props);
                 w.WriteUInt16((ushort)(record == null ? 0 : 1));
                 if (record != null)
                 {
                     record(w);
                 }
+            });
+        }
+
+        void ViewProp(Carried item, string name, int value)
+        {
+            Send(GlobalServerMsg.SERVER_VIEW_PROPERTY, w =>
+            {
+                w.WriteString(item.View);
+                w.WriteString(item.Ident);
+                Props(w, name, value);
             });
         }
     }

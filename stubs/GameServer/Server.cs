@@ -36,6 +36,9 @@ namespace GameServer
 
         public int HttpPort { get { return ((IPEndPoint)m_Http.LocalEndpoint).Port; } }
 
+        /// <summary>Seconds from a battle's start until its plane takes off (the countdown the players wait on the ground).</summary>
+        public int BattleStartSeconds { get; set; } = 30;
+
         public void Start()
         {
             m_Game.Start();
@@ -132,7 +135,7 @@ namespace GameServer
     }
 
     /// <summary>A role of an account; it lasts as long as the server.</summary>
-    class Role
+    partial class Role
     {
         public string Name;
         public ObjectID Id;

@@ -114,6 +114,7 @@ namespace GameServer
                         OnBattleReady();
                     }
                     break;
+                case 20: case 21: case 22: OnSync(id, r); break;
                 case GlobalClineMsgId.CLIENT_CUSTOM:
                     VarList args = VarList.Alloc();
                     r.ReadVarList(args);
@@ -127,7 +128,7 @@ namespace GameServer
 
         void Send(GlobalServerMsg code, Action<StreamByteWriter> body)
         {
-            lock (this)
+            lock (m_Out)
             {
                 m_Out.Reset();
                 m_Out.WriteInt8((int)code);
@@ -214,13 +215,13 @@ namespace GameServer
                 w.WriteFloat(0);
             }
             Props(w, RoleProperty.Name, m_Role.Name, "GameState", (int)m_State,
-                "TeamID", 0L, "LeaderID", 0L, "TeamTarget", m_TeamTarget, "TeamAutoMatch", m_AutoMatch);
+                "TeamID", TeamId, "LeaderID", LeaderGuid, "TeamTarget", m_TeamTarget, "TeamAutoMatch", m_AutoMatch);
             w.WriteUInt16(5);
             Record(w, "capital_rec", Cols(VarType.Int, VarType.String, VarType.Int64), new object[] { 1, "Gold", m_Role.Gold });
             // A row per member: RGuid, name, GAME_STATE.
-            Record(w, "team_rec", Cols(VarType.Int64, VarType.String, VarType.Int));
+            Record(w, "team_rec", Cols(VarType.Int64, VarType.String, VarType.Int), TeamRows());
             Record(w, "RequestRecord", Cols(VarType.Int64, VarType.String, VarType.Int));
-            Record(w, "FriendRecord", Cols(VarType.Int64, VarType.String, VarType.Int, VarType.Int, VarType.Int, VarType.Int));
+            Record(w, "FriendRecord", Cols(VarType.Int64, VarType.String, VarType.Int, VarType.Int, VarType.Int, VarType.Int), FriendRows());
             Record(w, "BeRequestRecord", Cols(VarType.Int64, VarType.String, VarType.Int, VarType.Int, VarType.Int, VarType.Int64, VarType.String));
         }
 
@@ -234,6 +235,7 @@ namespace GameServer
                 Props(w);
                 WritePlayer(w);
             });
+            DeliverRequests();
         }
 
         void SetPlayerProp(string name, object value)
@@ -325,9 +327,13 @@ namespace GameServer
                 {
                     error = ErrCode.MGS_ERR_ROLE_TOO_MANY;
                 }
-                else if (name.Trim().Length == 0 || name.Length > 16)
+                else if (name.Trim().Length == 0)
                 {
                     error = ErrCode.MGS_ERR_NAME_INVALID;
+                }
+                else if (name.Length > 16)
+                {
+                    error = ErrCode.MGS_ERR_NAME_EXCEED;
                 }
                 else if (m_Server.m_Roles.Values.Any(x => x.Name == name))
                 {
@@ -370,7 +376,7 @@ namespace GameServer
 
         void OnCustom(VarList args)
         {
-            if (m_Role == null)
+            if (m_Role == null || OnBattleEndCustom(args))
             {
                 return;
             }
@@ -383,8 +389,10 @@ namespace GameServer
                 case 512:
                     OnCloneScene((CLINET_CUSTOMMSG_CLONE_SCENE.ESubProtocol)args.GetInt(1), args.GetInt(2));
                     break;
+                case 511: case 500: case 501: OnFriendCustom(args); break;
+                case 200: case 311: case 516: case 517: OnBattleCustom(args); break;
                 case 400:
-                    OnTeam((emTeamSubMsg)args.GetInt(1), args.GetInt(2));
+                    OnTeamCustom(args);
                     break;
             }
         }

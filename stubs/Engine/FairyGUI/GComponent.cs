@@ -68,15 +68,17 @@ namespace FairyGUI
         public void RemoveChildren(int beginIndex, int endIndex, bool dispose)
         {
             if (endIndex < 0 || endIndex >= m_Children.Count) endIndex = m_Children.Count - 1;
-            for (int i = beginIndex; i <= endIndex; i++) RemoveChildAt(beginIndex, dispose);
+            for (int i = beginIndex; i <= endIndex && beginIndex < m_Children.Count; i++) RemoveChildAt(beginIndex, dispose);
         }
 
+        // Children added while obj handles the event got it from AddChildAt already.
         static void Broadcast(GObject obj, string type)
         {
-            obj.DispatchEvent(type);
             GComponent c = obj as GComponent;
-            if (c != null)
-                foreach (GObject child in c.m_Children.ToArray()) Broadcast(child, type);
+            GObject[] children = c != null ? c.m_Children.ToArray() : new GObject[0];
+            obj.DispatchEvent(type);
+            foreach (GObject child in children)
+                if (child.parent == c) Broadcast(child, type);
         }
 
         public GObject GetChildAt(int index) { return m_Children[index]; }

@@ -1,7 +1,7 @@
 // Stands in for Unity's player loop: the one extra entry point, through which a host runs frames of the engine stand-in.
 // RunFrame(dt): advance Time; run completions posted by other threads (HTTP); load the scenes asked for; Start of new
-// behaviours; FixedUpdate for each fixed step that fits; Update; coroutines; the OnFrame event; LateUpdate; then the
-// destroys that are due. Messages are found by name (public or not) on each MonoBehaviour and its base classes.
+// behaviours; FixedUpdate and the physics step (triggers) for each fixed step that fits; Update; coroutines; the OnFrame
+// event; LateUpdate; then the destroys that are due. Messages are found by name (public or not) on each MonoBehaviour and its base classes.
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -57,7 +57,11 @@ namespace UnityEngine
                     Send(b, "Start");
                 }
             }
-            while (Time.NextFixedStep()) Broadcast("FixedUpdate");
+            while (Time.NextFixedStep())
+            {
+                Broadcast("FixedUpdate");
+                Physics.Step();
+            }
             Broadcast("Update");
             Coroutine.Tick();
             if (OnFrame != null)
@@ -77,8 +81,10 @@ namespace UnityEngine
         public static void Reset()
         {
             SendQuit();
-            foreach (GameObject go in s_Objects.ToArray())
-                if (go.transform.m_Parent == null) DestroyNow(go);
+            // Objects made while others are destroyed (by OnDestroy and what it calls) go too.
+            while (s_Objects.Count > 0)
+                foreach (GameObject go in s_Objects.ToArray())
+                    if (go.transform.m_Parent == null) DestroyNow(go);
             s_Objects.Clear();
             s_Behaviours.Clear();
             s_Destroys.Clear();

@@ -1,5 +1,7 @@
-// Stands in for Unity's physics (Physics, colliders, CharacterController, Rigidbody): shapes hold their values, queries hit nothing,
-// nothing is simulated but a CharacterController's moves over a flat ground.
+// Stands in for Unity's physics (Physics, colliders, CharacterController, Rigidbody): rays and triggers meet the colliders of the
+// active objects, each taken as its world box; nothing is simulated but a CharacterController's moves over a flat ground.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
@@ -12,12 +14,38 @@ namespace UnityEngine
     {
         public const int DefaultRaycastLayers = ~(1 << 2);
 
-        // The stand-in world has no collision geometry, so every ray misses.
+        static readonly HashSet<KeyValuePair<Collider, Collider>> s_Touching = new HashSet<KeyValuePair<Collider, Collider>>();
+
+        // The nearest collider box on the mask's layers that the ray enters within maxDistance (none it starts inside).
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity,
             int layerMask = DefaultRaycastLayers, QueryTriggerInteraction queryTriggerInteraction = QueryTriggerInteraction.UseGlobal)
         {
             hitInfo = default(RaycastHit);
-            return false;
+            float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
+            foreach (Collider c in Colliders())
+            {
+                if ((layerMask & (1 << c.gameObject.layer)) == 0 || c.isTrigger && queryTriggerInteraction == QueryTriggerInteraction.Ignore) continue;
+                Bounds b = c.bounds;
+                float[] min = { b.min.x, b.min.y, b.min.z }, max = { b.max.x, b.max.y, b.max.z };
+                float near = 0f, far = maxDistance;
+                int axis = -1;
+                for (int i = 0; i < 3 && near <= far; i++)
+                {
+                    if (d[i] == 0f)
+                    {
+                        if (o[i] < min[i] || o[i] > max[i]) far = -1f;
+                        continue;
+                    }
+                    float t1 = (min[i] - o[i]) / d[i], t2 = (max[i] - o[i]) / d[i];
+                    if (Mathf.Min(t1, t2) > near) { near = Mathf.Min(t1, t2); axis = i; }
+                    far = Mathf.Min(far, Mathf.Max(t1, t2));
+                }
+                if (axis < 0 || near > far || hitInfo.collider != null && near >= hitInfo.distance) continue;
+                float[] n = new float[3];
+                n[axis] = d[axis] > 0f ? -1f : 1f;
+                hitInfo = new RaycastHit { point = ray.origin + ray.direction * near, normal = new Vector3(n[0], n[1], n[2]), distance = near, collider = c };
+            }
+            return hitInfo.collider != null;
         }
         public static bool Raycast(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers,
             QueryTriggerInteraction queryTriggerInteraction = QueryTriggerInteraction.UseGlobal)
@@ -30,6 +58,48 @@ namespace UnityEngine
             return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask, queryTriggerInteraction);
         }
 
+        static IEnumerable<Collider> Colliders()
+        {
+            foreach (GameObject go in EngineHost.s_Objects.ToArray())
+                if (!go.m_Destroyed && go.activeInHierarchy)
+                    foreach (Component c in go.m_Components.ToArray())
+                        if (c is Collider col && col.enabled && !c.m_Destroyed) yield return col;
+        }
+
+        // After each fixed step: a CharacterController or a collider with a Rigidbody whose box overlaps another box, one of the
+        // two a trigger, sends OnTriggerEnter (first step), OnTriggerStay, and OnTriggerExit once apart, to both objects.
+        internal static void Step()
+        {
+            List<Collider> all = new List<Collider>(Colliders());
+            var touching = new HashSet<KeyValuePair<Collider, Collider>>();
+            foreach (Collider a in all)
+            {
+                if (!(a is CharacterController) && a.GetComponent<Rigidbody>() == null) continue;
+                foreach (Collider b in all)
+                {
+                    if (b.gameObject == a.gameObject || !a.isTrigger && !b.isTrigger || touching.Contains(new KeyValuePair<Collider, Collider>(b, a))) continue;
+                    Bounds x = a.bounds, y = b.bounds;
+                    if (x.min.x <= y.max.x && y.min.x <= x.max.x && x.min.y <= y.max.y && y.min.y <= x.max.y && x.min.z <= y.max.z && y.min.z <= x.max.z)
+                        touching.Add(new KeyValuePair<Collider, Collider>(a, b));
+                }
+            }
+            foreach (var p in touching)
+            {
+                if (!s_Touching.Contains(p)) Send(p, "OnTriggerEnter");
+                if (p.Key && p.Value) Send(p, "OnTriggerStay");
+            }
+            foreach (var p in s_Touching)
+                if (!touching.Contains(p) && p.Key && p.Value && p.Key.gameObject.activeInHierarchy && p.Value.gameObject.activeInHierarchy) Send(p, "OnTriggerExit");
+            s_Touching.Clear();
+            s_Touching.UnionWith(touching);
+        }
+
+        static void Send(KeyValuePair<Collider, Collider> p, string message)
+        {
+            p.Key.gameObject.SendMessage(message, p.Value, SendMessageOptions.DontRequireReceiver);
+            if (p.Key && p.Value) p.Value.gameObject.SendMessage(message, p.Key, SendMessageOptions.DontRequireReceiver);
+        }
+
         public static bool CheckBox(Vector3 center, Vector3 halfExtents, Quaternion orientation, int layermask = DefaultRaycastLayers,
             QueryTriggerInteraction queryTriggerInteraction = QueryTriggerInteraction.UseGlobal)
         {
@@ -40,6 +110,7 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
+        public bool isTrigger { get; set; }
 
         public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 

@@ -1,0 +1,337 @@
+// Stand-in for the game server: a battle after its start: team mates, the bot, movement, supply drop, damage and the end.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using WelvoLor;
+using static NConst;
+using static NConst.CustomMsg;
+
+namespace GameServer
+{
+    partial class Session
+    {
+        /// <summary>A role in the battle; team 0 is the player's.</summary>
+        class Fighter
+        {
+            public ObjectID Id;
+            public string Name;
+            public int Team;
+            public float X, Y, Z;
+            public int Hp = 100;
+            public int Dead;
+            public int Kills;
+        }
+
+        // The first ring is announced in the first second, the supply plane passes in the third; the bot
+        // shoots the nearest of the player's team within its range once a second; a mate revives a
+        // knocked-down player once (it stands again after the shot of that second).
+        const float BotRange = 25f;
+        const int BotDamage = 34, ReviveTicks = 2, SupplyTick = 3;
+
+        readonly Dictionary<ObjectID, Fighter> m_Fighters = new Dictionary<ObjectID, Fighter>();
+        readonly List<Fighter> m_Mates = new List<Fighter>();
+        Fighter m_Bot;
+        Timer m_BattleClock;
+        int m_Ticks, m_ReviveAt, m_Shots;
+        Fighter m_Saver, m_Saved;
+        bool m_MateRevived, m_Finished;
+
+        /// <summary>Keeps each role the battle adds; the player, added first, opens a new battle.</summary>
+        void Enlist(ObjectID id, float x, float y, float z, object[] props)
+        {
+            if (id == m_Role.Id)
+            {
+                m_Fighters.Clear();
+                m_Mates.Clear();
+                m_Bot = m_Saver = m_Saved = null;
+                m_Ticks = m_ReviveAt = 0;
+                m_MateRevived = m_Finished = false;
+            }
+            int name = Array.FindIndex(props, p => RoleProperty.Name.Equals(p) || Property.NpcName.Equals(p));
+            m_Fighters[id] = new Fighter { Id = id, Name = (string)props[name + 1], Team = id == m_Role.Id ? 0 : m_Fighters.Count + 1, X = x, Y = y, Z = z };
+        }
+
+        /// <summary>The player's mates (duo and squad) beside it, the bot to the north, the survivors, then the clock.</summary>
+        void OnBattleStarted()
+        {
+            for (int i = 1; i < new[] { 1, 2, 4 }[m_Mode - 1]; ++i)
+            {
+                ObjectID id = m_Server.NewId();
+                AddObject(id, MaleRole, 1, m_X - 2 * i, m_Y, m_Z - 2 * i, RoleProperty.Name, "Mate" + i, RoleProperty.Hp, 100,
+                    RoleProperty.Dead, 0, RoleProperty.UseWeaponPos, 0);
+                AddRow(m_Role.Id, "scene_team_rec", "Mate" + i);
+                m_Fighters[id].Team = 0;
+                m_Mates.Add(m_Fighters[id]);
+            }
+            ObjectID bot = m_Server.NewId();
+            AddObject(bot, FemaleRole, 2, 0f, 2f, 40f, Property.NpcName, "Bot", RoleProperty.Hp, 100, RoleProperty.Dead, 0,
+                RoleProperty.UseWeaponPos, 1);
+            AddRow(bot, "player_equip_rec", (long)Rifle, 1);
+            m_Bot = m_Fighters[bot];
+            SendSurvivors();
+            if (m_BattleClock != null)
+            {
+                m_BattleClock.Dispose();
+            }
+            m_BattleClock = new Timer(_ => Tick(), null, 1000, 1000);
+        }
+
+        void Tick()
+        {
+            lock (this)
+            {
+                if (m_Scene < BattleScene || m_Finished || !m_Client.Connected)
+                {
+                    m_BattleClock.Dispose();
+                    return;
+                }
+                Fighter me = m_Fighters[m_Role.Id];
+                me.X = m_X;
+                me.Y = m_Y;
+                me.Z = m_Z;
+                if (++m_Ticks == 1)
+                {
+                    Rings();
+                }
+                if (m_Ticks == SupplyTick)
+                {
+                    SupplyDrop();
+                }
+                Fighter target = m_Bot.Dead == 2 ? null : m_Fighters.Values.Where(f => f.Team == 0 && f.Dead != 2 && Distance(f, m_Bot) <= BotRange)
+                    .OrderBy(f => Distance(f, m_Bot)).FirstOrDefault();
+                if (target != null)
+                {
+                    BotFire(target);
+                }
+                if (m_Ticks == m_ReviveAt && m_Saved.Dead == 1)
+                {
+                    m_Saved.Dead = 0;
+                    SetHp(m_Saved, 30);
+                    ObjectProp(m_Saved.Id, RoleProperty.Dead, 0);
+                    ObjectProp(m_Saver.Id, RoleProperty.PlayerBehaviorString, 0);
+                }
+            }
+        }
+
+        /// <summary>Whether a role of the battle still stands (not knocked down, not dead).</summary>
+        bool Alive(ObjectID id)
+        {
+            Fighter f;
+            return m_Fighters.TryGetValue(id, out f) && f.Dead == 0;
+        }
+
+        static float Distance(Fighter a, Fighter b)
+        {
+            return (float)Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Z - b.Z) * (a.Z - b.Z));
+        }
+
+        /// <summary>The bot turns on its target, fires, and never misses.</summary>
+        void BotFire(Fighter target)
+        {
+            int fight = 700;
+            SendCustom(fight, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_AI_FIGHT_REQ, m_Bot.Id, target.Id);
+            SendCustom(fight, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_AI_FIRE_RSP, m_Bot.Id, target.Id, m_Shots += 100,
+                m_Bot.X, m_Bot.Y + 1.5f, m_Bot.Z, target.X, target.Y + 1.5f, target.Z, Rifle, 0);
+            float dx = target.X - m_Bot.X, dz = target.Z - m_Bot.Z;
+            SendCustom(fight, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_FIRE_RESULT, m_Bot.Id, 0, target.Id, 1,
+                m_Bot.X, m_Bot.Y + 1.5f, m_Bot.Z, target.X, target.Y + 1.5f, target.Z, "Player", dx, 0f, dz, Rifle);
+            Damage(target.Id, BotDamage, m_Bot.Id, Rifle);
+        }
+
+        /// <summary>
+        /// Lowers a role's Hp. At 0 a role with a standing team mate is knocked down (Dead 1, a new
+        /// 100 to bleed); a knocked-down one, or one alone, dies (Dead 2), and the battle may end.
+        /// </summary>
+        void Damage(ObjectID targetId, int amount, ObjectID sourceId, int weapon)
+        {
+            Fighter target, source;
+            if (!m_Fighters.TryGetValue(targetId, out target) || target.Dead == 2)
+            {
+                return;
+            }
+            m_Fighters.TryGetValue(sourceId, out source);
+            int hp = Math.Max(0, (target.Id == m_Role.Id ? m_Hp : target.Hp) - amount);
+            if (hp > 0)
+            {
+                SetHp(target, hp);
+                return;
+            }
+            bool knock = target.Dead == 0 && m_Fighters.Values.Any(f => f != target && f.Team == target.Team && f.Dead == 0);
+            target.Dead = knock ? 1 : 2;
+            SetHp(target, knock ? 100 : 0);
+            ObjectProp(target.Id, RoleProperty.Dead, target.Dead);
+            if (target.Id == m_Role.Id || sourceId == m_Role.Id)
+            {
+                // The kill message: weapon, body part (1, not the head), knocked 1 or killed 2, the victim and the killer.
+                SendCustom(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_DEAD, weapon, 1, target.Dead, target.Name,
+                    source != null ? source.Name : "");
+            }
+            if (knock)
+            {
+                Fighter mate = m_Mates.FirstOrDefault(f => f.Dead == 0);
+                if (target.Id == m_Role.Id && !m_MateRevived && mate != null)
+                {
+                    m_MateRevived = true;
+                    Revive(mate, target);
+                }
+                return;
+            }
+            if (source != null)
+            {
+                source.Kills++;
+            }
+            if (target.Id == m_Role.Id)
+            {
+                SendCustom(742, sourceId);
+            }
+            SendSurvivors();
+            int[] alive = m_Fighters.Values.Where(f => f.Dead != 2).Select(f => f.Team).Distinct().ToArray();
+            if (!alive.Contains(0) || alive.Length == 1)
+            {
+                // Rank, players, then name, kills and score of each of the player's team.
+                m_Finished = true;
+                List<object> result = new List<object> { (int)SERVER_CUSTOMMSG_CLONE_SCENE.ESubProtocol.CLONE_SCENE_SERVERMSG_FINISH,
+                    alive.Contains(0) ? 1 : alive.Length + 1, m_Fighters.Count };
+                foreach (Fighter f in m_Fighters.Values.Where(f => f.Team == 0))
+                {
+                    result.AddRange(new object[] { f.Name, f.Kills, f.Kills * 100 });
+                }
+                SendCustom(353, result.ToArray());
+            }
+        }
+
+        /// <summary>The saver kneels by the knocked-down one, who stands again after ReviveTicks.</summary>
+        void Revive(Fighter saver, Fighter saved)
+        {
+            m_Saver = saver;
+            m_Saved = saved;
+            m_ReviveAt = m_Ticks + ReviveTicks;
+            ObjectProp(saver.Id, RoleProperty.PlayerBehaviorString, 1);
+            SendCustom(601, (int)SESRVER_CUSTOMMSG_RELIVE.ESubProtocol.ESERVER_SUBMSG_RELIVE_RETURN_LIFE, saver.Id, saved.Id, ReviveTicks * 1000);
+        }
+
+        void SendSurvivors()
+        {
+            Send(GlobalServerMsg.SERVER_SCENE_PROPERTY, w =>
+            {
+                w.WriteInt8(0);
+                Props(w, "Survivors", m_Fighters.Values.Count(f => f.Dead != 2));
+            });
+        }
+
+        /// <summary>The player's own Hp is Battle.cs's m_Hp (it heals too).</summary>
+        void SetHp(Fighter f, int hp)
+        {
+            if (f.Id == m_Role.Id)
+            {
+                m_Hp = hp;
+            }
+            f.Hp = hp;
+            ObjectProp(f.Id, RoleProperty.Hp, hp);
+        }
+
+        /// <summary>
+        /// The first ring (id 0) is announced: the whole island now, the next safe zone, when it starts to shrink (a
+        /// time in s) and for how long (s).
+        /// </summary>
+        void Rings()
+        {
+            Send(GlobalServerMsg.SERVER_SCENE_PROPERTY, w =>
+            {
+                w.WriteInt8(1);
+                Props(w, Property.PoisonRingId, 0, Property.PoisonRingCenterX, 0f, Property.PoisonRingCenterZ, 0f, Property.PoisonRingRaidus, 1024,
+                    Property.NextPoisonRingCenterX, 100f, Property.NextPoisonRingCenterZ, -100f, Property.NextPoisonRingRaidus, 400,
+                    Property.PoisonRingScaleTime, DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 120, Property.PoisonRingMovingTime, 60);
+            });
+        }
+
+        /// <summary>The supply plane crosses the map from west to east and drops a box by the player.</summary>
+        void SupplyDrop()
+        {
+            SendCustom(740, m_Server.NewId(), -900f, 300f, m_Z, 900f, 300f, m_Z, 150f);
+            SendCustom(741, m_Server.NewId(), m_X + 5f, 40f, m_Z + 5f, m_X + 5f, 0f, m_Z + 5f, 20f);
+        }
+
+        /// <summary>
+        /// The player's movement uploads (Sync2 Full, Eye, Status): its position is kept, and the mates
+        /// walk along with it, each at its own place beside it.
+        /// </summary>
+        void OnSync(int id, StreamByteReader r)
+        {
+            if (m_Role == null || !m_Fighters.ContainsKey(m_Role.Id))
+            {
+                return;
+            }
+            List<int> body = new List<int>();
+            ushort baseline = r.ReadUInt16();
+            if (id == (int)NetGameConstDefine.EGameMsg.EGameMsg_Client_Sync2_Full)
+            {
+                m_X = r.ReadFloat();
+                m_Y = r.ReadFloat();
+                m_Z = r.ReadFloat();
+            }
+            while (r.GetRemain() > 0)
+            {
+                body.Add(r.ReadInt8());
+            }
+            GlobalServerMsg code = id == 20 ? GlobalServerMsg.SERVER_FPS_CHARACTER_MOVING
+                : id == 21 ? GlobalServerMsg.SERVER_FPS_CHARACTER_EYE_FIELD : GlobalServerMsg.SERVER_FPS_CHARACTER_POSE;
+            for (int i = 0; i < m_Mates.Count; ++i)
+            {
+                Fighter mate = m_Mates[i];
+                if (mate.Dead != 0)
+                {
+                    continue;
+                }
+                if (code == GlobalServerMsg.SERVER_FPS_CHARACTER_MOVING)
+                {
+                    mate.X = m_X - 2 * (i + 1);
+                    mate.Y = m_Y;
+                    mate.Z = m_Z - 2 * (i + 1);
+                }
+                Send(code, w =>
+                {
+                    w.WriteObject(mate.Id);
+                    w.WriteUInt16(baseline);
+                    if (code == GlobalServerMsg.SERVER_FPS_CHARACTER_MOVING)
+                    {
+                        w.WriteFloat(mate.X);
+                        w.WriteFloat(mate.Y);
+                        w.WriteFloat(mate.Z);
+                    }
+                    body.ForEach(w.WriteInt8);
+                });
+            }
+        }
+
+        /// <summary>The battle's messages beside the fight's own: the bot's, team marks and revives.</summary>
+        bool OnBattleEndCustom(VarList args)
+        {
+            switch (args.GetInt(0))
+            {
+                case 401:
+                    // A team mark or ready: every member of the team hears it, the sender too.
+                    List<object> mark = new List<object> { (int)SERVER_CUSTOMMSG_SCENE_TEAM.ESubProtocol.SUB_UPDATE, m_Role.Name };
+                    for (int i = 1; i < args.GetCount(); ++i)
+                    {
+                        mark.Add(args.GetVar(i).Value);
+                    }
+                    SendCustom(600, mark.ToArray());
+                    return true;
+                case 310:
+                    Fighter saved;
+                    if (args.GetInt(1) == 0 && m_Fighters.TryGetValue(args.GetObject(2), out saved) && saved.Dead == 1)
+                    {
+                        Revive(m_Fighters[m_Role.Id], saved);
+                    }
+                    else if (args.GetInt(1) == 1)
+                    {
+                        m_ReviveAt = 0;
+                    }
+                    return true;
+            }
+            return false;
+        }
+    }
+}
