@@ -36,9 +36,9 @@ public partial class Helper : NConfig.Helper
     public static readonly int LayerMaskScene = LayerMask.GetMask("Default", "Door");
 
     // Third-person camera: eye height above the role, shoulder offset and distance behind it.
-    public const float EyeFollowBattleUser_TargetPosOffsetY = 1.5f;
+    public const float EyeFollowBattleUser_TargetPosOffsetY = 0.5f;
     public static readonly Vector3 EyeFollowBattleUser_CameraOffset = new Vector3(0.5f, 0f, 0f);
-    public const float EyeFollowBattleUserDistance = 2.5f;
+    public const float EyeFollowBattleUserDistance = 1.5f;
     public const float EyeRotateSensitiveHor = 0.2f;
     public const float EyeRotateSensitiveVer = 0.2f;
     public const float FallMaxSpeed = 20f;

@@ -143,7 +143,7 @@ namespace NBattle
                     Helper.Vector3Temp.z = data.GetPosiZ();
                     sceneObjRole.OnLocation(Helper.Vector3Temp, Quaternion.Euler(0, Helper.RadianToAngle(data.GetOrient()), 0));
                     sceneObjRole.UpdatePose(EPose.Stand);
-                    sceneObjRole.UpdateRoleAction(ERoleAction.JumpEnd);
+                    sceneObjRole.UpdateRoleAction(ERoleAction.LeavePlane);
                     AudioManager.ChangeAudioListenerOwner(LocalPlayer.transform);
                 }
             }

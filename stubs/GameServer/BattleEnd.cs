@@ -26,7 +26,7 @@ namespace GameServer
         // The first ring is announced in the first second, the supply plane passes in the third; the bot
         // shoots the nearest of the player's team within its range once a second; a mate revives a
         // knocked-down player once (it stands again after the shot of that second).
-        const float BotRange = 25f;
+        const float BotRange = 20f;
         const int BotDamage = 34, ReviveTicks = 2, SupplyTick = 3;
 
         readonly Dictionary<ObjectID, Fighter> m_Fighters = new Dictionary<ObjectID, Fighter>();
@@ -52,7 +52,7 @@ namespace GameServer
             m_Fighters[id] = new Fighter { Id = id, Name = (string)props[name + 1], Team = id == m_Role.Id ? 0 : m_Fighters.Count + 1, X = x, Y = y, Z = z };
         }
 
-        /// <summary>The player's mates (duo and squad) beside it, the bot to the north, the survivors, then the clock.</summary>
+        /// <summary>The player's mates (duo and squad) beside it, the bot 30 m north, the survivors, then the clock.</summary>
         void OnBattleStarted()
         {
             for (int i = 1; i < new[] { 1, 2, 4 }[m_Mode - 1]; ++i)
@@ -65,7 +65,7 @@ namespace GameServer
                 m_Mates.Add(m_Fighters[id]);
             }
             ObjectID bot = m_Server.NewId();
-            AddObject(bot, FemaleRole, 2, 0f, 2f, 40f, Property.NpcName, "Bot", RoleProperty.Hp, 100, RoleProperty.Dead, 0,
+            AddObject(bot, FemaleRole, 2, 0f, 2f, 30f, Property.NpcName, "Bot", RoleProperty.Hp, 100, RoleProperty.Dead, 0,
                 RoleProperty.UseWeaponPos, 1);
             AddRow(bot, "player_equip_rec", (long)Rifle, 1);
             m_Bot = m_Fighters[bot];
@@ -86,7 +86,7 @@ namespace GameServer
                     m_BattleClock.Dispose();
                     return;
                 }
-                Fighter me = m_Fighters[m_Role.Id];
+                Fighter me = m_Fighters[m_Role.Id]; Console.WriteLine("TICK " + m_Ticks + " z " + m_Z + " hp " + m_Hp + " dead " + me.Dead);
                 me.X = m_X;
                 me.Y = m_Y;
                 me.Z = m_Z;
