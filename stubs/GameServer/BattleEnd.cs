@@ -86,7 +86,7 @@ namespace GameServer
                     m_BattleClock.Dispose();
                     return;
                 }
-                Fighter me = m_Fighters[m_Role.Id]; Console.WriteLine("TICK " + m_Ticks + " z " + m_Z + " hp " + m_Hp + " dead " + me.Dead);
+                Fighter me = m_Fighters[m_Role.Id];
                 me.X = m_X;
                 me.Y = m_Y;
                 me.Z = m_Z;
@@ -114,13 +114,6 @@ namespace GameServer
             }
         }
 
-        /// <summary>Whether a role of the battle still stands (not knocked down, not dead).</summary>
-        bool Alive(ObjectID id)
-        {
-            Fighter f;
-            return m_Fighters.TryGetValue(id, out f) && f.Dead == 0;
-        }
-
         static float Distance(Fighter a, Fighter b)
         {
             return (float)Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Z - b.Z) * (a.Z - b.Z));
@@ -129,12 +122,11 @@ namespace GameServer
         /// <summary>The bot turns on its target, fires, and never misses.</summary>
         void BotFire(Fighter target)
         {
-            int fight = 700;
-            SendCustom(fight, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_AI_FIGHT_REQ, m_Bot.Id, target.Id);
-            SendCustom(fight, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_AI_FIRE_RSP, m_Bot.Id, target.Id, m_Shots += 100,
+            SendCustom(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_AI_FIGHT_REQ, m_Bot.Id, target.Id);
+            SendCustom(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_AI_FIRE_RSP, m_Bot.Id, target.Id, m_Shots += 100,
                 m_Bot.X, m_Bot.Y + 1.5f, m_Bot.Z, target.X, target.Y + 1.5f, target.Z, Rifle, 0);
             float dx = target.X - m_Bot.X, dz = target.Z - m_Bot.Z;
-            SendCustom(fight, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_FIRE_RESULT, m_Bot.Id, 0, target.Id, 1,
+            SendCustom(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_FIRE_RESULT, m_Bot.Id, 0, target.Id, 1,
                 m_Bot.X, m_Bot.Y + 1.5f, m_Bot.Z, target.X, target.Y + 1.5f, target.Z, "Player", dx, 0f, dz, Rifle);
             Damage(target.Id, BotDamage, m_Bot.Id, Rifle);
         }
@@ -259,7 +251,7 @@ namespace GameServer
         /// </summary>
         void OnSync(int id, StreamByteReader r)
         {
-            if (m_Role == null || !m_Fighters.ContainsKey(m_Role.Id))
+            if (m_Scene < BattleScene || !m_Fighters.ContainsKey(m_Role.Id))
             {
                 return;
             }
@@ -305,7 +297,7 @@ namespace GameServer
             }
         }
 
-        /// <summary>The battle's messages beside the fight's own: the bot's, team marks and revives.</summary>
+        /// <summary>The battle's messages beside the fight's own: team marks and revives.</summary>
         bool OnBattleEndCustom(VarList args)
         {
             switch (args.GetInt(0))

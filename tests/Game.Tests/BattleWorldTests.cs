@@ -1,8 +1,8 @@
 extern alias server;
 using System;
 using System.Collections;
-using System.Reflection;
 using System.Linq;
+using System.Reflection;
 using FairyGUI;
 using NBattle;
 using NFramework;
@@ -11,7 +11,7 @@ using Xunit;
 using static NConst.RoleProperty;
 
 /// <summary>
-/// The battle around the player (jobs 25-32): the circle and the maps, the supply drop, knock-down and death, the game
+/// The battle around the player (jobs 25-31): the circle and the maps, the supply drop, knock-down and death, the game
 /// over, the server's bot, the team mate that walks with the player, and the team voice. In team modes the stand-in
 /// server adds mates beside the player; a bot stands 30 m north and shoots the player's team within 20 m.
 /// </summary>

@@ -289,8 +289,7 @@ public class ToolsTests
             var version = (IEnumerator)typeof(CheckUpdate).GetMethod("Version", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(check, new object[] { "http://127.0.0.1:" + port + "/version" });
             check.StartCoroutine(version);
-            GTextField shown = Boot.Window<UIHudLogin>().mainComp.m_check;
-            Assert.True(Boot.Until(() => shown.text == "开始安装"));
+            Assert.True(Boot.Until(() => Boot.Window<UIHudLogin>().mainComp.m_check.text == "开始安装"));
             Assert.Equal(new[] { "/version", "/2.0.apk" }, asked);
             Assert.Equal("APK", File.ReadAllText(Path.Combine(UnityEngine.Application.persistentDataPath, "2.0.apk")));
         }
