@@ -284,6 +284,16 @@ namespace GameServer
             AddObject(ident, template, 0, x, 0f, z, Property.Amount, amount);
         }
 
+        /// <summary>The GM command "cobj template count" (the tutorial's) puts that loot beside the player.</summary>
+        void OnGm(string command)
+        {
+            string[] words = command.Split(' ');
+            if (words[0] == "cobj")
+            {
+                Drop(int.Parse(words[1]), int.Parse(words[2]), m_X, m_Z + 1f);
+            }
+        }
+
         void OnPickUp(ObjectID ident)
         {
             int[] loot;

@@ -391,6 +391,7 @@ namespace GameServer
                     break;
                 case 511: case 500: case 501: OnFriendCustom(args); break;
                 case 200: case 311: case 516: case 517: OnBattleCustom(args); break;
+                case 100: OnGm(args.GetString(1)); break;
                 case 400:
                     OnTeamCustom(args);
                     break;
