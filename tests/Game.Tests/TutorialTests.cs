@@ -68,6 +68,10 @@ public class TutorialTests
             Hold(hud.m_rightJoystick, 400, 0, () => true);
             Boot.Until(() => false, 0.2f);
             Next(tips, "TakeGun");
+            // The tutorial asks the server for the gun, which lands beside the player; picking it up moves on.
+            Assert.True(Boot.Until(() => hud.m_pickupItems.numChildren > 0));
+            Assert.True(Stage.inst.Click(hud.m_pickupItems.GetChildAt(0)));
+            Next(tips, "TakeBullet");
         }
     }
 
