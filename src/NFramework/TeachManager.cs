@@ -930,8 +930,6 @@ UI_newPlayerTeach.StartNewPlayerTeach();
         {
             base.OnStart();
             Instance = this;
-            // A start begins with no tutorial state, even when the game starts again in one process.
-            teachDict.Clear(); CurPlayTriggerTeach.Clear(); CurCheckPlayTeach.Clear(); CurForceTeachStep = null; isRuningTeach = false;
             ParseTeachJson();
             InitTeachDict();
         }

@@ -15,7 +15,7 @@ namespace SelleRia
         /// not the Resources folder loaded by ReadConfigByUnity, even though the path has the same
         /// tail.
         /// </summary>
-        public static string ConfigFileBasicPath { get { return Application.persistentDataPath + "/Resources/DataFiles/"; } }
+        public static string ConfigFileBasicPath = Application.persistentDataPath + "/Resources/DataFiles/";
         /// <summary>
         /// The Resources.Load path is relative to a Resources folder and takes no file extension,
         /// so fileName here must be given without one.

@@ -25,21 +25,12 @@ public class BattleActionTests
         {
             gameServer.Start();
             Boot.Home(gameServer, account);
-            StringWriter log = new StringWriter();
-            TextWriter console = Console.Error;
-            Console.SetError(log);
-            try
+            Boot.NoExceptions(() =>
             {
-                Assert.True(Stage.inst.Click(Boot.Window<UIhudHomematching>().mainComp.m_pvp1Btn));
-                Assert.True(Boot.Until(() => Boot.Window<UIHudBattlePVP1>() != null && Boot.Window<UIHudBattlePVP1>().mainComp != null, 20f));
+                UI_main hud = Boot.Battle();
                 Boot.Until(() => false, 0.5f);
-                job(Boot.Window<UIHudBattlePVP1>().mainComp, SceneObjectManager.LocalPlayer);
-            }
-            finally
-            {
-                Console.SetError(console);
-            }
-            Assert.DoesNotContain("Exception", log.ToString());
+                job(hud, SceneObjectManager.LocalPlayer);
+            });
         }
     }
 

@@ -18,19 +18,11 @@ public class BattleTests
             gameServer.Start();
             Boot.Home(gameServer, "battletest");
 
-            StringWriter log = new StringWriter();
-            TextWriter console = Console.Error;
-            Console.SetError(log);
-            try
+            Boot.NoExceptions(() =>
             {
-                Assert.True(Stage.inst.Click(Boot.Window<UIhudHomematching>().mainComp.m_pvp1Btn));
-                Assert.True(Boot.Until(() => Boot.Window<UIHudBattlePVP1>() != null && Boot.Window<UIHudBattlePVP1>().mainComp != null, 20f));
+                Boot.Battle();
                 Boot.Until(() => false, 1f);
-            }
-            finally
-            {
-                Console.SetError(console);
-            }
+            });
 
             Assert.IsType<NGame.GameTypePVP1>(GameManager.GameType);
             SceneObjectCharacter player = SceneObjectManager.LocalPlayer;
@@ -40,7 +32,6 @@ public class BattleTests
             Assert.NotNull(player.IKComp);
             // The clock counts from the scene's creation time, which the server gave.
             Assert.InRange(BattleWorldEngine.TimeSinceLastOnTime, 1, 60000);
-            Assert.DoesNotContain("Exception", log.ToString());
         }
     }
 }

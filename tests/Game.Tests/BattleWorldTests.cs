@@ -30,12 +30,7 @@ public class BattleWorldTests
     static NUIExport.hudBattlePVP1.UI_main EnterBattle(server::GameServer.Server gameServer, string account, string mode = "GAME_TYPE_SINGLE")
     {
         Boot.Home(gameServer, account);
-        UIhudHomematching home = Boot.Window<UIhudHomematching>();
-        home.mainComp.m_teamModelChoose.value = mode;
-        home.mainComp.m_teamModelChoose.onChanged.Call();
-        Assert.True(Stage.inst.Click(home.mainComp.m_pvp1Btn));
-        Assert.True(Boot.Until(() => Boot.Window<UIHudBattlePVP1>() != null && SceneObjectManager.LocalPlayer != null, 20f));
-        return Boot.Window<UIHudBattlePVP1>().mainComp;
+        return Boot.Battle(mode);
     }
 
     /// <summary>Holds the move stick forward (north, toward the bot) until done.</summary>

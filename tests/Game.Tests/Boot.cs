@@ -2,6 +2,7 @@ extern alias server;
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using FairyGUI;
 using NFramework;
 using System.Threading;
@@ -22,6 +23,15 @@ static class Boot
         string saves = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(saves);
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_PATH", saves);
+        // The program keeps these in statics, set once a process; a start in the same test process begins anew.
+        SelleRia.FileTool.ConfigFileBasicPath = UnityEngine.Application.persistentDataPath + "/Resources/DataFiles/";
+        BindingFlags statics = BindingFlags.NonPublic | BindingFlags.Static;
+        Type teach = typeof(TeachManager);
+        ((System.Collections.IDictionary)teach.GetField("teachDict", statics).GetValue(null)).Clear();
+        ((System.Collections.IList)teach.GetField("CurPlayTriggerTeach", statics).GetValue(null)).Clear();
+        ((System.Collections.IList)teach.GetField("CurCheckPlayTeach", statics).GetValue(null)).Clear();
+        teach.GetField("CurForceTeachStep", statics).SetValue(null, null);
+        teach.GetField("isRuningTeach", statics).SetValue(null, false);
         GameObject app = new GameObject("Application");
         app.AddComponent<NFramework.Application>();
         return app;
@@ -59,16 +69,47 @@ static class Boot
         Assert.True(Stage.inst.Click(login.mainComp.m_enter));
     }
 
-    /// <summary>Enter, create the role and choose the veteran start: the lobby is open.</summary>
-    public static void Home(server::GameServer.Server gameServer, string account)
+    /// <summary>Enter, create the role and choose the veteran (or new player's) start: the lobby is open.</summary>
+    public static void Home(server::GameServer.Server gameServer, string account, bool newPlayer = false)
     {
         Enter(gameServer, account);
         Assert.True(Until(() => Window<UISelectRoles>() != null));
         Window<UISelectRoles>().mainComp.m_NickName.text = account;
         Assert.True(Stage.inst.Click(Window<UISelectRoles>().mainComp.m_BtnSubmit));
         Assert.True(Until(() => Window<UITeaching>() != null));
-        Assert.True(Stage.inst.Click(Window<UITeaching>().mainComp.m_oldPeopleBtn1));
+        Assert.True(Stage.inst.Click(newPlayer ? Window<UITeaching>().mainComp.m_newPeopleBtn1 : Window<UITeaching>().mainComp.m_oldPeopleBtn1));
         Assert.True(Stage.inst.Click(Window<UITeaching>().mainComp.m_btn_Confirm));
         Assert.True(Until(() => Window<UIhudHomematching>() != null));
+    }
+
+    /// <summary>From the lobby: the team mode picked in its box (if given), then start: the battle HUD is up.</summary>
+    public static NUIExport.hudBattlePVP1.UI_main Battle(string mode = null)
+    {
+        UIhudHomematching home = Window<UIhudHomematching>();
+        if (mode != null)
+        {
+            home.mainComp.m_teamModelChoose.value = mode;
+            home.mainComp.m_teamModelChoose.onChanged.Call();
+        }
+        Assert.True(Stage.inst.Click(home.mainComp.m_pvp1Btn));
+        Assert.True(Until(() => Window<UIHudBattlePVP1>() != null && Window<UIHudBattlePVP1>().mainComp != null && NBattle.SceneObjectManager.LocalPlayer != null, 20f));
+        return Window<UIHudBattlePVP1>().mainComp;
+    }
+
+    /// <summary>Runs the job with the error console caught, then checks that nothing was thrown on the way.</summary>
+    public static void NoExceptions(Action job)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Error;
+        Console.SetError(log);
+        try
+        {
+            job();
+        }
+        finally
+        {
+            Console.SetError(console);
+        }
+        Assert.DoesNotContain("Exception", log.ToString());
     }
 }

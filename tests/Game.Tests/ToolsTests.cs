@@ -102,8 +102,7 @@ public class ToolsTests
     static void Battle(server::GameServer.Server gameServer, string account)
     {
         Boot.Home(gameServer, account);
-        Assert.True(Stage.inst.Click(Boot.Window<UIhudHomematching>().mainComp.m_pvp1Btn));
-        Assert.True(Boot.Until(() => Boot.Window<UIHudBattlePVP1>() != null && Boot.Window<UIHudBattlePVP1>().mainComp != null, 20f));
+        Boot.Battle();
         Boot.Until(() => false, 1f);
     }
 

@@ -12,18 +12,8 @@ public class TutorialTests
 {
     static UI_main Battle(server::GameServer.Server gameServer, string account, bool newPlayer)
     {
-        Boot.Enter(gameServer, account);
-        Assert.True(Boot.Until(() => Boot.Window<UISelectRoles>() != null));
-        Boot.Window<UISelectRoles>().mainComp.m_NickName.text = account;
-        Assert.True(Stage.inst.Click(Boot.Window<UISelectRoles>().mainComp.m_BtnSubmit));
-        Assert.True(Boot.Until(() => Boot.Window<UITeaching>() != null));
-        UITeaching choice = Boot.Window<UITeaching>();
-        Assert.True(Stage.inst.Click(newPlayer ? choice.mainComp.m_newPeopleBtn1 : choice.mainComp.m_oldPeopleBtn1));
-        Assert.True(Stage.inst.Click(choice.mainComp.m_btn_Confirm));
-        Assert.True(Boot.Until(() => Boot.Window<UIhudHomematching>() != null));
-        Assert.True(Stage.inst.Click(Boot.Window<UIhudHomematching>().mainComp.m_pvp1Btn));
-        Assert.True(Boot.Until(() => Boot.Window<UIHudBattlePVP1>() != null && Boot.Window<UIHudBattlePVP1>().mainComp != null, 20f));
-        return Boot.Window<UIHudBattlePVP1>().mainComp;
+        Boot.Home(gameServer, account, newPlayer);
+        return Boot.Battle();
     }
 
     static string Step()
@@ -82,10 +72,7 @@ public class TutorialTests
         {
             gameServer.Start();
             UI_main hud = Battle(gameServer, "teach34", false);
-            var log = new System.IO.StringWriter();
-            var console = System.Console.Error;
-            System.Console.SetError(log);
-            try
+            Boot.NoExceptions(() =>
             {
                 UI_Teacher_tips tips = (UI_Teacher_tips)hud.m_map_teachO;
                 TeachStepBase jump = TeachManager.GetTeachStep(TeachPlayerType.OldPlayerTeach, TeachStep.SkyDiviing);
@@ -96,12 +83,7 @@ public class TutorialTests
                 Assert.True(Boot.Until(() => !tips.visible, 3f));
                 Assert.False(TeachManager.ThisTeachingIsPlaying(jump));
                 Assert.True(TeachManager.CheckOneTeachIsComplete(TeachPlayerType.OldPlayerTeach, TeachStep.SkyDiviing));
-            }
-            finally
-            {
-                System.Console.SetError(console);
-            }
-            Assert.DoesNotContain("Exception", log.ToString());
+            });
         }
     }
 }
