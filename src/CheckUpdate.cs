@@ -63,7 +63,6 @@ public class CheckUpdate : MonoBehaviour {
 
     IEnumerator Download(string url)
     {
-        apkpath = Path.Combine(Application.persistentDataPath, Path.GetFileName(url));
         using (var req = new UnityWebRequest(url, UnityWebRequest.kHttpVerbGET, new DownloadHandler(apkpath), null))
         {
             req.timeout = 3600;

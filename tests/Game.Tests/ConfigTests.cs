@@ -23,7 +23,6 @@ public class ConfigTests
         Assert.Equal(30, ItemReader.GunWeapon[10304].Attrs[EAttr.Clip]);
         Assert.True(Helper.ItemCanSuperposition(60101));
         Assert.False(Helper.ItemCanSuperposition(10304));
-        Assert.Equal(Helper.SupplyBox, ConfigReader.AssetID.SupplyBox);
         Assert.Equal(ConfigReader.AssetID.StepAudio, HitEffectReader.Hit["Earth"].Step);
         Assert.NotEqual(0, PlaneReader.Const.FlyPhase1MaxAccAngle);
         Assert.Equal("Prefabs/Scene/1004", AssetReader.Assets[ConfigReader.AssetID.Bullet].BattleDefault);

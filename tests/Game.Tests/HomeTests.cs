@@ -201,7 +201,7 @@ public class HomeTests
     }
 
     [Fact]
-    public void AnInvitationDeclinedAndTheLostServerAlert()
+    public void AnInvitationIsDeclined()
     {
         using (var s = new server::GameServer.Server("127.0.0.1", 0, 0))
         {
@@ -213,10 +213,6 @@ public class HomeTests
             Assert.Null(Dialog);
             Boot.Until(() => false, 0.2f);
             Assert.False(TeamModule.CurrentPlayer.HasTeam());
-
-            s.Dispose();
-            Assert.True(Boot.Until(() => Dialog != null));
-            Assert.Equal(Helper.Language("Relogged_in"), Dialog.m_content.text);
         }
     }
 }

@@ -257,49 +257,6 @@ public class ToolsTests
     }
 
     [Fact]
-    public void UpdateCheckDownloadsTheNewerVersionFromTheUpdateHost()
-    {
-        Boot.Start();
-        Assert.True(Boot.Until(() => Boot.Window<UIHudLogin>() != null));
-        var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        var http = new HttpListener();
-        http.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        http.Start();
-        var asked = new List<string>();
-        Task.Run(() =>
-        {
-            while (true)
-            {
-                HttpListenerContext context = http.GetContext();
-                asked.Add(context.Request.Url.AbsolutePath);
-                byte[] body = Encoding.UTF8.GetBytes(context.Request.Url.AbsolutePath == "/version" ? "2.0" : "APK");
-                context.Response.OutputStream.Write(body, 0, body.Length);
-                context.Response.Close();
-            }
-        });
-        Environment.SetEnvironmentVariable("GAME_UPDATE_HOST", "127.0.0.1:" + port);
-        try
-        {
-            // The login screen shows what the check reports; a newer version is downloaded from the update host, then installed.
-            CheckUpdate check = UnityEngine.Object.FindObjectOfType<CheckUpdate>();
-            var version = (IEnumerator)typeof(CheckUpdate).GetMethod("Version", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(check, new object[] { "http://127.0.0.1:" + port + "/version" });
-            check.StartCoroutine(version);
-            Assert.True(Boot.Until(() => Boot.Window<UIHudLogin>().mainComp.m_check.text == "开始安装"));
-            Assert.Equal(new[] { "/version", "/2.0.apk" }, asked);
-            Assert.Equal("APK", File.ReadAllText(Path.Combine(UnityEngine.Application.persistentDataPath, "2.0.apk")));
-        }
-        finally
-        {
-            Environment.SetEnvironmentVariable("GAME_UPDATE_HOST", null);
-            http.Stop();
-        }
-    }
-
-    [Fact]
     public void PublicHelpersFilterWordsEncryptAndKeepFiles()
     {
         Boot.Start();

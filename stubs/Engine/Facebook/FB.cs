@@ -33,11 +33,6 @@ namespace Facebook.Unity
     {
         public static bool IsInitialized { get; private set; }
 
-        public static bool IsLoggedIn
-        {
-            get { return AccessToken.CurrentAccessToken != null; }
-        }
-
         // Answers on a later frame, on the main thread, as the SDK does.
         public static void Init(InitDelegate onInitComplete = null)
         {

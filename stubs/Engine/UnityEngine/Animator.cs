@@ -31,8 +31,6 @@ namespace UnityEngine
     {
         string m_Name;
 
-        public AnimatorStateInfo(string name, float normalizedTime) { m_Name = name; this.normalizedTime = normalizedTime; }
-
         public float normalizedTime { get; }
         public bool IsName(string name) { return m_Name != null && (m_Name == name || m_Name.EndsWith("." + name)); }
     }
@@ -44,7 +42,6 @@ namespace UnityEngine
         readonly List<string> m_ParamOrder = new List<string>();
         readonly Dictionary<string, object> m_Values = new Dictionary<string, object>();
         readonly Dictionary<int, float> m_LayerWeights = new Dictionary<int, float>();
-        readonly Dictionary<int, string> m_States = new Dictionary<int, string>();
         RuntimeAnimatorController m_Controller;
         int m_LayerCount = 1;
 
@@ -105,14 +102,9 @@ namespace UnityEngine
             m_LayerCount = System.Math.Max(m_LayerCount, layerIndex + 1);
         }
 
-        // Play records the state asked for; nothing advances it.
-        public void Play(string stateName) { Play(stateName, -1); }
-        public void Play(string stateName, int layer) { m_States[layer < 0 ? 0 : layer] = stateName; }
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
-        {
-            m_States.TryGetValue(layerIndex, out string name);
-            return new AnimatorStateInfo(name, 0f);
-        }
+        // Nothing plays: there are no clips.
+        public void Play(string stateName) { }
+        public void Play(string stateName, int layer) { }
 
         public int GetCurrentAnimatorClipInfoCount(int layerIndex) { return 0; }
         public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) { return new AnimatorClipInfo[0]; }

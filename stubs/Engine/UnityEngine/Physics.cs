@@ -146,7 +146,6 @@ namespace UnityEngine
         public float height { get; set; } = 2f;
         public Vector3 velocity { get; private set; }
         public CollisionFlags collisionFlags { get; private set; }
-        public bool isGrounded { get { return (collisionFlags & CollisionFlags.Below) != 0; } }
 
         public override Bounds bounds { get { return WorldBounds(center, new Vector3(radius * 2f, height, radius * 2f)); } }
 

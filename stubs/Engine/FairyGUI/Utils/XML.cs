@@ -48,12 +48,6 @@ namespace FairyGUI.Utils
             return s == null ? null : s.Length == 0 ? new string[0] : s.Split(',');
         }
 
-        public XML GetNode(string selector)
-        {
-            XElement e = m_Element.Element(selector);
-            return e != null ? new XML(e) : null;
-        }
-
         public IEnumerable<XML> Elements(string selector = null)
         {
             foreach (XElement e in selector == null ? m_Element.Elements() : m_Element.Elements(selector))
