@@ -25,8 +25,9 @@
 // item's own kind); a child without src is made from its own element, which may hold children, controllers and
 // transitions like an item. Child attributes: name, xy="x,y", size="w,h", scale, pivot (+ anchor="true"), alpha,
 // rotation, visible, touchable, grayed, text, icon, group (name of a sibling group), and by kind: selected and mode
-// (Common/Check/Radio) for buttons, value (and max for sliders) for sliders and progress bars, url for loaders, selected and
-// <item text value/> for combo boxes, defaultItem and <item src name text/> for lists.
+// (Common/Check/Radio) and controller and page (a click selects that page of the parent's controller) for buttons,
+// value (and max for sliders) for sliders and progress bars, url for loaders, selected and <item text value/> for
+// combo boxes, defaultItem and <item src name text/> for lists.
 using System;
 using System.Collections.Generic;
 using FairyGUI.Utils;

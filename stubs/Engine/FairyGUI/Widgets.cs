@@ -92,11 +92,13 @@ namespace FairyGUI
         }
     }
 
-    // mode Check/Radio buttons toggle on click and show it on their "button" controller (pages up, down).
+    // mode Check/Radio buttons toggle on click and show it on their "button" controller (pages up, down);
+    // a button placed with controller="<a controller of its parent>" page="<page name>" selects that page on click.
     public class GButton : GLabel
     {
         bool m_Selected, m_Down;
-        Controller m_ButtonController;
+        Controller m_ButtonController, m_RelatedController;
+        string m_RelatedPage;
 
         public ButtonMode mode;
         public bool changeStateOnClick = true;
@@ -107,6 +109,7 @@ namespace FairyGUI
         public GButton()
         {
             onClick.AddOwn(c => Toggle());
+            onClick.AddOwn(c => { if (m_RelatedController != null) m_RelatedController.selectedPage = m_RelatedPage; });
             onTouchBegin.AddOwn(c => { m_Down = true; SetState(); });
             onTouchEnd.AddOwn(c => { m_Down = false; SetState(); });
         }
@@ -150,6 +153,14 @@ namespace FairyGUI
             base.Setup_BeforeAdd(xml);
             if (xml.HasAttribute("mode")) mode = (ButtonMode)Enum.Parse(typeof(ButtonMode), xml.GetAttribute("mode"), true);
             selected = xml.GetAttributeBool("selected", selected);
+        }
+
+        public override void Setup_AfterAdd(XML xml)
+        {
+            base.Setup_AfterAdd(xml);
+            string c = xml.GetAttribute("controller");
+            if (c != null && parent != null) m_RelatedController = parent.GetController(c);
+            m_RelatedPage = xml.GetAttribute("page");
         }
     }
 
