@@ -128,6 +128,14 @@ public class AccountTests
                 Assert.True(Stage.inst.Click(login.mainComp.m_change_button));
                 Assert.False(PlayGamesPlatform.Instance.IsAuthenticated());
                 Assert.Equal(ElmeLor.LoginType.Standard, LoginManager.CurrentLogin);
+
+                // The login page of this channel: another account logs in and enters.
+                Assert.Equal("platform", login.mainComp.m_page.selectedPage);
+                login.mainComp.m_account.text = "sw2";
+                Assert.True(Stage.inst.Click(login.mainComp.m_login));
+                Assert.True(Boot.Until(() => login.mainComp.m_page.selectedPage == "enter"));
+                Assert.True(Stage.inst.Click(login.mainComp.m_enter));
+                Assert.True(Boot.Until(() => Boot.Window<UISelectRoles>() != null));
             }
             finally
             {

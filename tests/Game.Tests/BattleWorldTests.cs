@@ -78,6 +78,7 @@ public class BattleWorldTests
             Assert.True(BattleInfo.LocalPlayerMember.isMapSign);
             Assert.Contains(hud.m_map.m_map.GetChildren(), c => c is NUIExport.hudBattlePVP1.UI_tagBtn && c.visible);
             Assert.True(Stage.inst.Click(hud.m_closeMap));
+            Assert.Equal("关闭大地图", hud.m_C_maxMap.selectedPage);
 
             // Out of the plane far south of the next safe zone: the guide shows the way.
             Assert.True(Boot.Until(() => hud.m_C_Parachute.selectedIndex == 1));

@@ -75,7 +75,7 @@ public class HomeTests
             NUIExport.UIFriendship.UI_main friends = Boot.Window<UIFriendship>().mainComp;
             Func<GList, string[]> names = list => list.GetChildren().Select(i => i.asCom.GetChild(list == friends.m_myFriendList ? "title" : "name").text).ToArray();
 
-            friends.m_c1.selectedIndex = 1;
+            Assert.True(Stage.inst.Click(friends.GetChild("tabSearch")));
             Assert.True(Boot.Until(() => names(friends.m_searchResultList).SequenceEqual(new[] { "pal" })));
 
             friends.m_text_search.text = "nobody";
@@ -85,6 +85,8 @@ public class HomeTests
             Assert.True(Stage.inst.Click(friends.m_btn_search));
             Assert.True(Boot.Until(() => friends.m_searchResult.selectedPage == "succeed" && friends.m_searchResultList.numChildren == 1));
             Assert.True(Stage.inst.Click(friends.m_searchResultList.GetChildAt(0).asCom.GetChild("btnAdd")));
+            Assert.True(Stage.inst.Click(friends.GetChild("tabFriends")));
+            Assert.Equal("friends", friends.m_c1.selectedPage);
             Assert.True(Boot.Until(() => names(friends.m_myFriendList).SequenceEqual(new[] { "pal" })));
             Assert.Equal("False", friends.m_friendEmpty.selectedPage);
 
