@@ -1,11 +1,16 @@
 // Plays Unity's part: boots the start object (NFramework.Application) on a new GameObject, runs frames in real
-// time, and turns typed lines into touches on the FairyGUI screen stand-in. Commands (one a line, from stdin):
+// time (about 30 a second, each advancing game time by the real time since the last, also while no line comes),
+// and turns typed lines into touches on the FairyGUI screen stand-in. Commands (one a line, from stdin):
 //   show | click <path> | type <path> <text> | select <path> <index or value> | touch <path> begin|end
-//   drag <path> <dx> <dy> | wait <seconds> | quit
-// A path names FairyGUI children by name from a window down, e.g. hudLogin/main/login, list items by index; the window
-// is named by its package or its class.
+//   move <dx> <dy> | drag <path> <dx> <dy> | add <ComponentType> | wait <seconds> | quit
+// A path names FairyGUI children by name from a window down, e.g. hudLogin/login, list items by index, unnamed
+// children by #index; the window is named by its package or its class. The press of `touch` is the first touch,
+// which the engine also reports as mouse button 0; `move` moves it. `add` puts a new GameObject with that component
+// (a type of the game's, by name or full name) in the current scene, as a designer would have placed it.
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using FairyGUI;
 using UnityEngine;
@@ -14,13 +19,29 @@ static class Program
 {
     const float FrameTime = 1f / 30f;
 
+    static Stopwatch s_Clock;
+    static double s_LastFrame;
+
     static void Main()
     {
         new GameObject("Application").AddComponent<NFramework.Application>();
-        Run(1f);
-        string line;
-        while ((line = Console.ReadLine()) != null)
+        // Lines are read on their own thread, so that frames go on while none comes.
+        var lines = new BlockingCollection<string>();
+        new Thread(() =>
         {
+            string read;
+            while ((read = Console.ReadLine()) != null) lines.Add(read);
+            lines.CompleteAdding();
+        }) { IsBackground = true }.Start();
+        s_Clock = Stopwatch.StartNew();
+        Run(1f);
+        while (!lines.IsCompleted)
+        {
+            if (!lines.TryTake(out string line))
+            {
+                Run(0f);
+                continue;
+            }
             string[] args = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
             if (args.Length == 0) continue;
             if (args[0] == "quit") break;
@@ -46,6 +67,15 @@ static class Program
                 return;
             case "wait":
                 Run(float.Parse(args[1]));
+                return;
+            case "move":
+                Stage.inst.TouchMove(float.Parse(args[1]), float.Parse(args[2]));
+                return;
+            case "add":
+                Type type = typeof(NFramework.Application).Assembly.GetTypes().FirstOrDefault(t => (t.Name == args[1] || t.FullName == args[1])
+                    && t.IsSubclassOf(typeof(Component)) && !t.IsAbstract);
+                if (type == null) Console.WriteLine("error: no component type " + args[1]);
+                else new GameObject(type.Name).AddComponent(type);
                 return;
         }
         GObject target = Find(args[1]);
@@ -97,16 +127,19 @@ static class Program
         }
     }
 
-    /// <summary>Runs frames for the given seconds of real time.</summary>
+    /// <summary>Runs frames for the given seconds of real time (at least one), a frame time after the last; each
+    /// frame's delta is the real time since the last frame.</summary>
     static void Run(float seconds)
     {
-        Stopwatch clock = Stopwatch.StartNew();
+        double end = s_Clock.Elapsed.TotalSeconds + seconds;
         do
         {
-            EngineHost.RunFrame(FrameTime);
-            int left = (int)(FrameTime * 1000 - clock.ElapsedMilliseconds % (FrameTime * 1000));
-            Thread.Sleep(Math.Max(1, left));
-        } while (clock.Elapsed.TotalSeconds < seconds);
+            double wait = s_LastFrame + FrameTime - s_Clock.Elapsed.TotalSeconds;
+            if (wait > 0) Thread.Sleep(TimeSpan.FromSeconds(wait));
+            double now = s_Clock.Elapsed.TotalSeconds;
+            EngineHost.RunFrame((float)(now - s_LastFrame));
+            s_LastFrame = now;
+        } while (s_Clock.Elapsed.TotalSeconds < end);
     }
 
     static string WindowName(GObject obj)
@@ -117,21 +150,24 @@ static class Program
         return string.IsNullOrEmpty(obj.name) ? obj.GetType().Name : obj.name;
     }
 
+    // The path from the topmost shown window of that name in which it leads somewhere.
     static GObject Find(string path)
     {
         string[] names = path.Split('/');
-        GObject obj = null;
-        foreach (GObject child in GRoot.inst.GetChildren())
+        for (int w = GRoot.inst.numChildren - 1; w >= 0; --w)
         {
-            if (child.visible && (WindowName(child) == names[0] || child.GetType().Name == names[0])) obj = child;
+            GObject obj = GRoot.inst.GetChildAt(w);
+            if (!obj.visible || (WindowName(obj) != names[0] && obj.GetType().Name != names[0])) continue;
+            for (int i = 1; obj != null && i < names.Length; ++i)
+            {
+                GComponent com = obj is Window ? ((Window)obj).contentPane : obj.asCom;
+                bool byIndex = names[i].StartsWith('#') || com is GList;
+                obj = com?.GetChild(names[i]) ?? (com != null && byIndex && int.TryParse(names[i].TrimStart('#'), out int n) && n >= 0
+                    && n < com.numChildren ? com.GetChildAt(n) : null);
+            }
+            if (obj != null) return obj;
         }
-        for (int i = 1; obj != null && i < names.Length; ++i)
-        {
-            GComponent com = obj is Window ? ((Window)obj).contentPane : obj.asCom;
-            obj = com?.GetChild(names[i]) ?? (com is GList && int.TryParse(names[i], out int n) && n < com.numChildren ? com.GetChildAt(n) : null);
-        }
-        if (obj == null) throw new Exception("no " + path);
-        return obj;
+        throw new Exception("no " + path);
     }
 
     static void Show(GObject obj, string name, int depth)
@@ -148,7 +184,7 @@ static class Program
         foreach (GObject child in com.GetChildren())
         {
             if (!string.IsNullOrEmpty(child.name)) Show(child, child.name, depth + 1);
-            else if (com is GList) Show(child, com.GetChildIndex(child).ToString(), depth + 1);
+            else Show(child, (com is GList ? "" : "#") + com.GetChildIndex(child), depth + 1);
         }
     }
 }
