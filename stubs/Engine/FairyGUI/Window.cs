@@ -131,6 +131,7 @@ namespace FairyGUI
             if (!CanTouch(target)) return false;
             touchPosition = m_TouchStart = target.LocalToGlobal(new Vector2(target.width / 2, target.height / 2));
             m_TouchTarget = target;
+            Input.Press(true);
             Send(target, "onTouchBegin");
             return true;
         }
@@ -148,6 +149,7 @@ namespace FairyGUI
             GObject target = m_TouchTarget;
             if (target == null) return;
             m_TouchTarget = null;
+            Input.Press(false);
             Send(target, "onTouchEnd");
             if (Vector2.Distance(touchPosition, m_TouchStart) < 10 && CanTouch(target)) Send(target, "onClick");
         }
