@@ -417,4 +417,23 @@ public class ToolsTests
             Assert.Equal(data.Position.x, harness.fakeRemoteRole.transform.position.x, 2);
         }
     }
+
+    [Fact]
+    public void ImTestLogsInJoinsTheRoomAndAPressSendsTheRecordingAsText()
+    {
+        Boot.Start();
+        Assert.True(Boot.Until(() => Boot.Window<UIHudLogin>() != null));
+        var test = new GameObject("YMSpTest").AddComponent<YMSpTest>();
+        Assert.True(Boot.Until(() => (bool)Private(test, "isJoin")));
+        YMSpontaneousSpeechCallBack callback = ((YMSpontaneousSpeech)YMTalkManager.GetYmTalkInst(YMTalkType.SpontaneousSpeech)).m_callback;
+        string sent = null;
+        callback.OnSendMsgStatus += (request, code) => sent = code;
+
+        // The press (mouse button 0 to the script) records; its release stops, and the recognised text goes to the room.
+        Assert.True(Stage.inst.TouchBegin(Boot.Window<UIHudLogin>()));
+        EngineHost.RunFrame();
+        Stage.inst.TouchEnd();
+        Assert.True(Boot.Until(() => sent != null));
+        Assert.Equal("Success", sent);
+    }
 }
