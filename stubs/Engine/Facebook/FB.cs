@@ -36,7 +36,7 @@ namespace Facebook.Unity
         // Answers on a later frame, on the main thread, as the SDK does.
         public static void Init(InitDelegate onInitComplete = null)
         {
-            Later(() =>
+            EngineHost.Later(() =>
             {
                 IsInitialized = true;
                 if (onInitComplete != null) onInitComplete();
@@ -47,7 +47,7 @@ namespace Facebook.Unity
         {
             if (!IsInitialized) throw new InvalidOperationException("FB.Init has not completed");
             string setting = Environment.GetEnvironmentVariable("GAME_SIGNIN_USER");
-            Later(() =>
+            EngineHost.Later(() =>
             {
                 LoginResult result = new LoginResult();
                 if (string.IsNullOrEmpty(setting))
@@ -71,17 +71,6 @@ namespace Facebook.Unity
         public static void LogOut()
         {
             AccessToken.CurrentAccessToken = null;
-        }
-
-        private static void Later(Action action)
-        {
-            Action once = null;
-            once = () =>
-            {
-                EngineHost.OnFrame -= once;
-                action();
-            };
-            EngineHost.OnFrame += once;
         }
 
         private class LoginResult : ILoginResult

@@ -108,6 +108,18 @@ namespace UnityEngine
         // For work finished on another thread: it runs on the main thread at the start of the next frame.
         internal static void Post(Action action) { s_Posted.Enqueue(action); }
 
+        // For a service's answer on a later frame: it runs once, with the OnFrame event.
+        internal static void Later(Action action)
+        {
+            Action once = null;
+            once = () =>
+            {
+                OnFrame -= once;
+                action();
+            };
+            OnFrame += once;
+        }
+
         static void Guard(Action action)
         {
             try { action(); }

@@ -152,7 +152,7 @@ namespace YIMEngine
             if (m_UserId != null) return ErrorCode.AlreadyLogin;
             if (string.IsNullOrEmpty(userID)) return ErrorCode.ParamInvalid;
             m_UserId = userID;
-            Later(() => { if (m_Login != null) m_Login.OnLogin(ErrorCode.Success, userID); });
+            EngineHost.Later(() => { if (m_Login != null) m_Login.OnLogin(ErrorCode.Success, userID); });
             return ErrorCode.Success;
         }
 
@@ -161,7 +161,7 @@ namespace YIMEngine
             if (m_UserId == null) return ErrorCode.NotLogin;
             m_UserId = null;
             m_Rooms.Clear();
-            Later(() => { if (m_Login != null) m_Login.OnLogout(); });
+            EngineHost.Later(() => { if (m_Login != null) m_Login.OnLogout(); });
             return ErrorCode.Success;
         }
 
@@ -169,7 +169,7 @@ namespace YIMEngine
         {
             if (m_UserId == null) return ErrorCode.NotLogin;
             m_Rooms.Add(roomID);
-            Later(() => { if (m_ChatRoom != null) m_ChatRoom.OnJoinRoom(ErrorCode.Success, roomID); });
+            EngineHost.Later(() => { if (m_ChatRoom != null) m_ChatRoom.OnJoinRoom(ErrorCode.Success, roomID); });
             return ErrorCode.Success;
         }
 
@@ -177,7 +177,7 @@ namespace YIMEngine
         {
             if (m_UserId == null) return ErrorCode.NotLogin;
             ErrorCode code = m_Rooms.Remove(roomID) ? ErrorCode.Success : ErrorCode.StatusError;
-            Later(() => { if (m_ChatRoom != null) m_ChatRoom.OnLeaveRoom(code, roomID); });
+            EngineHost.Later(() => { if (m_ChatRoom != null) m_ChatRoom.OnLeaveRoom(code, roomID); });
             return ErrorCode.Success;
         }
 
@@ -185,7 +185,7 @@ namespace YIMEngine
         {
             if (m_UserId == null) return ErrorCode.NotLogin;
             uint count = m_Rooms.Contains(roomID) ? 1u : 0u;
-            Later(() => { if (m_ChatRoom != null) m_ChatRoom.OnGetRoomMemberCount(ErrorCode.Success, roomID, count); });
+            EngineHost.Later(() => { if (m_ChatRoom != null) m_ChatRoom.OnGetRoomMemberCount(ErrorCode.Success, roomID, count); });
             return ErrorCode.Success;
         }
 
@@ -195,7 +195,7 @@ namespace YIMEngine
             if (m_UserId == null) return ErrorCode.NotLogin;
             if (string.IsNullOrEmpty(recvID)) return ErrorCode.ParamInvalid;
             ulong id = requestID = ++m_LastRequest;
-            Later(() => { if (m_Message != null) m_Message.OnSendMessageStatus(id, ErrorCode.Success, false, 0, 0); });
+            EngineHost.Later(() => { if (m_Message != null) m_Message.OnSendMessageStatus(id, ErrorCode.Success, false, 0, 0); });
             return ErrorCode.Success;
         }
 
@@ -223,7 +223,7 @@ namespace YIMEngine
             ulong id = m_Recording;
             string recv = m_AudioRecv;
             m_Recording = 0;
-            Later(() =>
+            EngineHost.Later(() =>
             {
                 if (m_Message == null) return;
                 if (recv == null) m_Message.OnStopAudioSpeechStatus(ErrorCode.Success, id, string.Empty, 0, 0, string.Empty, string.Empty);
@@ -241,17 +241,6 @@ namespace YIMEngine
         public ErrorCode DownloadAudioFile(ulong requestID, string savePath)
         {
             return ErrorCode.ParamInvalid;
-        }
-
-        private static void Later(Action action)
-        {
-            Action once = null;
-            once = () =>
-            {
-                EngineHost.OnFrame -= once;
-                action();
-            };
-            EngineHost.OnFrame += once;
         }
     }
 }

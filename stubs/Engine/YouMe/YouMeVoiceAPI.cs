@@ -191,14 +191,11 @@ namespace YouMe
         {
             string message = (int)e + "," + code + "," + channel + "," + param;
             string target = m_CallbackName;
-            Action once = null;
-            once = () =>
+            EngineHost.Later(() =>
             {
-                EngineHost.OnFrame -= once;
                 GameObject go = target != null ? GameObject.Find(target) : null;
                 if (go != null) go.SendMessage("OnEvent", message);
-            };
-            EngineHost.OnFrame += once;
+            });
         }
     }
 }
