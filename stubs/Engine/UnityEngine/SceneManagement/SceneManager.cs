@@ -1,5 +1,6 @@
 // Stands in for Unity's UnityEngine.SceneManagement: scenes are not stored, so loading any scene gives a new empty scene
-// holding a "Main Camera" (tag MainCamera, Camera and AudioListener) as a new Unity scene does. The first scene is "Boot".
+// holding a "Main Camera" (tag MainCamera and a Camera) as a new Unity scene does, but with no AudioListener: the program's
+// scenes held none, its one listener is the AudioManager's. The first scene is "Boot".
 using System;
 using System.Collections.Generic;
 
@@ -101,7 +102,6 @@ namespace UnityEngine.SceneManagement
             var camera = new GameObject("Main Camera") { tag = "MainCamera" };
             camera.transform.position = new Vector3(0f, 1f, -10f);
             camera.AddComponent<Camera>();
-            camera.AddComponent<AudioListener>();
             if (mode == LoadSceneMode.Additive) s_Active = active;
             return scene;
         }
