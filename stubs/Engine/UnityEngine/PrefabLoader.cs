@@ -10,6 +10,8 @@
 // Transform or Component field "@path/of/child" within the prefab ("@" alone is the root), any other string a Resources path.
 // "fields" set serialized fields (public or [SerializeField]) of scripts and public properties of engine components.
 // The template is not part of any scene and gets no messages; Instantiate copies it.
+// An asset description, Assets/Resources/<path>.asset.json, is one ScriptableObject: {"type": "TypeName", "fields": {...}}
+// with the same field values (any string for an Object field a Resources path).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,6 +39,19 @@ namespace UnityEngine
                     return root;
                 }
                 finally { EngineHost.s_Building--; }
+            }
+        }
+
+        internal static Object LoadAsset(string file, Type type)
+        {
+            using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file)))
+            {
+                string typeName = doc.RootElement.GetProperty("type").GetString();
+                Type assetType = FindType(typeName) ?? throw new ArgumentException("Asset type not found: " + typeName);
+                if (!type.IsAssignableFrom(assetType)) return null;
+                var asset = (Object)Serialized.CreateInstance(assetType);
+                if (doc.RootElement.TryGetProperty("fields", out JsonElement fields)) SetFields(asset, fields, (s, t) => Resources.Load(s, t));
+                return asset;
             }
         }
 
@@ -78,7 +93,7 @@ namespace UnityEngine
 
         static Vector3 Vector(JsonElement e) { return new Vector3(e[0].GetSingle(), e[1].GetSingle(), e[2].GetSingle()); }
 
-        static void SetFields(Component target, JsonElement fields, Func<string, Type, object> resolve)
+        static void SetFields(Object target, JsonElement fields, Func<string, Type, object> resolve)
         {
             Type type = target.GetType();
             foreach (JsonProperty p in fields.EnumerateObject())

@@ -1,7 +1,8 @@
 // Stands in for Unity's UnityEngine.Resources and TextAsset: assets read from the Assets/Resources folder (EngineHost.ResourcesRoot).
 // A path names a file <path>.<extension>: .txt/.bytes/.json/.xml/.csv give a TextAsset, .prefab.json a GameObject template
-// (see PrefabLoader.cs), an extension naming an Object type (e.g. Door.RuntimeAnimatorController) a blank asset of that type;
-// a typed load of any other existing file gives a blank asset of the asked type. A missing file gives null, as in Unity.
+// and .asset.json a ScriptableObject (see PrefabLoader.cs), an extension naming an Object type
+// (e.g. Door.RuntimeAnimatorController) a blank asset of that type; a typed load of any other existing file gives a blank
+// asset of the asked type. A missing file gives null, as in Unity.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -69,6 +70,7 @@ namespace UnityEngine
         {
             string ext = extension.ToLowerInvariant();
             if (ext == "prefab.json") return type.IsAssignableFrom(typeof(GameObject)) ? PrefabLoader.Load(file) : null;
+            if (ext == "asset.json") return PrefabLoader.LoadAsset(file, type);
             if (Array.IndexOf(s_TextExtensions, ext) >= 0) return type.IsAssignableFrom(typeof(TextAsset)) ? new TextAsset(File.ReadAllBytes(file)) : null;
             Type named = PrefabLoader.FindType(extension);
             if (named != null && typeof(Object).IsAssignableFrom(named) && type.IsAssignableFrom(named)) type = named;
