@@ -52,7 +52,7 @@ namespace NGame
 			base.OnSwitch ();
 
 			// What the battle scene held: its cameras take the place of the new scene's.
-			UnityEngine.Object.Destroy (Camera.main.gameObject);
+			UnityEngine.Object.DestroyImmediate (Camera.main.gameObject);
 			UnityEngine.Object.Instantiate (Resources.Load ("Scenes/" + SceneName ()));
 
 			// The managers are initialised here and started only later, in OnLocalPlayerCreated.
