@@ -30,7 +30,8 @@ namespace NGame
 		public override void OnSwitch()
 		{
 			base.OnSwitch();
-			// What the home scene held: the spawn points of the team members' models.
+			// What the home scene held: its camera, light and terrain, the spawn points of the team members' models.
+			UnityEngine.Object.DestroyImmediate( Camera.main.gameObject );
 			UnityEngine.Object.Instantiate( Resources.Load( "Scenes/" + SceneName() ) );
 			GameManager.EndTransit();
 		}
