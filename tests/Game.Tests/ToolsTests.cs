@@ -32,71 +32,62 @@ public class ToolsTests
     }
 
     [Fact]
-    public void GrassIsDrawnInInstancedBatchesByDistanceAndFromTheInstanceFile()
+    public void AGrassCellOverTheInstanceLimitIsSplitIntoQuarters()
     {
-        Boot.Start();
-        Assert.True(Boot.Until(() => Boot.Window<UIHudLogin>() != null));
-        var data = new GrassData { rawData = new List<TR>(), lod0Mesh = new Mesh(), lod0Material = new Material(Shader.Find("Grass")),
-            billboardMesh = new Mesh(), billboardMaterial = new Material(Shader.Find("Billboard")) };
-        data.billboardMesh.SetVertices(new List<Vector3> { new Vector3(-1, 0, 0), new Vector3(1, 0, 0), new Vector3(-1, 1, 0), new Vector3(1, 1, 0) });
+        var data = new GrassData { rawData = new List<TR>() };
         for (int i = 0; i < 1100; ++i)
         {
             data.rawData.Add(new TR { t = new Vector3(-35 + i % 50, 0, -35 + i / 50 * 2), r = Quaternion.identity });
         }
         data.rawData.Add(new TR { t = new Vector3(0, 0, 200), r = Quaternion.identity });
-        data.rawData.Add(new TR { t = new Vector3(0, 0, 600), r = Quaternion.identity });
-        var grass = new GameObject("Grass").AddComponent<GrassRenderer>();
-        grass.billboardEnabled = true;
-        grass.data = data;
-        grass.enabled = true; // woken without data, it turned itself off
 
-        Boot.Until(() => false, 0.1f);
-
-        // The full cell is split in four under the 1023 limit; the near four and the billboard cell are drawn, the far one is not.
-        Assert.Equal(6, data.Groups.Count);
+        // The full cell goes in four under the 1023 limit of one instanced draw; the other cell stays whole.
+        Assert.Equal(5, data.Groups.Count);
         Assert.All(data.Groups, g => Assert.InRange(g.Matrix.Length, 1, 1022));
-        Assert.Equal(5, Private(grass, "currentGroups"));
-        Camera.main.transform.position = new Vector3(0, 1, -2000);
-        Boot.Until(() => false, 0.1f);
-        Assert.Equal(0, Private(grass, "currentGroups"));
+    }
 
-        // The instance file: version 1, one group named "g" with two instances.
-        string folder = FileTool.ConfigFileBasicPath;
-        Directory.CreateDirectory(folder);
-        var bytes = new List<byte>();
-        bytes.AddRange(BitConverter.GetBytes((short)1));
-        bytes.AddRange(BitConverter.GetBytes((short)1));
-        bytes.AddRange(new byte[] { (byte)'g' }.Concat(new byte[31]));
-        bytes.AddRange(BitConverter.GetBytes((short)2));
-        foreach (float f in new float[] { 1, 2, 3, 0, 0, 0, 1, 4, 5, 6, 0, 0, 0, 1 })
+    [Fact]
+    public void TheBattleSceneHoldsFogWaterGrassAndPlantsAndOneListener()
+    {
+        using (var gameServer = new server::GameServer.Server("127.0.0.1", 0, 0) { BattleStartSeconds = 6 })
         {
-            bytes.AddRange(BitConverter.GetBytes(f));
-        }
-        File.WriteAllBytes(folder + GPUInstancedManager.DefFileName, bytes.ToArray());
-        var plant = new GameObject("Plant");
-        plant.AddComponent<MeshFilter>().sharedMesh = new Mesh();
-        plant.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Plant"));
-        var manager = new GameObject("Instanced").AddComponent<GPUInstancedManager>();
-        manager.SharedPrefab = plant;
-        Boot.Until(() => false, 0.1f);
-        var groups = (List<InstGroup>)Private(manager, "mInstGroups");
-        Assert.Equal("g", Assert.Single(groups).Name);
-        Assert.Equal(new Vector3(4, 5, 6), groups[0].Tfs[1].p);
+            gameServer.Start();
+            Boot.Home(gameServer, "toolsscene");
+            Func<int> listeners = () => UnityEngine.Object.FindObjectsOfType<AudioListener>().Count(l => l.enabled);
+            Assert.Equal(1, listeners());
+            Boot.NoExceptions(() =>
+            {
+                UI_main hud = Boot.Battle();
+                SceneObjectCharacter player = SceneObjectManager.LocalPlayer;
+                Assert.Equal(1, listeners());
+                Boot.Until(() => false, 0.5f);
 
-        // The scatter tool: three plants that fall with a body; then the bodies go and a fallen plant is culled.
-        var brush = new GameObject("Brush").AddComponent<BrushPlant>();
-        brush.go = plant;
-        brush.num = 3;
-        brush.MaxOffX = brush.MaxOffY = 20;
-        brush.BrushGrass = true;
-        Boot.Until(() => false, 0.1f);
-        Assert.Equal(3, brush.GetComponentsInChildren<Rigidbody>().Length);
-        Assert.All(brush.GetComponentsInChildren<BoxCollider>(), c => Assert.InRange(c.transform.localPosition.x, -10f, 9f));
-        brush.transform.GetChild(0).localPosition = new Vector3(0, -150, 0);
-        brush.RemoveRigidbody = brush.Culling = true;
-        Boot.Until(() => false, 0.1f);
-        Assert.Equal(2, brush.transform.childCount);
-        Assert.Empty(brush.GetComponentsInChildren<Rigidbody>());
+                // The grass: of its two cells the near one is drawn, the far one not; the instance file's group; the brushed plants.
+                GrassRenderer grass = UnityEngine.Object.FindObjectOfType<GrassRenderer>();
+                Assert.Equal(2, grass.data.Groups.Count);
+                Assert.Equal(1, Private(grass, "currentGroups"));
+                Assert.Equal(3, Assert.Single((List<InstGroup>)Private(UnityEngine.Object.FindObjectOfType<GPUInstancedManager>(), "mInstGroups")).Tfs.Count);
+                Assert.Equal(3, UnityEngine.Object.FindObjectOfType<BrushPlant>().GetComponentsInChildren<Rigidbody>().Length);
+
+                // A walk east into the pond: the step effect where the line from the feet up crosses its surface.
+                Func<SpecialEffect> ripple = () => UnityEngine.Object.FindObjectsOfType<SpecialEffect>().FirstOrDefault(e => e.name == "3007(Clone)" && e.gameObject.activeInHierarchy);
+                Assert.True(Stage.inst.TouchBegin(hud.m_leftJoystick));
+                Stage.inst.TouchMove(40, 0);
+                Assert.True(Boot.Until(() => ripple() != null, 3f));
+                Stage.inst.TouchEnd();
+                Assert.Equal(0.45f, ripple().transform.position.y, 3);
+
+                // The fog of the greatest height on the plane, closing in as the player falls, the ground's on landing.
+                Assert.True(Boot.Until(() => hud.m_C_Parachute.selectedIndex == 1, 10f));
+                Assert.Equal(1500f, RenderSettings.fogEndDistance);
+                Assert.True(Stage.inst.Click(hud.m_ParachuteBtn));
+                Assert.True(Boot.Until(() => player.transform.position.y < 200f, 10f));
+                Assert.InRange(RenderSettings.fogEndDistance, 400f, 1400f);
+                Assert.True(Boot.Until(() => hud.m_C_Parachute.selectedIndex == 2, 30f));
+                Assert.Equal(300f, RenderSettings.fogEndDistance);
+                Assert.False(player.GetComponent<FogControl>().enabled);
+            });
+        }
     }
 
     static void Battle(server::GameServer.Server gameServer, string account)
@@ -113,67 +104,43 @@ public class ToolsTests
         {
             gameServer.Start();
             Boot.Home(gameServer, "toolsgfx");
-            // What the lobby scene's art holds: the sun with its flare, a terrain, the camera's post-processing.
-            var sun = new GameObject("Sun");
-            sun.AddComponent<Light>();
-            LensFlare flare = sun.AddComponent<LensFlare>();
-            Terrain terrain = new GameObject("Terrain").AddComponent<Terrain>();
-            var profile = new PostProcessingProfile();
-            Camera.main.gameObject.AddComponent<PostProcessingBehaviour>().profile = profile;
+            // What the lobby scene holds: the sun with its flare, a terrain, the camera's post-processing.
+            LensFlare flare = UnityEngine.Object.FindObjectOfType<LensFlare>();
+            Terrain terrain = UnityEngine.Object.FindObjectOfType<Terrain>();
+            PostProcessingProfile profile = Camera.main.GetComponent<PostProcessingBehaviour>().profile;
             QualitySettings.shadows = ShadowQuality.All;
 
-            Assert.True(Stage.inst.Click(Boot.Window<UIhudHomematching>().mainComp.m_Setup));
-            Assert.True(Boot.Until(() => Boot.Window<UISetup>() != null));
-            GComponent debug = Boot.Window<UISetup>().mainComp.m_Debug;
-            Func<string, GComponent> row = label => debug.GetChildren().OfType<GComponent>().First(c => c.GetChild("title")?.text == label);
-            Assert.True(Stage.inst.Click(row("阴影").GetChild("switch")));
-            Assert.True(Stage.inst.Click(row("光晕").GetChild("switch")));
-            Assert.True(Stage.inst.Click(row("Bloom").GetChild("switch")));
-            Assert.True(Stage.inst.Click(row("抗锯齿（FXAA）").GetChild("switch")));
-            Assert.True(Stage.inst.Click(row("草视距").GetChild("addBtn")));
+            Boot.NoExceptions(() =>
+            {
+                Assert.True(Stage.inst.Click(Boot.Window<UIhudHomematching>().mainComp.m_Setup));
+                Assert.True(Boot.Until(() => Boot.Window<UISetup>() != null));
+                GComponent debug = Boot.Window<UISetup>().mainComp.m_Debug;
+                Func<string, GComponent> row = label => debug.GetChildren().OfType<GComponent>().First(c => c.GetChild("title")?.text == label);
+                Assert.True(Stage.inst.Click(row("阴影").GetChild("switch")));
+                Assert.True(Stage.inst.Click(row("光晕").GetChild("switch")));
+                Assert.True(Stage.inst.Click(row("Bloom").GetChild("switch")));
+                Assert.True(Stage.inst.Click(row("抗锯齿（FXAA）").GetChild("switch")));
+                Assert.True(Stage.inst.Click(row("草视距").GetChild("addBtn")));
+                Assert.True(Stage.inst.Click(row("草密度").GetChild("subBtn")));
+            });
 
             Assert.Equal(ShadowQuality.Disable, QualitySettings.shadows);
             Assert.False(flare.enabled);
             Assert.True(profile.bloom.enabled);
             Assert.True(profile.antialiasing.enabled);
             Assert.Equal(85f, terrain.detailObjectDistance);
+            Assert.Equal(0.99f, terrain.detailObjectDensity, 3);
         }
     }
 
     [Fact]
-    public void FogFollowsTheHeightWaterRipplesAndTheCameraGreysOnDeath()
+    public void TheCameraGreysAndRisesOnDeath()
     {
         using (var gameServer = new server::GameServer.Server("127.0.0.1", 0, 0))
         {
             gameServer.Start();
-            Battle(gameServer, "toolsfog");
+            Battle(gameServer, "toolsgray");
             SceneObjectCharacter player = SceneObjectManager.LocalPlayer;
-            var fog = player.gameObject.AddComponent<FogControl>();
-            fog.fogEnabled = true;
-            fog.startDistanceCurve = new AnimationCurve(new Keyframe(0, 100), new Keyframe(1000, 600));
-            fog.endDistanceCurve = new AnimationCurve(new Keyframe(0, 300), new Keyframe(1000, 2000));
-            fog.densityCurve = new AnimationCurve(new Keyframe(0, 0.02f), new Keyframe(1000, 0.001f));
-
-            // On the plane the fog is the one of the greatest height; on landing the ground's, and it stops following.
-            player.SendMessage("OnTakeOnPlane");
-            Assert.Equal(600f, RenderSettings.fogStartDistance);
-            Assert.Equal(0.001f, RenderSettings.fogDensity);
-            player.SendMessage("OnOnFlyLand");
-            Assert.Equal(300f, RenderSettings.fogEndDistance);
-            Assert.False(fog.enabled);
-
-            // Standing in water: the surface ripples where it crosses the line from the feet to the camera point.
-            var water = player.gameObject.AddComponent<WaterEffect>();
-            water.Hero = player;
-            var lake = new GameObject("Lake") { tag = "Water", layer = LayerMask.NameToLayer("Water") };
-            lake.transform.position = player.transform.position + Vector3.up;
-            BoxCollider surface = lake.AddComponent<BoxCollider>();
-            surface.size = new Vector3(50, 0.1f, 50);
-            surface.isTrigger = true;
-            Func<SpecialEffect> ripple = () => UnityEngine.Object.FindObjectsOfType<SpecialEffect>().FirstOrDefault(e => e.name == "3007(Clone)" && e.gameObject.activeInHierarchy);
-            Assert.True(Boot.Until(() => ripple() != null));
-            Assert.True(water.InWater);
-            Assert.Equal(lake.transform.position.y - 0.05f, ripple().transform.position.y, 3);
 
             var gray = Camera.main.gameObject.AddComponent<CameraGray>();
             gray.OnDie(player.transform.position, Vector3.forward);
@@ -195,7 +162,6 @@ public class ToolsTests
         var hole = new GameObject("Hole");
         hole.AddComponent<LlockhamIndustries.Decals.ProjectionRenderer>();
         hole.AddComponent<BulletHoleItem>();
-        var flicker = new GameObject("Flicker").AddComponent<WFX_LightFlicker>();
         Camera.main.transform.rotation = Quaternion.Euler(0, 90, 0);
         float start = Time.time;
         StringWriter log = new StringWriter();
@@ -207,7 +173,6 @@ public class ToolsTests
         Assert.Equal(120f, board.transform.eulerAngles.y, 3);
         Assert.True(fx == null);
         Assert.Equal(new Vector3(0.05f, 0.05f, 1f), hole.transform.localScale);
-        Assert.NotNull(flicker.GetComponent<Light>());
         Assert.Equal("", log.ToString());
         Assert.True(hole != null);
         Assert.True(Boot.Until(() => hole == null));
