@@ -39,7 +39,7 @@ namespace GameServer
         DateTime m_TakeOff;
 
         /// <summary>
-        /// The scene (its clock, the plane's start time, the first poison rings), the bag views, the player (its ident,
+        /// The scene (its clock, the plane's start time, no poison ring yet), the bag views, the player (its ident,
         /// a role template) with its team record and a bag of a red dot, rounds, bandages, a drink and a grenade, a rival
         /// ahead carrying a rifle with a sight, and loot a step ahead: a loaded rifle and a compensator. The plane takes
         /// off at the start time.
@@ -101,12 +101,16 @@ namespace GameServer
             }, null, ms, Timeout.Infinite));
         }
 
-        /// <summary>The plane takes off (custom 315: from, to, the time in s, the speed); the player may jump at once.</summary>
+        /// <summary>
+        /// The plane takes off (custom 315: from, to, the time in s, the speed); the player may jump at once. The first
+        /// poison ring is announced with it.
+        /// </summary>
         void TakeOff()
         {
             m_TakeOff = DateTime.UtcNow;
             SendCustom(315, 0f, PlaneY, PlaneZ, 0f, PlaneY, -PlaneZ, DateTimeOffset.UtcNow.ToUnixTimeSeconds(), PlaneSpeed);
             Send(GlobalServerMsg.SERVER_SCENE_PROPERTY, w => { w.WriteInt8(0); Props(w, Property.CanJump, 1); });
+            Rings();
         }
 
         void OnBattleCustom(VarList args)

@@ -23,7 +23,7 @@ namespace GameServer
             public int Kills;
         }
 
-        // The first ring is announced in the first second, the supply plane passes in the third; the bot
+        // The supply plane passes in the third second (the first ring comes with the plane's take-off); the bot
         // shoots the nearest of the player's team within its range once a second; a mate revives a
         // knocked-down player once (it stands again after the shot of that second).
         const float BotRange = 20f;
@@ -90,11 +90,7 @@ namespace GameServer
                 me.X = m_X;
                 me.Y = m_Y;
                 me.Z = m_Z;
-                if (++m_Ticks == 1)
-                {
-                    Rings();
-                }
-                if (m_Ticks == SupplyTick)
+                if (++m_Ticks == SupplyTick)
                 {
                     SupplyDrop();
                 }
