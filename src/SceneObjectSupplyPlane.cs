@@ -31,7 +31,7 @@ public class SceneObjectSupplyPlane : NBattle.SceneObject {
     public override void OnFixedUpdate(float deltaTime) {
         if (this.m_TakeOff) {
             Vector3 fMove=m_Dir *Helper.FixedUpdateInterval/1000f;
-            this.transform.Translate(fMove);
+            this.transform.position += fMove;
         
             // The plane is returned only after it is more than 1800 units from (0, 400, 0).
             if (Vector3.Distance(new Vector3(0, 400, 0), this.transform.position) > 1800)

@@ -543,7 +543,7 @@ public class UIhudHomematching : UIWindowTemplate<UIhudHomematching, NUIExport.h
             Helper.Language("Team_leave_body"),
             () => {
                 TeamModule.LeaveTeam();
-                UIMessageBox.Tip("Team_Exit");
+                UIMessageBox.Tip(Helper.Language("Team_Exit"));
             });
     }
 
