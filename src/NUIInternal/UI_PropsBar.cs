@@ -74,8 +74,7 @@ namespace NUIInternal
                         {
                             if(BattleInfo.RecoveryitemtemplateID == 0 && !BattleInfo.isReload)
                             {
-                                NNetLogic.MsgUseItem.RequestUseItem(NConst.ViewTypeItem, btn.Value.m_itemData.GetIdent());
-                                // Using an item turns off auto-run.
+                                // The slot's own click handler sends the use; using an item turns off auto-run.
                                 m_autoRun.selected = false;
                             }
                         }
@@ -106,8 +105,8 @@ namespace NUIInternal
         {
             if (init)
             {
-                // Only the init pass rebuilds the map and loads icons; later refreshes only update
-                // counts and item data.
+                // Only the init pass rebuilds the map and gives each slot its template (its icon, and
+                // the ID its own click handler reads); later refreshes only update counts and item data.
                 m_lstBtns.Clear();
                 m_lstBtns.Add(m_lstItemTemplateID[0], m_data.m_icon0);
                 m_lstBtns.Add(m_lstItemTemplateID[1], m_data.m_icon1);
@@ -119,8 +118,7 @@ namespace NUIInternal
 
                 foreach (var btn in m_lstBtns)
                 {
-                    NConfig.Item.Types.StItemTemplate itemT = ItemReader.ItemTemplate[btn.Key];
-                    btn.Value.icon = UIPackage.GetItemURL("basic", itemT.IconNormal);
+                    btn.Value.TemplateID = btn.Key;
                 }
             }
 
