@@ -16,7 +16,7 @@ namespace WelvoLor
     /// VIEW_PROPERTY view, obj ("" = the view), props; VIEW_ADD view, obj, props, records;
     /// VIEW_REMOVE view, obj; RECORD_ADDROW target, name, i32 row (-1 appends), u16 rows, u16 cols,
     /// cells; RECORD_DELROW target, name, i32 row; RECORD_GRID target, name, i32 row, i32 col, value;
-    /// RECORD_CLEAR target, name; CUSTOM VarList; LOCATION ObjectID, f32 x y z orient; MOVING
+    /// RECORD_CLEAR target, name; CUSTOM VarList; SYSTEM_INFO VarList; LOCATION ObjectID, f32 x y z orient; MOVING
     /// ObjectID, f32 x y z, dest x y z, speed, orient, i32 mode; LINK_TO ObjectID, ObjectID; UNLINK
     /// ObjectID; FPS_CHARACTER_MOVING/EYE_FIELD/POSE ObjectID and the Sync2 Full/Eye/Status body.
     /// </summary>
@@ -310,6 +310,13 @@ namespace WelvoLor
                     VarList args = VarList.Alloc();
                     r.ReadVarList(args);
                     Fire(SocketEvent.E_ON_CUSTOM, args);
+                    break;
+                }
+                case GlobalServerMsg.SERVER_SYSTEM_INFO:
+                {
+                    VarList args = VarList.Alloc();
+                    r.ReadVarList(args);
+                    Fire(SocketEvent.E_ON_SYSTEM_INFO, args);
                     break;
                 }
                 case GlobalServerMsg.SERVER_LOCATION:

@@ -1,4 +1,5 @@
-// Stand-in for the game server: a battle after its start: team mates, the bot, movement, supply drop, damage and the end.
+// Stand-in for the game server: a battle after its start: team mates, the bot, movement, supply drop, damage,
+// the death notices and the end.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,6 +29,8 @@ namespace GameServer
         // knocked-down player once (it stands again after the shot of that second).
         const float BotRange = 20f;
         const int BotDamage = 34, ReviveTicks = 2, SupplyTick = 3;
+        // The notice of a knock-down or death is the system notice of NProto.MessageType.BattleRoleDead.
+        const int RoleDeadNotice = 57;
 
         readonly Dictionary<ObjectID, Fighter> m_Fighters = new Dictionary<ObjectID, Fighter>();
         readonly List<Fighter> m_Mates = new List<Fighter>();
@@ -150,9 +153,22 @@ namespace GameServer
                 return;
             }
             bool knock = target.Dead == 0 && m_Fighters.Values.Any(f => f != target && f.Team == target.Team && f.Dead == 0);
+            int finished = target.Dead == 1 ? 3 : 0;
             target.Dead = knock ? 1 : 2;
             SetHp(target, knock ? 100 : 0);
             ObjectProp(target.Id, RoleProperty.Dead, target.Dead);
+            SendSurvivors();
+            // The notice for every player of the battle: the role, the source (none for the zone), the way (the weapon, 1 the
+            // zone), 3 when a knocked-down role is finished off, 1 dead or 0 knocked down.
+            Send(GlobalServerMsg.SERVER_SYSTEM_INFO, w =>
+            {
+                object[] notice = { RoleDeadNotice, target.Id, sourceId, source == null ? 1 : weapon, finished, knock ? 0 : 1 };
+                w.WriteUInt16((ushort)notice.Length);
+                foreach (object v in notice)
+                {
+                    w.WriteVar(V(v));
+                }
+            });
             if (target.Id == m_Role.Id || sourceId == m_Role.Id)
             {
                 // The kill message: weapon, body part (1, not the head), knocked 1 or killed 2, the victim and the killer.
@@ -177,7 +193,6 @@ namespace GameServer
             {
                 SendCustom(742, sourceId);
             }
-            SendSurvivors();
             int[] alive = m_Fighters.Values.Where(f => f.Dead != 2).Select(f => f.Team).Distinct().ToArray();
             if (!alive.Contains(0) || alive.Length == 1)
             {

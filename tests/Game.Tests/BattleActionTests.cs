@@ -159,7 +159,12 @@ public class BattleActionTests
             SceneObjectCharacter rival = SceneObjectManager.AllSceneCharacter.Values.First(c => c.RoleName == "Rival");
             // Up to the rival's chest, then fire.
             Hold(hud.m_rightJoystick, 0, -90, () => true);
+            Assert.Equal("3", hud.m_aliveNum.text);
             Hold(hud.m_fireBtn2, 0, 0, () => rival.IsDead, 5f);
+            // The death notice: a kill-feed line (the roles by their unique ids) and one alive fewer.
+            Assert.True(Boot.Until(() => hud.m_aliveNum.text == "2"));
+            Assert.Equal(player.Ident.ToULong() + " killed " + rival.Ident.ToULong() + " with Assault Rifle",
+                ((NUIExport.hudBattlePVP1.UI_DeathMessage)hud.m_DeathMessageList.GetChildAt(0)).m_content.text);
             Assert.InRange(BattleInfo.CurWeaponBullet, 1, 29);
             Assert.Equal(1, BattleInfo.KillNum);
             Assert.Equal("Kills 1", hud.m_KDinfo.m_KILL.text);
