@@ -148,6 +148,9 @@ namespace GameServer
                 case 516 * 100 + (int)CLIENT_CUSTOMMSG_TOOL_ITEM.ESubProtocol.TOOLITEM_CUSTOM_SUB_PICKUP_ITEM:
                     OnPickUp(args.GetObject(2));
                     break;
+                case 516 * 100 + (int)CLIENT_CUSTOMMSG_TOOL_ITEM.ESubProtocol.TOOLITEM_CUSTOM_SUB_OPEN_BOX:
+                    OnOpenBox(args.GetObject(2), args.GetInt(3));
+                    break;
                 case 516 * 100 + (int)CLIENT_CUSTOMMSG_TOOL_ITEM.ESubProtocol.TOOLITEM_CUSTOM_SUB_GIVE_UP:
                     OnGiveUp(Find(args.GetInt(3)), args.GetInt(4));
                     break;

@@ -39,6 +39,9 @@ namespace GameServer
         int m_Ticks, m_ReviveAt, m_Shots;
         Fighter m_Saver, m_Saved;
         bool m_MateRevived, m_Finished;
+        // The supply box and what it holds (index, template, count).
+        ObjectID m_Box;
+        readonly List<int[]> m_BoxItems = new List<int[]>();
 
         /// <summary>Keeps each role the battle adds; the player, added first, opens a new battle.</summary>
         void Enlist(ObjectID id, float x, float y, float z, object[] props)
@@ -253,11 +256,41 @@ namespace GameServer
             });
         }
 
-        /// <summary>The supply plane crosses the map from west to east and drops a box by the player.</summary>
+        /// <summary>
+        /// The supply plane crosses the map from west to east and drops a box by the player that holds a 4x scope, a med kit
+        /// and two first aid kits (its box_item_rec: index, template, count).
+        /// </summary>
         void SupplyDrop()
         {
             SendCustom(740, m_Server.NewId(), -900f, 300f, m_Z, 900f, 300f, m_Z, 150f);
-            SendCustom(741, m_Server.NewId(), m_X + 5f, 40f, m_Z + 5f, m_X + 5f, 0f, m_Z + 5f, 20f);
+            SendCustom(741, m_Box = m_Server.NewId(), m_X + 5f, 40f, m_Z + 5f, m_X + 5f, 0f, m_Z + 5f, 20f);
+            m_BoxItems.Clear();
+            foreach (int[] item in new[] { new[] { 30304, 1 }, new[] { 60401, 1 }, new[] { 60101, 2 } })
+            {
+                AddRow(m_Box, "box_item_rec", m_BoxItems.Count, (long)item[0], item[1]);
+                m_BoxItems.Add(new[] { m_BoxItems.Count, item[0], item[1] });
+            }
+        }
+
+        /// <summary>The item of that index out of the supply box into the bag: its row leaves the box.</summary>
+        void OnOpenBox(ObjectID box, int index)
+        {
+            int row = box == m_Box ? m_BoxItems.FindIndex(i => i[0] == index) : -1;
+            if (row < 0)
+            {
+                return;
+            }
+            int[] item = m_BoxItems[row];
+            m_BoxItems.RemoveAt(row);
+            Send(GlobalServerMsg.SERVER_RECORD_DELROW, w =>
+            {
+                w.WriteInt8(1);
+                w.WriteObject(m_Box);
+                w.WriteString("box_item_rec");
+                w.WriteInt32(row);
+            });
+            Give(item[1], item[2]);
+            SendCustom(452, (int)SESRVER_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_SERVER_SUB_PICK_UP_ITEM);
         }
 
         /// <summary>

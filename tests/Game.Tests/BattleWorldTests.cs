@@ -83,19 +83,43 @@ public class BattleWorldTests
     }
 
     [Fact]
-    public void SupplyPlaneDropsABoxThatLandsByThePlayerAndShowsOnTheMaps()
+    public void SupplyPlaneFliesEastDropsABoxThatLandsByThePlayerShowsOnTheMapsAndGivesItsItems()
     {
         using (var gameServer = Server())
         {
             var hud = EnterBattle(gameServer, "supply");
+            SceneObjectSupplyPlane plane = null;
+            Assert.True(Boot.Until(() => (plane = UnityEngine.Object.FindObjectOfType<SceneObjectSupplyPlane>()) != null));
+            Vector3 from = plane.transform.position;
             SceneObjectSupplyBox box = null;
             Assert.True(Boot.Until(() => (box = UnityEngine.Object.FindObjectOfType<SceneObjectSupplyBox>()) != null && box.FogFlag.activeSelf));
+            Assert.True(plane.transform.position.x > from.x + 100f);
+            Assert.Equal(from.z, plane.transform.position.z, 1);
             Assert.False(box.IsFall);
             Assert.False(box.Umbrella.activeSelf);
-            Assert.InRange(Vector3.Distance(box.transform.position, SceneObjectManager.LocalPlayer.transform.position), 1f, 10f);
+            SceneObjectCharacter me = SceneObjectManager.LocalPlayer;
+            Assert.InRange(Vector3.Distance(box.transform.position, me.transform.position), 1f, 10f);
             string icon = hud.m_miniMap.m_supplybox_s.resourceURL;
             Assert.Contains(hud.m_miniMap.GetChildren(), c => c.resourceURL == icon && c.visible);
             Assert.Contains(hud.m_map.m_map.GetChildren(), c => c.resourceURL == hud.m_map.m_map.m_supplybox_b.resourceURL && c.visible);
+
+            // East beside the box, then north up to it: the bag shows the airdrop and what it holds; the med kit goes into the bag.
+            Assert.True(Stage.inst.TouchBegin(hud.m_leftJoystick));
+            Stage.inst.TouchMove(60, -40);
+            Assert.True(Boot.Until(() => me.transform.position.x > box.transform.position.x));
+            Stage.inst.TouchMove(-60, -20);
+            Assert.True(Boot.Until(() => BattleInfo.GetInteractiveBoxs().ContainsKey(box.Ident)));
+            Stage.inst.TouchEnd();
+            Assert.True(Stage.inst.Click(hud.m_backpackBtn));
+            UIfuncBag bag = null;
+            Assert.True(Boot.Until(() => (bag = Boot.Window<UIfuncBag>()) != null && bag.mainComp != null));
+            var list = bag.mainComp.m_pickupItems;
+            Assert.Contains(list.GetChildren().OfType<NUIExport.funcBag.UI_pickupItemsTitle>(), t => t.m_title.text == "Airdrop");
+            var items = list.GetChildren().OfType<NUIInternal.UI_nearbyitemsinfo>().Where(i => i.m_boxID == box.Ident).ToArray();
+            Assert.Equal(new[] { 30304, 60401, 60101 }, items.Select(i => i.m_templateID));
+            Assert.True(Stage.inst.Click(items[1]));
+            Assert.True(Boot.Until(() => BattleInfo.GetItemCount(60401) == 1));
+            Assert.True(Boot.Until(() => list.GetChildren().OfType<NUIInternal.UI_nearbyitemsinfo>().Count(i => i.m_boxID == box.Ident) == 2));
         }
     }
 
