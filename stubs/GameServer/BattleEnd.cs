@@ -1,4 +1,4 @@
-// Stand-in for the game server: a battle after its start: team mates, the bot, movement, supply drop, damage,
+// Stand-in for the game server: a battle after its start: team mates, the bot, movement, supply drop, the poison zone, damage,
 // the death notices and the end.
 using System;
 using System.Collections.Generic;
@@ -29,8 +29,9 @@ namespace GameServer
         // knocked-down player once (it stands again after the shot of that second).
         const float BotRange = 20f;
         const int BotDamage = 34, ReviveTicks = 2, SupplyTick = 3;
-        // The notice of a knock-down or death is the system notice of NProto.MessageType.BattleRoleDead.
-        const int RoleDeadNotice = 57;
+        // Each second outside the zone costs this much Hp. The notice of a knock-down or death is the system notice of
+        // NProto.MessageType.BattleRoleDead.
+        const int PoisonDamage = 10, RoleDeadNotice = 57;
 
         readonly Dictionary<ObjectID, Fighter> m_Fighters = new Dictionary<ObjectID, Fighter>();
         readonly List<Fighter> m_Mates = new List<Fighter>();
@@ -39,7 +40,8 @@ namespace GameServer
         int m_Ticks, m_ReviveAt, m_Shots;
         Fighter m_Saver, m_Saved;
         bool m_MateRevived, m_Finished;
-        // The supply box and what it holds (index, template, count).
+        // When the announced ring starts to shrink (none yet: default); the supply box and what it holds (index, template, count).
+        DateTime m_Shrink;
         ObjectID m_Box;
         readonly List<int[]> m_BoxItems = new List<int[]>();
 
@@ -53,6 +55,7 @@ namespace GameServer
                 m_Bot = m_Saver = m_Saved = null;
                 m_Ticks = m_ReviveAt = 0;
                 m_MateRevived = m_Finished = false;
+                m_Shrink = default(DateTime);
             }
             int name = Array.FindIndex(props, p => RoleProperty.Name.Equals(p) || Property.NpcName.Equals(p));
             m_Fighters[id] = new Fighter { Id = id, Name = (string)props[name + 1], Team = id == m_Role.Id ? 0 : m_Fighters.Count + 1, X = x, Y = y, Z = z };
@@ -104,6 +107,7 @@ namespace GameServer
                 {
                     SupplyDrop();
                 }
+                Poison();
                 Fighter target = m_Bot.Dead == 2 ? null : m_Fighters.Values.Where(f => f.Team == 0 && f.Dead != 2 && Distance(f, m_Bot) <= BotRange)
                     .OrderBy(f => Distance(f, m_Bot)).FirstOrDefault();
                 if (target != null)
@@ -247,6 +251,7 @@ namespace GameServer
         /// </summary>
         void Rings()
         {
+            m_Shrink = DateTime.UtcNow.AddSeconds(120);
             Send(GlobalServerMsg.SERVER_SCENE_PROPERTY, w =>
             {
                 w.WriteInt8(1);
@@ -291,6 +296,24 @@ namespace GameServer
             });
             Give(item[1], item[2]);
             SendCustom(452, (int)SESRVER_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_SERVER_SUB_PICK_UP_ITEM);
+        }
+
+        /// <summary>
+        /// Each role outside the zone loses PoisonDamage, with no source: the zone is the first ring (0, 0, 1024 m) as Rings
+        /// announces it, from its shrink time moving onto the next safe zone (100, -100, 400 m) over 60 s.
+        /// </summary>
+        void Poison()
+        {
+            if (m_Shrink == default(DateTime))
+            {
+                return;
+            }
+            float rate = Math.Clamp((float)(DateTime.UtcNow - m_Shrink).TotalSeconds / 60f, 0f, 1f);
+            float x = 100f * rate, z = -100f * rate, radius = 1024f - 624f * rate;
+            foreach (Fighter f in m_Fighters.Values.Where(f => f.Dead != 2 && !m_Finished && (f.X - x) * (f.X - x) + (f.Z - z) * (f.Z - z) > radius * radius))
+            {
+                Damage(f.Id, PoisonDamage, ObjectID.zero, 0);
+            }
         }
 
         /// <summary>

@@ -56,7 +56,7 @@ public class BattleWorldTests
     }
 
     [Fact]
-    public void PoisonCircleCountsDownOnBothMapsTakesAMarkAndGuidesTheJumperToTheSafeZone()
+    public void PoisonCircleCountsDownOnBothMapsTakesAMarkGuidesTheJumperToTheSafeZoneAndKillsItOutside()
     {
         using (var gameServer = Server(2))
         {
@@ -79,6 +79,14 @@ public class BattleWorldTests
             Assert.True(Stage.inst.Click(hud.m_ParachuteBtn));
             Assert.True(Boot.Until(() => hud.m_clrcledis.visible));
             Assert.Matches("^[0-9]+m$", hud.m_clrcledis.text);
+
+            // Outside the zone Hp falls each second until the zone kills the player: the kill feed says so.
+            SceneObjectCharacter me = SceneObjectManager.LocalPlayer;
+            Assert.True(Boot.Until(() => BattleInfo.HP == 90, 15f));
+            Assert.True(Boot.Until(() => BattleInfo.HP == 80));
+            Assert.True(Boot.Until(() => me.dead == EDead.DEAD_STATE_REAL_DEAD, 15f));
+            Assert.True(Boot.Until(() => hud.m_DeathMessageList.numChildren > 0));
+            Assert.Equal(me.Ident.ToULong() + " was killed.", ((NUIExport.hudBattlePVP1.UI_DeathMessage)hud.m_DeathMessageList.GetChildAt(0)).m_content.text);
         }
     }
 
