@@ -25,7 +25,7 @@ namespace GameServer
         }
 
         // The first ring is announced in the first second, the supply plane passes in the third; the bot
-        // shoots the nearest of the player's team within its range once a second; a mate revives a
+        // shoots the nearest of the player's team within its range once a second; a mate, while it stands, revives a
         // knocked-down player once (it stands again after the shot of that second).
         const float BotRange = 20f;
         const int BotDamage = 34, ReviveTicks = 2, SupplyTick = 3;
@@ -114,7 +114,7 @@ namespace GameServer
                 {
                     BotFire(target);
                 }
-                if (m_Ticks == m_ReviveAt && m_Saved.Dead == 1)
+                if (m_Ticks == m_ReviveAt && m_Saved.Dead == 1 && m_Saver.Dead == 0)
                 {
                     m_Saved.Dead = 0;
                     SetHp(m_Saved, 30);
