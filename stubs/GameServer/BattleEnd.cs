@@ -1,4 +1,5 @@
-// Stand-in for the game server: a battle after its start: team mates, the bot, movement, supply drop, damage and the end.
+// Stand-in for the game server: a battle after its start: team mates, the bot, movement, supply drop, the poison zone, damage,
+// the death notices and the end.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,10 +25,13 @@ namespace GameServer
         }
 
         // The supply plane passes in the third second (the first ring comes with the plane's take-off); the bot
-        // shoots the nearest of the player's team within its range once a second; a mate revives a
+        // shoots the nearest of the player's team within its range once a second; a mate, while it stands, revives a
         // knocked-down player once (it stands again after the shot of that second).
         const float BotRange = 20f;
         const int BotDamage = 34, ReviveTicks = 2, SupplyTick = 3;
+        // Each second outside the zone costs this much Hp. The notice of a knock-down or death is the system notice of
+        // NProto.MessageType.BattleRoleDead.
+        const int PoisonDamage = 10, RoleDeadNotice = 57;
 
         readonly Dictionary<ObjectID, Fighter> m_Fighters = new Dictionary<ObjectID, Fighter>();
         readonly List<Fighter> m_Mates = new List<Fighter>();
@@ -36,6 +40,10 @@ namespace GameServer
         int m_Ticks, m_ReviveAt, m_Shots;
         Fighter m_Saver, m_Saved;
         bool m_MateRevived, m_Finished;
+        // When the announced ring starts to shrink (none yet: default); the supply box and what it holds (index, template, count).
+        DateTime m_Shrink;
+        ObjectID m_Box;
+        readonly List<int[]> m_BoxItems = new List<int[]>();
 
         /// <summary>Keeps each role the battle adds; the player, added first, opens a new battle.</summary>
         void Enlist(ObjectID id, float x, float y, float z, object[] props)
@@ -47,6 +55,7 @@ namespace GameServer
                 m_Bot = m_Saver = m_Saved = null;
                 m_Ticks = m_ReviveAt = 0;
                 m_MateRevived = m_Finished = false;
+                m_Shrink = default(DateTime);
             }
             int name = Array.FindIndex(props, p => RoleProperty.Name.Equals(p) || Property.NpcName.Equals(p));
             m_Fighters[id] = new Fighter { Id = id, Name = (string)props[name + 1], Team = id == m_Role.Id ? 0 : m_Fighters.Count + 1, X = x, Y = y, Z = z };
@@ -94,13 +103,14 @@ namespace GameServer
                 {
                     SupplyDrop();
                 }
+                Poison();
                 Fighter target = m_Bot.Dead == 2 ? null : m_Fighters.Values.Where(f => f.Team == 0 && f.Dead != 2 && Distance(f, m_Bot) <= BotRange)
                     .OrderBy(f => Distance(f, m_Bot)).FirstOrDefault();
                 if (target != null)
                 {
                     BotFire(target);
                 }
-                if (m_Ticks == m_ReviveAt && m_Saved.Dead == 1)
+                if (m_Ticks == m_ReviveAt && m_Saved.Dead == 1 && m_Saver.Dead == 0)
                 {
                     m_Saved.Dead = 0;
                     SetHp(m_Saved, 30);
@@ -146,9 +156,22 @@ namespace GameServer
                 return;
             }
             bool knock = target.Dead == 0 && m_Fighters.Values.Any(f => f != target && f.Team == target.Team && f.Dead == 0);
+            int finished = target.Dead == 1 ? 3 : 0;
             target.Dead = knock ? 1 : 2;
             SetHp(target, knock ? 100 : 0);
             ObjectProp(target.Id, RoleProperty.Dead, target.Dead);
+            SendSurvivors();
+            // The notice for every player of the battle: the role, the source (none for the zone), the way (the weapon, 1 the
+            // zone), 3 when a knocked-down role is finished off, 1 dead or 0 knocked down.
+            Send(GlobalServerMsg.SERVER_SYSTEM_INFO, w =>
+            {
+                object[] notice = { RoleDeadNotice, target.Id, sourceId, source == null ? 1 : weapon, finished, knock ? 0 : 1 };
+                w.WriteUInt16((ushort)notice.Length);
+                foreach (object v in notice)
+                {
+                    w.WriteVar(V(v));
+                }
+            });
             if (target.Id == m_Role.Id || sourceId == m_Role.Id)
             {
                 // The kill message: weapon, body part (1, not the head), knocked 1 or killed 2, the victim and the killer.
@@ -173,7 +196,6 @@ namespace GameServer
             {
                 SendCustom(742, sourceId);
             }
-            SendSurvivors();
             int[] alive = m_Fighters.Values.Where(f => f.Dead != 2).Select(f => f.Team).Distinct().ToArray();
             if (!alive.Contains(0) || alive.Length == 1)
             {
@@ -225,6 +247,7 @@ namespace GameServer
         /// </summary>
         void Rings()
         {
+            m_Shrink = DateTime.UtcNow.AddSeconds(120);
             Send(GlobalServerMsg.SERVER_SCENE_PROPERTY, w =>
             {
                 w.WriteInt8(1);
@@ -234,11 +257,59 @@ namespace GameServer
             });
         }
 
-        /// <summary>The supply plane crosses the map from west to east and drops a box by the player.</summary>
+        /// <summary>
+        /// The supply plane crosses the map from west to east and drops a box by the player that holds a 4x scope, a med kit
+        /// and two first aid kits (its box_item_rec: index, template, count).
+        /// </summary>
         void SupplyDrop()
         {
             SendCustom(740, m_Server.NewId(), -900f, 300f, m_Z, 900f, 300f, m_Z, 150f);
-            SendCustom(741, m_Server.NewId(), m_X + 5f, 40f, m_Z + 5f, m_X + 5f, 0f, m_Z + 5f, 20f);
+            SendCustom(741, m_Box = m_Server.NewId(), m_X + 5f, 40f, m_Z + 5f, m_X + 5f, 0f, m_Z + 5f, 20f);
+            m_BoxItems.Clear();
+            foreach (int[] item in new[] { new[] { 30304, 1 }, new[] { 60401, 1 }, new[] { 60101, 2 } })
+            {
+                AddRow(m_Box, "box_item_rec", m_BoxItems.Count, (long)item[0], item[1]);
+                m_BoxItems.Add(new[] { m_BoxItems.Count, item[0], item[1] });
+            }
+        }
+
+        /// <summary>The item of that index out of the supply box into the bag: its row leaves the box.</summary>
+        void OnOpenBox(ObjectID box, int index)
+        {
+            int row = box == m_Box ? m_BoxItems.FindIndex(i => i[0] == index) : -1;
+            if (row < 0)
+            {
+                return;
+            }
+            int[] item = m_BoxItems[row];
+            m_BoxItems.RemoveAt(row);
+            Send(GlobalServerMsg.SERVER_RECORD_DELROW, w =>
+            {
+                w.WriteInt8(1);
+                w.WriteObject(m_Box);
+                w.WriteString("box_item_rec");
+                w.WriteInt32(row);
+            });
+            Give(item[1], item[2]);
+            SendCustom(452, (int)SESRVER_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_SERVER_SUB_PICK_UP_ITEM);
+        }
+
+        /// <summary>
+        /// Each role outside the zone loses PoisonDamage, with no source: the zone is the first ring (0, 0, 1024 m) as Rings
+        /// announces it, from its shrink time moving onto the next safe zone (100, -100, 400 m) over 60 s.
+        /// </summary>
+        void Poison()
+        {
+            if (m_Shrink == default(DateTime))
+            {
+                return;
+            }
+            float rate = Math.Clamp((float)(DateTime.UtcNow - m_Shrink).TotalSeconds / 60f, 0f, 1f);
+            float x = 100f * rate, z = -100f * rate, radius = 1024f - 624f * rate;
+            foreach (Fighter f in m_Fighters.Values.Where(f => f.Dead != 2 && !m_Finished && (f.X - x) * (f.X - x) + (f.Z - z) * (f.Z - z) > radius * radius))
+            {
+                Damage(f.Id, PoisonDamage, ObjectID.zero, 0);
+            }
         }
 
         /// <summary>
