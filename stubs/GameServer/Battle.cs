@@ -1,7 +1,8 @@
-// Stand-in for the game server: what a battle scene sends its player once the client is READY, and the answers to the
-// player's battle requests (plane, fire and hits, pick up and drop, attachments, reload, switch, grenades, items).
+// Stand-in for the game server: what a battle scene sends its players once their clients are READY, and the answers to
+// a player's battle requests (plane, fire and hits, pick up and drop, attachments, reload, switch, grenades, items).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using WelvoLor;
 using static NConst;
@@ -29,8 +30,8 @@ namespace GameServer
         }
 
         readonly List<Carried> m_Bag = new List<Carried>();
-        // Loot on the ground: template and amount by ident.
-        readonly Dictionary<ObjectID, int[]> m_Loot = new Dictionary<ObjectID, int[]>();
+        // Loot on the ground: template and amount by ident (the battle's players share it).
+        Dictionary<ObjectID, int[]> m_Loot;
         readonly List<Timer> m_Timers = new List<Timer>();
         int m_NextView, m_Hand, m_Hp;
         ObjectID m_Rival;
@@ -39,17 +40,14 @@ namespace GameServer
         DateTime m_TakeOff;
 
         /// <summary>
-        /// The scene (its clock, the plane's start time, the first poison rings), the bag views, the player (its ident,
-        /// a role template) with its team record and a bag of a red dot, rounds, bandages, a drink and a grenade, a rival
-        /// ahead carrying a rifle with a sight, and loot a step ahead: a loaded rifle and a compensator. The plane takes
-        /// off at the start time.
+        /// The scene (its clock, the plane's start time, the first poison rings) and the bag views; the last of the
+        /// players to be READY fills the battle.
         /// </summary>
         void OnBattleReady()
         {
             m_Timers.ForEach(t => t.Dispose());
             m_Timers.Clear();
             m_Bag.Clear();
-            m_Loot.Clear();
             m_NextView = 0;
             m_Hand = 0;
             m_Hp = 100;
@@ -63,14 +61,35 @@ namespace GameServer
             });
             Send(GlobalServerMsg.SERVER_CREATE_VIEW, w => { w.WriteString(ViewTypeEquip); Props(w); });
             Send(GlobalServerMsg.SERVER_CREATE_VIEW, w => { w.WriteString(ViewTypeItem); Props(w); });
-
-            AddObject(m_Role.Id, MaleRole, 1, 0f, 2f, 0f, RoleProperty.Name, m_Role.Name, RoleProperty.Hp, m_Hp, RoleProperty.Dead, 0,
-                RoleProperty.UseWeaponPos, 0);
-            AddRow(m_Role.Id, "scene_team_rec", m_Role.Name);
-            foreach (int[] item in new[] { new[] { RedDot, 1 }, new[] { Ammo556, 60 }, new[] { Bandage, 3 }, new[] { EnergyDrink, 1 },
-                new[] { Grenade, 1 } })
+            m_Ready = true;
+            if (Present().All(s => s.m_Ready))
             {
-                Give(item[0], item[1]);
+                Fill(Present().ToList());
+            }
+        }
+
+        /// <summary>
+        /// For all players: the players (each an ident, a role template, 2 m apart) with their team record and each a
+        /// bag of a red dot, rounds, bandages, a drink and a grenade, a rival ahead carrying a rifle with a sight, and
+        /// loot a step ahead: a loaded rifle and a compensator. The plane takes off at the start time.
+        /// </summary>
+        void Fill(List<Session> players)
+        {
+            for (int i = 0; i < players.Count; ++i)
+            {
+                Session s = players[i];
+                s.m_X = s.m_Z = -2f * i;
+                AddObject(s.m_Role.Id, MaleRole, 1, s.m_X, 2f, s.m_Z, RoleProperty.Name, s.m_Role.Name, RoleProperty.Hp, s.m_Hp,
+                    RoleProperty.Dead, 0, RoleProperty.UseWeaponPos, 0);
+            }
+            foreach (Session s in players)
+            {
+                players.ForEach(p => s.AddRow(s.m_Role.Id, "scene_team_rec", p.m_Role.Name));
+                foreach (int[] item in new[] { new[] { RedDot, 1 }, new[] { Ammo556, 60 }, new[] { Bandage, 3 }, new[] { EnergyDrink, 1 },
+                    new[] { Grenade, 1 } })
+                {
+                    s.Give(item[0], item[1]);
+                }
             }
 
             m_Rival = m_Server.NewId();
@@ -81,17 +100,21 @@ namespace GameServer
 
             Drop(Rifle, RifleClip, 0f, 1.5f);
             Drop(Compensator, 1, -1f, 1.5f);
-            After(m_Server.BattleStartSeconds * 1000, TakeOff);
-            OnBattleStarted();
+            foreach (Session s in players)
+            {
+                s.m_Rival = m_Rival;
+                s.After(m_Server.BattleStartSeconds * 1000, s.TakeOff);
+            }
+            OnBattleStarted(players);
         }
 
-        /// <summary>Runs the action later in this session's lock, while the player is still in the battle.</summary>
+        /// <summary>Runs the action later in the sessions' lock, while the player is still in the battle.</summary>
         void After(int ms, Action action)
         {
             int scene = m_Scene;
             m_Timers.Add(new Timer(_ =>
             {
-                lock (this)
+                lock (m_Server.m_Lock)
                 {
                     if (m_Scene == scene)
                     {
@@ -123,7 +146,7 @@ namespace GameServer
                     m_X = 0f;
                     m_Y = PlaneY;
                     m_Z = PlaneZ + PlaneSpeed * (float)(DateTime.UtcNow - m_TakeOff).TotalSeconds;
-                    SendCustom(311, m_Role.Id, m_X, m_Y, m_Z, 0f);
+                    SendAll(311, m_Role.Id, m_X, m_Y, m_Z, 0f);
                     break;
                 case 200 * 100 + (int)CLIENT_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_CUSTOM_C2S_FIRE_REQ:
                     OnFire(args);
@@ -135,7 +158,7 @@ namespace GameServer
                     // Taking a grenade out (state 0) puts it in the hand; the throw itself (its floats) goes to others.
                     if (args.GetCount() == 6 && args.GetInt(3) == 0)
                     {
-                        SendCustom(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_FIGHT_INFO, m_Role.Id,
+                        SendAll(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_FIGHT_INFO, m_Role.Id,
                             (int)EM_THROW_EQUIPMENT_TYPE.EM_THROW_TYPE_NONE, args.GetInt(4), 0);
                     }
                     break;
@@ -157,7 +180,7 @@ namespace GameServer
                 case 516 * 100 + (int)CLIENT_CUSTOMMSG_TOOL_ITEM.ESubProtocol.TOOLITEM_CUSTOM_SUB_USE_GRENADE:
                     // The pin is pulled: one grenade fewer ([6] the template the client pulls).
                     Take(Find(args.GetInt(3)), 1);
-                    SendCustom(453, (int)SERVER_CUSTOMMSG_ITEM.EUseItems.TOOLITEM_SERVER_SUB_USE_GRENADE, m_Role.Id, 0, 0, args.GetInt(4));
+                    SendAll(453, (int)SERVER_CUSTOMMSG_ITEM.EUseItems.TOOLITEM_SERVER_SUB_USE_GRENADE, m_Role.Id, 0, 0, args.GetInt(4));
                     break;
                 case 517 * 100 + (int)CLIENT_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_CUSTOM_SUB_SWITCH_POS:
                     OnSwitch(args.GetInt(2));
@@ -184,7 +207,7 @@ namespace GameServer
             {
                 return;
             }
-            SendCustom(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_FIRE_RSP, m_Role.Id, args.GetInt(2),
+            SendAll(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_FIRE_RSP, m_Role.Id, args.GetInt(2),
                 args.GetFloat(3), args.GetFloat(4), args.GetFloat(5), args.GetFloat(6), args.GetFloat(7), args.GetFloat(8), args.GetInt(9), args.GetInt(10));
             ViewProp(gun, WeaponProperty.AmmoNum, --gun.Ammo);
         }
@@ -205,7 +228,7 @@ namespace GameServer
             Damage(target.Id, args.GetInt(4) == 0 ? 50 : 25, m_Role.Id, args.GetInt(15));
             if (target.Id == m_Rival && target.Dead == 0)
             {
-                SendCustom(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_FIRE_RSP, m_Rival, 0,
+                SendAll(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_FIRE_RSP, m_Rival, 0,
                     target.X, target.Y + 1.5f, target.Z, m_X, m_Y + 1f, m_Z, Rifle, 0);
                 HitMessage(m_Rival, 0, m_Role.Id, target.X, target.Y + 1.5f, target.Z, m_X, m_Y + 1f, m_Z, "Untagged", Rifle);
                 Damage(m_Role.Id, 10, m_Rival, Rifle);
@@ -215,7 +238,7 @@ namespace GameServer
         /// <summary>A hit for all (700/2): [3] shooter, [4] shot, [5] target, [7..9] from, [10..12] to, [13] tag, [14..16] the shot's way, [17] gun.</summary>
         void HitMessage(ObjectID shooter, int shot, ObjectID target, float fx, float fy, float fz, float tx, float ty, float tz, string tag, int gun)
         {
-            SendCustom(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_FIRE_RESULT, shooter, shot, target, 1,
+            SendAll(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_FIRE_RESULT, shooter, shot, target, 1,
                 fx, fy, fz, tx, ty, tz, tag, tx - fx, ty - fy, tz - fz, gun);
         }
 
@@ -245,7 +268,7 @@ namespace GameServer
                 {
                     ObjectProp(m_Role.Id, RoleProperty.UseWeaponPos, m_Hand = slot);
                 }
-                SendCustom(452, (int)SESRVER_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_SERVER_SUB_PICK_UP, m_Role.Id, hand ? 0 : 1, slot);
+                SendAll(452, (int)SESRVER_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_SERVER_SUB_PICK_UP, m_Role.Id, hand ? 0 : 1, slot);
                 return;
             }
             Carried stack = m_Bag.Find(c => c.View == ViewTypeItem && c.Template == template && template / 10000 != 3);
@@ -302,7 +325,7 @@ namespace GameServer
                 return;
             }
             m_Loot.Remove(ident);
-            Send(GlobalServerMsg.SERVER_REMOVE_OBJECT, w => w.WriteObject(ident));
+            SendAll(GlobalServerMsg.SERVER_REMOVE_OBJECT, w => w.WriteObject(ident));
             Give(loot[0], loot[1]);
             if (loot[0] / 10000 != 1)
             {
@@ -325,7 +348,7 @@ namespace GameServer
                 }
                 m_Bag.Remove(item);
                 Send(GlobalServerMsg.SERVER_VIEW_REMOVE, w => { w.WriteString(item.View); w.WriteString(item.Ident); });
-                SendCustom(452, (int)SESRVER_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_SERVER_SUB_GIVE_UP, m_Role.Id, 0, item.Bind);
+                SendAll(452, (int)SESRVER_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_SERVER_SUB_GIVE_UP, m_Role.Id, 0, item.Bind);
                 if (m_Hand == item.Bind)
                 {
                     ObjectProp(m_Role.Id, RoleProperty.UseWeaponPos, m_Hand = 0);
@@ -391,7 +414,7 @@ namespace GameServer
                 return;
             }
             ObjectProp(m_Role.Id, RoleProperty.UseWeaponPos, m_Hand = pos);
-            SendCustom(452, (int)SESRVER_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_SERVER_SUB_PICK_UP, m_Role.Id, 2, pos);
+            SendAll(452, (int)SESRVER_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_SERVER_SUB_PICK_UP, m_Role.Id, 2, pos);
         }
 
         /// <summary>The gun in hand takes rounds from the bag: reloading for ReloadMs, then the rounds move, then success.</summary>
@@ -403,7 +426,7 @@ namespace GameServer
             {
                 return;
             }
-            SendCustom(452, (int)SESRVER_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_SERVER_SUB_RELOADING, m_Role.Id, ReloadMs);
+            SendAll(452, (int)SESRVER_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_SERVER_SUB_RELOADING, m_Role.Id, ReloadMs);
             After(ReloadMs, () =>
             {
                 int count = Math.Min(RifleClip - gun.Ammo, rounds.Amount);
@@ -427,7 +450,7 @@ namespace GameServer
             {
                 return;
             }
-            SendCustom(453, (int)SERVER_CUSTOMMSG_ITEM.EUseItems.TOOLITEM_SERVER_SUB_USE_ITEM, m_Role.Id, item.Template, how[0]);
+            SendAll(453, (int)SERVER_CUSTOMMSG_ITEM.EUseItems.TOOLITEM_SERVER_SUB_USE_ITEM, m_Role.Id, item.Template, how[0]);
             After(how[0], () =>
             {
                 Take(item, 1);
@@ -441,14 +464,14 @@ namespace GameServer
 
         // ------------------------------------------------------------------ messages
 
-        /// <summary>A scene object: kind 0 loot, 1 a player, 2 a bot (each role joins the battle's fighters).</summary>
+        /// <summary>A scene object for all players: kind 0 loot, 1 a player, 2 a bot (each role joins the battle's fighters).</summary>
         void AddObject(ObjectID ident, int template, int kind, float x, float y, float z, params object[] props)
         {
             if (kind != 0)
             {
                 Enlist(ident, x, y, z, props);
             }
-            Send(GlobalServerMsg.SERVER_ADD_OBJECT, w =>
+            SendAll(GlobalServerMsg.SERVER_ADD_OBJECT, w =>
             {
                 w.WriteObject(ident);
                 w.WriteInt32(template);
@@ -464,7 +487,7 @@ namespace GameServer
 
         void ObjectProp(ObjectID ident, string name, object value)
         {
-            Send(GlobalServerMsg.SERVER_OBJECT_PROPERTY, w =>
+            SendAll(GlobalServerMsg.SERVER_OBJECT_PROPERTY, w =>
             {
                 w.WriteObject(ident);
                 w.WriteInt8(0);
@@ -475,7 +498,7 @@ namespace GameServer
         /// <summary>Appends a row to a record of a scene object (RECORD_ADDROW, target kind 1).</summary>
         void AddRow(ObjectID ident, string record, params object[] row)
         {
-            Send(GlobalServerMsg.SERVER_RECORD_ADDROW, w =>
+            SendAll(GlobalServerMsg.SERVER_RECORD_ADDROW, w =>
             {
                 w.WriteInt8(1);
                 w.WriteObject(ident);

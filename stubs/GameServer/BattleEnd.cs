@@ -11,7 +11,7 @@ namespace GameServer
 {
     partial class Session
     {
-        /// <summary>A role in the battle; team 0 is the player's.</summary>
+        /// <summary>A role in the battle; team 0 is the players'.</summary>
         class Fighter
         {
             public ObjectID Id;
@@ -24,43 +24,41 @@ namespace GameServer
         }
 
         // The first ring is announced in the first second, the supply plane passes in the third; the bot
-        // shoots the nearest of the player's team within its range once a second; a mate revives a
-        // knocked-down player once (it stands again after the shot of that second).
+        // shoots the nearest of the players' team within its range once a second; a server-made mate
+        // revives a knocked-down player once (it stands again after the shot of that second).
         const float BotRange = 20f;
         const int BotDamage = 34, ReviveTicks = 2, SupplyTick = 3;
 
-        readonly Dictionary<ObjectID, Fighter> m_Fighters = new Dictionary<ObjectID, Fighter>();
-        readonly List<Fighter> m_Mates = new List<Fighter>();
+        // The battle's roles and its server-made mates, shared by its players (Session.EnterBattle).
+        Dictionary<ObjectID, Fighter> m_Fighters;
+        List<Fighter> m_Mates;
         Fighter m_Bot;
         Timer m_BattleClock;
         int m_Ticks, m_ReviveAt, m_Shots;
         Fighter m_Saver, m_Saved;
         bool m_MateRevived, m_Finished;
 
-        /// <summary>Keeps each role the battle adds; the player, added first, opens a new battle.</summary>
+        /// <summary>Keeps each role the battle adds; the players are its team 0.</summary>
         void Enlist(ObjectID id, float x, float y, float z, object[] props)
         {
-            if (id == m_Role.Id)
-            {
-                m_Fighters.Clear();
-                m_Mates.Clear();
-                m_Bot = m_Saver = m_Saved = null;
-                m_Ticks = m_ReviveAt = 0;
-                m_MateRevived = m_Finished = false;
-            }
             int name = Array.FindIndex(props, p => RoleProperty.Name.Equals(p) || Property.NpcName.Equals(p));
-            m_Fighters[id] = new Fighter { Id = id, Name = (string)props[name + 1], Team = id == m_Role.Id ? 0 : m_Fighters.Count + 1, X = x, Y = y, Z = z };
+            m_Fighters[id] = new Fighter { Id = id, Name = (string)props[name + 1], Team = Player(id) != null ? 0 : m_Fighters.Count + 1, X = x, Y = y, Z = z };
         }
 
-        /// <summary>The player's mates (duo and squad) beside it, the bot 30 m north, the survivors, then the clock.</summary>
-        void OnBattleStarted()
+        /// <summary>
+        /// With auto-fill, server-made mates take the places the players leave free in duo and squad, beside them; the
+        /// bot 30 m north, the survivors, then each player's clock.
+        /// </summary>
+        void OnBattleStarted(List<Session> players)
         {
-            for (int i = 1; i < new[] { 1, 2, 4 }[m_Mode - 1]; ++i)
+            int free = m_AutoFill ? new[] { 1, 2, 4 }[m_Mode - 1] - players.Count : 0;
+            for (int i = 1; i <= free; ++i)
             {
                 ObjectID id = m_Server.NewId();
-                AddObject(id, MaleRole, 1, m_X - 2 * i, m_Y, m_Z - 2 * i, RoleProperty.Name, "Mate" + i, RoleProperty.Hp, 100,
+                float beside = -2f * (players.Count - 1 + i);
+                AddObject(id, MaleRole, 1, beside, 0f, beside, RoleProperty.Name, "Mate" + i, RoleProperty.Hp, 100,
                     RoleProperty.Dead, 0, RoleProperty.UseWeaponPos, 0);
-                AddRow(m_Role.Id, "scene_team_rec", "Mate" + i);
+                players.ForEach(s => s.AddRow(s.m_Role.Id, "scene_team_rec", "Mate" + i));
                 m_Fighters[id].Team = 0;
                 m_Mates.Add(m_Fighters[id]);
             }
@@ -68,18 +66,24 @@ namespace GameServer
             AddObject(bot, FemaleRole, 2, 0f, 2f, 30f, Property.NpcName, "Bot", RoleProperty.Hp, 100, RoleProperty.Dead, 0,
                 RoleProperty.UseWeaponPos, 1);
             AddRow(bot, "player_equip_rec", (long)Rifle, 1);
-            m_Bot = m_Fighters[bot];
             SendSurvivors();
-            if (m_BattleClock != null)
+            foreach (Session s in players)
             {
-                m_BattleClock.Dispose();
+                s.m_Bot = m_Fighters[bot];
+                s.m_Saver = s.m_Saved = null;
+                s.m_Ticks = s.m_ReviveAt = 0;
+                s.m_MateRevived = s.m_Finished = false;
+                if (s.m_BattleClock != null)
+                {
+                    s.m_BattleClock.Dispose();
+                }
+                s.m_BattleClock = new Timer(_ => s.Tick(), null, 1000, 1000);
             }
-            m_BattleClock = new Timer(_ => Tick(), null, 1000, 1000);
         }
 
         void Tick()
         {
-            lock (this)
+            lock (m_Server.m_Lock)
             {
                 if (m_Scene < BattleScene || m_Finished || !m_Client.Connected)
                 {
@@ -100,7 +104,8 @@ namespace GameServer
                 }
                 Fighter target = m_Bot.Dead == 2 ? null : m_Fighters.Values.Where(f => f.Team == 0 && f.Dead != 2 && Distance(f, m_Bot) <= BotRange)
                     .OrderBy(f => Distance(f, m_Bot)).FirstOrDefault();
-                if (target != null)
+                // The first player's clock fires the bot.
+                if (target != null && Present().First() == this)
                 {
                     BotFire(target);
                 }
@@ -122,11 +127,11 @@ namespace GameServer
         /// <summary>The bot turns on its target, fires, and never misses.</summary>
         void BotFire(Fighter target)
         {
-            SendCustom(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_AI_FIGHT_REQ, m_Bot.Id, target.Id);
-            SendCustom(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_AI_FIRE_RSP, m_Bot.Id, target.Id, m_Shots += 100,
+            SendAll(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_AI_FIGHT_REQ, m_Bot.Id, target.Id);
+            SendAll(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_AI_FIRE_RSP, m_Bot.Id, target.Id, m_Shots += 100,
                 m_Bot.X, m_Bot.Y + 1.5f, m_Bot.Z, target.X, target.Y + 1.5f, target.Z, Rifle, 0);
             float dx = target.X - m_Bot.X, dz = target.Z - m_Bot.Z;
-            SendCustom(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_FIRE_RESULT, m_Bot.Id, 0, target.Id, 1,
+            SendAll(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_FIRE_RESULT, m_Bot.Id, 0, target.Id, 1,
                 m_Bot.X, m_Bot.Y + 1.5f, m_Bot.Z, target.X, target.Y + 1.5f, target.Z, "Player", dx, 0f, dz, Rifle);
             Damage(target.Id, BotDamage, m_Bot.Id, Rifle);
         }
@@ -153,16 +158,16 @@ namespace GameServer
             target.Dead = knock ? 1 : 2;
             SetHp(target, knock ? 100 : 0);
             ObjectProp(target.Id, RoleProperty.Dead, target.Dead);
-            if (target.Id == m_Role.Id || sourceId == m_Role.Id)
+            foreach (Session s in Present().Where(s => s.m_Role.Id == target.Id || s.m_Role.Id == sourceId))
             {
                 // The kill message: weapon, body part (1, not the head), knocked 1 or killed 2, the victim and the killer.
-                SendCustom(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_DEAD, weapon, 1, target.Dead, target.Name,
+                s.SendCustom(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_DEAD, weapon, 1, target.Dead, target.Name,
                     source != null ? source.Name : "");
             }
             if (knock)
             {
                 Fighter mate = m_Mates.FirstOrDefault(f => f.Dead == 0);
-                if (target.Id == m_Role.Id && !m_MateRevived && mate != null)
+                if (Player(target.Id) != null && !m_MateRevived && mate != null)
                 {
                     m_MateRevived = true;
                     Revive(mate, target);
@@ -173,23 +178,26 @@ namespace GameServer
             {
                 source.Kills++;
             }
-            if (target.Id == m_Role.Id)
+            if (Player(target.Id) != null)
             {
-                SendCustom(742, sourceId);
+                Player(target.Id).SendCustom(742, sourceId);
             }
             SendSurvivors();
             int[] alive = m_Fighters.Values.Where(f => f.Dead != 2).Select(f => f.Team).Distinct().ToArray();
             if (!alive.Contains(0) || alive.Length == 1)
             {
-                // Rank, players, then name, kills and score of each of the player's team.
-                m_Finished = true;
+                // Rank, players, then name, kills and score of each of the players' team.
+                foreach (Session s in Present())
+                {
+                    s.m_Finished = true;
+                }
                 List<object> result = new List<object> { (int)SERVER_CUSTOMMSG_CLONE_SCENE.ESubProtocol.CLONE_SCENE_SERVERMSG_FINISH,
                     alive.Contains(0) ? 1 : alive.Length + 1, m_Fighters.Count };
                 foreach (Fighter f in m_Fighters.Values.Where(f => f.Team == 0))
                 {
                     result.AddRange(new object[] { f.Name, f.Kills, f.Kills * 100 });
                 }
-                SendCustom(353, result.ToArray());
+                SendAll(353, result.ToArray());
             }
         }
 
@@ -200,24 +208,24 @@ namespace GameServer
             m_Saved = saved;
             m_ReviveAt = m_Ticks + ReviveTicks;
             ObjectProp(saver.Id, RoleProperty.PlayerBehaviorString, 1);
-            SendCustom(601, (int)SESRVER_CUSTOMMSG_RELIVE.ESubProtocol.ESERVER_SUBMSG_RELIVE_RETURN_LIFE, saver.Id, saved.Id, ReviveTicks * 1000);
+            SendAll(601, (int)SESRVER_CUSTOMMSG_RELIVE.ESubProtocol.ESERVER_SUBMSG_RELIVE_RETURN_LIFE, saver.Id, saved.Id, ReviveTicks * 1000);
         }
 
         void SendSurvivors()
         {
-            Send(GlobalServerMsg.SERVER_SCENE_PROPERTY, w =>
+            SendAll(GlobalServerMsg.SERVER_SCENE_PROPERTY, w =>
             {
                 w.WriteInt8(0);
                 Props(w, "Survivors", m_Fighters.Values.Count(f => f.Dead != 2));
             });
         }
 
-        /// <summary>The player's own Hp is Battle.cs's m_Hp (it heals too).</summary>
+        /// <summary>A player's Hp is also its session's m_Hp (Battle.cs: it heals too).</summary>
         void SetHp(Fighter f, int hp)
         {
-            if (f.Id == m_Role.Id)
+            if (Player(f.Id) != null)
             {
-                m_Hp = hp;
+                Player(f.Id).m_Hp = hp;
             }
             f.Hp = hp;
             ObjectProp(f.Id, RoleProperty.Hp, hp);
@@ -246,8 +254,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The player's movement uploads (Sync2 Full, Eye, Status): its position is kept, and the mates
-        /// walk along with it, each at its own place beside it.
+        /// The player's movement uploads (Sync2 Full, Eye, Status): its position is kept and the other players
+        /// see it move; the server-made mates walk along with the first player, each at its own place beside it.
         /// </summary>
         void OnSync(int id, StreamByteReader r)
         {
@@ -269,7 +277,23 @@ namespace GameServer
             }
             GlobalServerMsg code = id == 20 ? GlobalServerMsg.SERVER_FPS_CHARACTER_MOVING
                 : id == 21 ? GlobalServerMsg.SERVER_FPS_CHARACTER_EYE_FIELD : GlobalServerMsg.SERVER_FPS_CHARACTER_POSE;
-            for (int i = 0; i < m_Mates.Count; ++i)
+            Func<ObjectID, float, float, float, Action<StreamByteWriter>> moved = (ident, x, y, z) => w =>
+            {
+                w.WriteObject(ident);
+                w.WriteUInt16(baseline);
+                if (code == GlobalServerMsg.SERVER_FPS_CHARACTER_MOVING)
+                {
+                    w.WriteFloat(x);
+                    w.WriteFloat(y);
+                    w.WriteFloat(z);
+                }
+                body.ForEach(w.WriteInt8);
+            };
+            foreach (Session s in Present().Where(s => s != this))
+            {
+                s.Send(code, moved(m_Role.Id, m_X, m_Y, m_Z));
+            }
+            for (int i = 0; i < m_Mates.Count && Present().First() == this; ++i)
             {
                 Fighter mate = m_Mates[i];
                 if (mate.Dead != 0)
@@ -278,29 +302,18 @@ namespace GameServer
                 }
                 if (code == GlobalServerMsg.SERVER_FPS_CHARACTER_MOVING)
                 {
-                    mate.X = m_X - 2 * (i + 1);
+                    mate.X = m_X - 2 * (i + m_Players.Count);
                     mate.Y = m_Y;
-                    mate.Z = m_Z - 2 * (i + 1);
+                    mate.Z = m_Z - 2 * (i + m_Players.Count);
                 }
-                Send(code, w =>
-                {
-                    w.WriteObject(mate.Id);
-                    w.WriteUInt16(baseline);
-                    if (code == GlobalServerMsg.SERVER_FPS_CHARACTER_MOVING)
-                    {
-                        w.WriteFloat(mate.X);
-                        w.WriteFloat(mate.Y);
-                        w.WriteFloat(mate.Z);
-                    }
-                    body.ForEach(w.WriteInt8);
-                });
+                SendAll(code, moved(mate.Id, mate.X, mate.Y, mate.Z));
             }
         }
 
         /// <summary>The battle's messages beside the fight's own: team marks and revives.</summary>
         bool OnBattleEndCustom(VarList args)
         {
-            switch (args.GetInt(0))
+            switch (m_Scene < BattleScene ? 0 : args.GetInt(0))
             {
                 case 401:
                     // A team mark or ready: every member of the team hears it, the sender too.
@@ -309,7 +322,7 @@ namespace GameServer
                     {
                         mark.Add(args.GetVar(i).Value);
                     }
-                    SendCustom(600, mark.ToArray());
+                    SendAll(600, mark.ToArray());
                     return true;
                 case 310:
                     Fighter saved;

@@ -156,6 +156,26 @@ namespace GameServer
             }
         }
 
+        /// <summary>The player named from, at home, invites the player named to into its team (as custom 500 would).</summary>
+        internal static bool Invite(Server server, string from, string to)
+        {
+            lock (server.m_Lock)
+            {
+                Session s = server.m_Sessions.FirstOrDefault(x => x.m_Role != null && x.m_Role.Name == from && x.m_Scene == HomeScene);
+                if (s == null)
+                {
+                    return false;
+                }
+                VarList args = VarList.Alloc();
+                args.AddInt(500);
+                args.AddInt((int)(s.m_Role.Team == null ? REQUESTTYPE.REQUESTTYPE_INVITE_CREATE_TEAM : REQUESTTYPE.REQUESTTYPE_INVITE_TEAM));
+                args.AddString(to);
+                s.OnFriendCustom(args);
+                args.Collect();
+                return true;
+            }
+        }
+
         /// <summary>This player said yes to a request of from.</summary>
         void Accept(Role from, REQUESTTYPE type)
         {

@@ -90,7 +90,9 @@ namespace GameServer
         /// <summary>
         /// Any request with the form field user (the password is not checked) gets
         /// {"ErrCode":200,"Data":{"Code":token}}; an account not matching ^[a-zA-Z0-9_]{1,16}$ gets
-        /// ErrCode 401.
+        /// ErrCode 401. POST /invite with the fields from and to is a team invitation of one player at home to
+        /// another, as the inviting player's client would make it (the game's client has no invite button):
+        /// ErrCode 200, or 404 when from is not at home.
         /// </summary>
         void ServeHttp(TcpClient client)
         {
@@ -111,9 +113,14 @@ namespace GameServer
                     }
                     string form = Encoding.UTF8.GetString(body);
                     Match user = Regex.Match(form, "(?:^|&)user=([^&]*)|name=\"user\"\r\n\r\n([^\r]*)");
+                    Func<string, string> field = name => WebUtility.UrlDecode(Regex.Match(form, "(?:^|&)" + name + "=([^&]*)").Groups[1].Value);
                     string account = WebUtility.UrlDecode(user.Groups[1].Value + user.Groups[2].Value);
                     string json = "{\"ErrCode\":401,\"Data\":{\"Code\":\"\"}}";
-                    if (Regex.IsMatch(account, "^[a-zA-Z0-9_]{1,16}$"))
+                    if (Encoding.ASCII.GetString(head.ToArray()).StartsWith("POST /invite "))
+                    {
+                        json = "{\"ErrCode\":" + (Session.Invite(this, field("from"), field("to")) ? 200 : 404) + "}";
+                    }
+                    else if (Regex.IsMatch(account, "^[a-zA-Z0-9_]{1,16}$"))
                     {
                         string token = Guid.NewGuid().ToString("N");
                         lock (m_Lock)

@@ -1,5 +1,6 @@
 // Stand-in for the game server: one connected game client.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
@@ -35,6 +36,10 @@ namespace GameServer
         long m_TeamTarget;
         int m_AutoMatch;
         Timer m_Matching;
+        // The battle: its players' sessions (shared by them, the leader first), whether this one is READY, and
+        // whether the team asked to be filled up.
+        List<Session> m_Players;
+        bool m_Ready, m_AutoFill;
 
         public Session(Server server, TcpClient client)
         {
@@ -54,7 +59,8 @@ namespace GameServer
             {
                 for (byte[] body; (body = StreamByteReader.ReadFrame(m_Stream)) != null; )
                 {
-                    lock (this)
+                    // One lock for all sessions: the players of a battle share it.
+                    lock (m_Server.m_Lock)
                     {
                         Handle(body);
                     }
@@ -80,9 +86,18 @@ namespace GameServer
         public void Close()
         {
             m_Client.Close();
-            lock (this)
+            lock (m_Server.m_Lock)
             {
                 StopMatching();
+                // The others of a battle wait no longer for this player's READY.
+                if (m_Players != null && m_Scene >= BattleScene && !m_Ready)
+                {
+                    m_Ready = true;
+                    if (Present().Any() && Present().All(s => s.m_Ready))
+                    {
+                        Present().First().Fill(Present().ToList());
+                    }
+                }
             }
         }
 
@@ -387,7 +402,7 @@ namespace GameServer
                     SendCustom(355, 0, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
                     break;
                 case 512:
-                    OnCloneScene((CLINET_CUSTOMMSG_CLONE_SCENE.ESubProtocol)args.GetInt(1), args.GetInt(2));
+                    OnCloneScene((CLINET_CUSTOMMSG_CLONE_SCENE.ESubProtocol)args.GetInt(1), args.GetInt(2), args.GetInt(3));
                     break;
                 case 511: case 500: case 501: OnFriendCustom(args); break;
                 case 200: case 311: case 516: case 517: OnBattleCustom(args); break;
@@ -398,36 +413,48 @@ namespace GameServer
             }
         }
 
-        void OnCloneScene(CLINET_CUSTOMMSG_CLONE_SCENE.ESubProtocol sub, int mode)
+        /// <summary>
+        /// [2] the mode, [3] 1 when the team is to be filled up. The leader (or a player alone) matches for the
+        /// team: its members at home match with it, and a cancel of any of them stops it.
+        /// </summary>
+        void OnCloneScene(CLINET_CUSTOMMSG_CLONE_SCENE.ESubProtocol sub, int mode, int autoFill)
         {
             switch (sub)
             {
                 case CLINET_CUSTOMMSG_CLONE_SCENE.ESubProtocol.CLIENT_CUSTOMMSG_BEGIN_MATCHING:
-                    if (m_Scene >= BattleScene || m_Matching != null)
+                    if (m_Scene >= BattleScene || m_Matching != null || Team()[0] != this)
                     {
                         return;
                     }
                     m_Mode = mode < 1 || mode > 3 ? 1 : mode;
-                    m_State |= GAME_STATE.GAME_STATE_MATCHING;
-                    SetPlayerProp("GameState", (int)m_State);
-                    SendCustom(353, (int)SERVER_CUSTOMMSG_CLONE_SCENE.ESubProtocol.CLONE_SCENE_SERVERMSG_MATCHING_INFO, 1, new[] { 1, 2, 4 }[m_Mode - 1]);
+                    m_AutoFill = autoFill == 1;
+                    foreach (Session s in Team())
+                    {
+                        s.m_State |= GAME_STATE.GAME_STATE_MATCHING;
+                        s.SetPlayerProp("GameState", (int)s.m_State);
+                        s.SendCustom(353, (int)SERVER_CUSTOMMSG_CLONE_SCENE.ESubProtocol.CLONE_SCENE_SERVERMSG_MATCHING_INFO, Team().Count, new[] { 1, 2, 4 }[m_Mode - 1]);
+                    }
                     m_Matching = new Timer(_ =>
                     {
-                        lock (this)
+                        lock (m_Server.m_Lock)
                         {
                             if (m_Matching != null)
                             {
-                                EnterBattle();
+                                EnterBattle(Team().FindAll(s => (s.m_State & GAME_STATE.GAME_STATE_MATCHING) != 0));
                             }
                         }
                     }, null, MatchingMs, Timeout.Infinite);
                     break;
                 case CLINET_CUSTOMMSG_CLONE_SCENE.ESubProtocol.CLIENT_CUSTOMMSG_CANCLE_MATCHING:
-                    if (m_Matching != null)
+                    Session leader = Team().Find(s => s.m_Matching != null);
+                    if (leader != null)
                     {
-                        StopMatching();
-                        m_State &= ~GAME_STATE.GAME_STATE_MATCHING;
-                        SetPlayerProp("GameState", (int)m_State);
+                        leader.StopMatching();
+                        foreach (Session s in Team())
+                        {
+                            s.m_State &= ~GAME_STATE.GAME_STATE_MATCHING;
+                            s.SetPlayerProp("GameState", (int)s.m_State);
+                        }
                     }
                     break;
                 case CLINET_CUSTOMMSG_CLONE_SCENE.ESubProtocol.CLIENT_CUSTOMMSG_CLONE_QUIT:
@@ -448,15 +475,66 @@ namespace GameServer
             }
         }
 
-        /// <summary>The player alone makes the match; the battle is filled after its READY.</summary>
-        void EnterBattle()
+        /// <summary>The player alone, or the members of its team at home, the leader first.</summary>
+        List<Session> Team()
         {
-            StopMatching();
-            m_State = GAME_STATE.GAME_STATE_ON_LINE | GAME_STATE.GAME_STATE_FIGHTING;
-            EnterScene(BattleScene + m_Mode);
+            return m_Role.Team == null ? new List<Session> { this } : m_Role.Team.Members.Select(Online).Where(s => s != null && s.m_Scene == HomeScene).ToList();
         }
 
-        /// <summary>Team target and auto-match are kept; teams of several players are not formed.</summary>
+        /// <summary>
+        /// The players (a team's members, the leader first) enter one battle in the leader's mode; they share its
+        /// roles and loot, and it is filled once all of them are READY (Battle.cs).
+        /// </summary>
+        void EnterBattle(List<Session> players)
+        {
+            StopMatching();
+            var fighters = new Dictionary<ObjectID, Fighter>();
+            var loot = new Dictionary<ObjectID, int[]>();
+            var mates = new List<Fighter>();
+            foreach (Session s in players)
+            {
+                s.m_Players = players;
+                s.m_Fighters = fighters;
+                s.m_Loot = loot;
+                s.m_Mates = mates;
+                s.m_Mode = m_Mode;
+                s.m_AutoFill = m_AutoFill;
+                s.m_Ready = false;
+                s.m_State = GAME_STATE.GAME_STATE_ON_LINE | GAME_STATE.GAME_STATE_FIGHTING;
+                s.EnterScene(BattleScene + m_Mode);
+            }
+        }
+
+        /// <summary>The battle's players still in it.</summary>
+        IEnumerable<Session> Present()
+        {
+            return m_Players.Where(s => s.m_Players == m_Players && s.m_Scene >= BattleScene && s.m_Client.Connected);
+        }
+
+        /// <summary>The session of a player of this battle, or null.</summary>
+        Session Player(ObjectID id)
+        {
+            return m_Players.Find(s => s.m_Role.Id == id);
+        }
+
+        /// <summary>A message to every player of the battle.</summary>
+        void SendAll(GlobalServerMsg code, Action<StreamByteWriter> body)
+        {
+            foreach (Session s in Present())
+            {
+                s.Send(code, body);
+            }
+        }
+
+        void SendAll(int id, params object[] values)
+        {
+            foreach (Session s in Present())
+            {
+                s.SendCustom(id, values);
+            }
+        }
+
+        /// <summary>The leader's team target and auto-match are kept; SyncTeam gives them to its members.</summary>
         void OnTeam(emTeamSubMsg sub, int value)
         {
             if (sub == emTeamSubMsg.TEAM_SUB_C_MSG_TARGET)

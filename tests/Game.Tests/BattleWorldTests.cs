@@ -12,8 +12,8 @@ using static NConst.RoleProperty;
 
 /// <summary>
 /// The battle around the player (jobs 25-31): the circle and the maps, the supply drop, knock-down and death, the game
-/// over, the server's bot, the team mate that walks with the player, and the team voice. In team modes the stand-in
-/// server adds mates beside the player; a bot stands 30 m north and shoots the player's team within 20 m.
+/// over, the server's bot, the team mate that walks with the player, and the team voice. In team modes with auto-fill
+/// the stand-in server adds mates beside the player; a bot stands 30 m north and shoots the player's team within 20 m.
 /// </summary>
 [Collection("Game")]
 public class BattleWorldTests
@@ -26,10 +26,11 @@ public class BattleWorldTests
         return gameServer;
     }
 
-    /// <summary>The lobby, the team mode picked in its box, then start: the battle HUD is up.</summary>
+    /// <summary>The lobby, the team mode picked in its box (with auto-fill for a team), then start: the battle HUD is up.</summary>
     static NUIExport.hudBattlePVP1.UI_main EnterBattle(server::GameServer.Server gameServer, string account, string mode = "GAME_TYPE_SINGLE")
     {
         Boot.Home(gameServer, account);
+        Assert.True(mode == "GAME_TYPE_SINGLE" || Stage.inst.Click(Boot.Window<UIhudHomematching>().mainComp.m_autoMatch));
         return Boot.Battle(mode);
     }
 
@@ -187,6 +188,36 @@ public class BattleWorldTests
             Assert.InRange(mate.transform.position.x - me.transform.position.x, -2.5f, -1.5f);
             Assert.InRange(mate.transform.position.z - me.transform.position.z, -2.5f, -1.5f);
             Assert.Equal(start.x, mate.transform.position.x, 1);
+        }
+    }
+
+    /// <summary>
+    /// The leader is a second client speaking the protocol (the program keeps statics: one runs in a process); its
+    /// matching takes the member, this program, into the same battle.
+    /// </summary>
+    [Fact]
+    public void TheLeadersMatchingTakesTheTeamIntoOneBattleWhereEachSeesTheOtherMove()
+    {
+        using (var gameServer = Server())
+        {
+            Boot.Home(gameServer, "member");
+            Peer lead = Peer.Join(gameServer, "lead");
+            lead.Custom(500, (int)NConst.CustomMsg.REQUESTTYPE.REQUESTTYPE_INVITE_CREATE_TEAM, "member");
+            NUIInternal.UIMessageBox invite = null;
+            Assert.True(Boot.Until(() => (invite = GRoot.inst.GetChildren().OfType<Window>().Select(w => w.contentPane).OfType<NUIInternal.UIMessageBox>().LastOrDefault()) != null));
+            Assert.True(Stage.inst.Click(invite.m_btnOk));
+            Assert.True(Boot.Until(() => TeamModule.CurrentPlayer.GetMatchingMemberCount() == 2));
+
+            lead.Custom(512, (int)NConst.CustomMsg.CLINET_CUSTOMMSG_CLONE_SCENE.ESubProtocol.CLIENT_CUSTOMMSG_BEGIN_MATCHING,
+                (int)NConst.CustomMsg.CLINET_CUSTOMMSG_CLONE_SCENE.EBeginMatchingParams.GAME_TYPE_DOUBLE, 0);
+            Assert.True(Boot.Until(() => Boot.Window<UIHudBattlePVP1>() != null && Boot.Window<UIHudBattlePVP1>().mainComp != null && SceneObjectManager.LocalPlayer != null, 20f));
+            var hud = Boot.Window<UIHudBattlePVP1>().mainComp;
+            SceneObjectCharacter leader = SceneObjectManager.GetCharacterByRoleName("lead");
+            Assert.Equal(new[] { "lead", "member" }, hud.m_team_infor.GetChildren().OfType<NUIExport.hudBattlePVP1.UI_team_blood>().Select(i => i.m_name_infor.text));
+
+            lead.Move(0f, 0f, 6f);
+            Assert.True(Boot.Until(() => leader.transform.position.z > 5f));
+            Walk(hud, () => lead.Moved == SceneObjectManager.LocalPlayer.Ident.ToString());
         }
     }
 

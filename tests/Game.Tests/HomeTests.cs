@@ -231,9 +231,14 @@ class Peer : MonoBehaviour, ISockCallee
     string m_Name;
     bool m_Home;
 
+    /// <summary>The ident of the last role whose move the server passed on.</summary>
+    public string Moved;
+
     public static Peer Join(server::GameServer.Server gameServer, string name)
     {
         Peer peer = new GameObject(name).AddComponent<Peer>();
+        // It outlives the scenes the program loads.
+        DontDestroyOnLoad(peer.gameObject);
         peer.m_Name = name;
         peer.m_Net.Init(string.Empty, peer);
         IGameReceiver receiver = peer.m_Net.GetGameSock().GetGameReceiver();
@@ -244,7 +249,12 @@ class Peer : MonoBehaviour, ISockCallee
             w.WriteString(name);
             w.WriteUInt16(0);
         }));
-        receiver.RegisterCallBack(SocketEvent.E_ON_ENTRY_SCENE, args => peer.m_Home = true);
+        receiver.RegisterCallBack(SocketEvent.E_ON_ENTRY_SCENE, args =>
+        {
+            peer.m_Home = true;
+            peer.Send(GlobalClineMsgId.CLIENT_READY, w => { });
+        });
+        receiver.RegisterCallBack(SocketEvent.E_ON_FPS_CHARACTER_MOVING, args => peer.Moved = args.GetString(0));
         receiver.RegisterCallBack(SocketEvent.E_ON_RECORD_ADD_ROW, args =>
         {
             IGameSceneObj me = peer.m_Net.GetGameClient().GetCurrentPlayer();
@@ -281,6 +291,23 @@ class Peer : MonoBehaviour, ISockCallee
         }
         Send(GlobalClineMsgId.CLIENT_CUSTOM, w => w.AddMsgVarList(ref args));
         args.Collect();
+    }
+
+    /// <summary>A movement upload (Sync2 Full): the position; eye, speed and status 0.</summary>
+    public void Move(float x, float y, float z)
+    {
+        Send((int)NetGameConstDefine.EGameMsg.EGameMsg_Client_Sync2_Full, w =>
+        {
+            w.WriteUInt16(1);
+            w.WriteFloat(x);
+            w.WriteFloat(y);
+            w.WriteFloat(z);
+            for (int i = 0; i < 4; ++i)
+            {
+                w.WriteUInt16(0);
+            }
+            w.WriteUInt32(0);
+        });
     }
 
     public bool on_connected(string addr, int port)
