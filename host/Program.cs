@@ -5,6 +5,7 @@
 // A path names FairyGUI children by name from a window down, e.g. hudLogin/main/login, list items by index; the window
 // is named by its package or its class.
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Threading;
 using FairyGUI;
@@ -18,9 +19,20 @@ static class Program
     {
         new GameObject("Application").AddComponent<NFramework.Application>();
         Run(1f);
-        string line;
-        while ((line = Console.ReadLine()) != null)
+        // Lines are read on their own thread: as in Unity, frames run on in real time while nothing is typed.
+        var lines = new BlockingCollection<string>();
+        new Thread(() =>
         {
+            for (string read; (read = Console.ReadLine()) != null; ) lines.Add(read);
+            lines.CompleteAdding();
+        }) { IsBackground = true }.Start();
+        while (!lines.IsCompleted)
+        {
+            if (!lines.TryTake(out string line))
+            {
+                Run(0f);
+                continue;
+            }
             string[] args = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
             if (args.Length == 0) continue;
             if (args[0] == "quit") break;
