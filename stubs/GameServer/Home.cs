@@ -1,4 +1,5 @@
 // Stand-in for the game server: friends (custom 511, 500, 501) and teams of several players (custom 400) at home.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using WelvoLor;
@@ -30,6 +31,9 @@ namespace GameServer
         const int TeamSize = 4;
         static readonly VarType[] FriendCols = { VarType.Int64, VarType.String, VarType.Int, VarType.Int, VarType.Int, VarType.Int };
         static readonly VarType[] RequestCols = { VarType.Int64, VarType.String, VarType.Int, VarType.Int, VarType.Int, VarType.Int64, VarType.String };
+        static readonly VarType[] TeamCols = { VarType.Int64, VarType.String, VarType.Int };
+        // The team_rec rows the client holds.
+        object[][] m_TeamRows = new object[0][];
 
         long TeamId { get { return m_Role.Team == null ? 0 : m_Role.Team.Id; } }
 
@@ -285,7 +289,10 @@ namespace GameServer
             }
         }
 
-        /// <summary>A member's team properties (the leader's target and auto-fill) and team_rec, sent anew.</summary>
+        /// <summary>
+        /// A member's team properties (the leader's target and auto-fill), then its team_rec changed row by row: the
+        /// lobby needs a row for each member while the player has a team, so the record is never cleared.
+        /// </summary>
         void SyncTeam(Role role)
         {
             Session s = Online(role), leader = role.Team == null ? s : Online(role.Team.Members[0]);
@@ -304,17 +311,39 @@ namespace GameServer
                 w.WriteInt8(0);
                 Props(w, "TeamID", s.TeamId, "LeaderID", s.LeaderGuid, "TeamTarget", s.m_TeamTarget, "TeamAutoMatch", s.m_AutoMatch);
             });
-            s.Send(GlobalServerMsg.SERVER_RECORD_CLEAR, w =>
+            object[][] old = s.m_TeamRows, rows = s.TeamRows();
+            for (int row = 0; row < Math.Min(old.Length, rows.Length); ++row)
+            {
+                for (int col = 0; col < TeamCols.Length; ++col)
+                {
+                    if (!Equals(old[row][col], rows[row][col]))
+                    {
+                        s.SetCell("team_rec", row, col, new Var((int)TeamCols[col], rows[row][col]));
+                    }
+                }
+            }
+            if (rows.Length > old.Length)
+            {
+                s.SendRow("team_rec", -1, TeamCols, rows.Skip(old.Length).ToArray());
+            }
+            for (int row = old.Length - 1; row >= rows.Length; --row)
+            {
+                s.DeleteRow("team_rec", row);
+            }
+            s.m_TeamRows = rows;
+        }
+
+        void SetCell(string record, int row, int col, Var value)
+        {
+            Send(GlobalServerMsg.SERVER_RECORD_GRID, w =>
             {
                 w.WriteInt8(1);
-                w.WriteObject(role.Id);
-                w.WriteString("team_rec");
+                w.WriteObject(m_Role.Id);
+                w.WriteString(record);
+                w.WriteInt32(row);
+                w.WriteInt32(col);
+                w.WriteVar(value);
             });
-            object[][] rows = s.TeamRows();
-            if (rows.Length > 0)
-            {
-                s.SendRow("team_rec", -1, new[] { VarType.Int64, VarType.String, VarType.Int }, rows);
-            }
         }
     }
 }

@@ -234,7 +234,7 @@ namespace GameServer
             w.WriteUInt16(5);
             Record(w, "capital_rec", Cols(VarType.Int, VarType.String, VarType.Int64), new object[] { 1, "Gold", m_Role.Gold });
             // A row per member: RGuid, name, GAME_STATE.
-            Record(w, "team_rec", Cols(VarType.Int64, VarType.String, VarType.Int), TeamRows());
+            Record(w, "team_rec", TeamCols, m_TeamRows = TeamRows());
             Record(w, "RequestRecord", Cols(VarType.Int64, VarType.String, VarType.Int));
             Record(w, "FriendRecord", Cols(VarType.Int64, VarType.String, VarType.Int, VarType.Int, VarType.Int, VarType.Int), FriendRows());
             Record(w, "BeRequestRecord", Cols(VarType.Int64, VarType.String, VarType.Int, VarType.Int, VarType.Int, VarType.Int64, VarType.String));

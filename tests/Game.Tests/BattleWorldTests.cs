@@ -202,22 +202,28 @@ public class BattleWorldTests
         {
             Boot.Home(gameServer, "member");
             Peer lead = Peer.Join(gameServer, "lead");
-            lead.Custom(500, (int)NConst.CustomMsg.REQUESTTYPE.REQUESTTYPE_INVITE_CREATE_TEAM, "member");
-            NUIInternal.UIMessageBox invite = null;
-            Assert.True(Boot.Until(() => (invite = GRoot.inst.GetChildren().OfType<Window>().Select(w => w.contentPane).OfType<NUIInternal.UIMessageBox>().LastOrDefault()) != null));
-            Assert.True(Stage.inst.Click(invite.m_btnOk));
-            Assert.True(Boot.Until(() => TeamModule.CurrentPlayer.GetMatchingMemberCount() == 2));
+            Boot.NoExceptions(() =>
+            {
+                lead.Custom(500, (int)NConst.CustomMsg.REQUESTTYPE.REQUESTTYPE_INVITE_CREATE_TEAM, "member");
+                NUIInternal.UIMessageBox invite = null;
+                Assert.True(Boot.Until(() => (invite = GRoot.inst.GetChildren().OfType<Window>().Select(w => w.contentPane).OfType<NUIInternal.UIMessageBox>().LastOrDefault()) != null));
+                Assert.True(Stage.inst.Click(invite.m_btnOk));
+                Assert.True(Boot.Until(() => TeamModule.CurrentPlayer.GetMatchingMemberCount() == 2));
+                // As the leader's lobby does, the team gets its mode; the member's follows.
+                lead.Custom(400, (int)NConst.emTeamSubMsg.TEAM_SUB_C_MSG_TARGET, (int)TeamModule.TeamMode.Double);
+                Assert.True(Boot.Until(() => Boot.Window<UIhudHomematching>().mainComp.m_teamModelChoose.value == "GAME_TYPE_DOUBLE"));
 
-            lead.Custom(512, (int)NConst.CustomMsg.CLINET_CUSTOMMSG_CLONE_SCENE.ESubProtocol.CLIENT_CUSTOMMSG_BEGIN_MATCHING,
-                (int)NConst.CustomMsg.CLINET_CUSTOMMSG_CLONE_SCENE.EBeginMatchingParams.GAME_TYPE_DOUBLE, 0);
-            Assert.True(Boot.Until(() => Boot.Window<UIHudBattlePVP1>() != null && Boot.Window<UIHudBattlePVP1>().mainComp != null && SceneObjectManager.LocalPlayer != null, 20f));
-            var hud = Boot.Window<UIHudBattlePVP1>().mainComp;
-            SceneObjectCharacter leader = SceneObjectManager.GetCharacterByRoleName("lead");
-            Assert.Equal(new[] { "lead", "member" }, hud.m_team_infor.GetChildren().OfType<NUIExport.hudBattlePVP1.UI_team_blood>().Select(i => i.m_name_infor.text));
+                lead.Custom(512, (int)NConst.CustomMsg.CLINET_CUSTOMMSG_CLONE_SCENE.ESubProtocol.CLIENT_CUSTOMMSG_BEGIN_MATCHING,
+                    (int)NConst.CustomMsg.CLINET_CUSTOMMSG_CLONE_SCENE.EBeginMatchingParams.GAME_TYPE_DOUBLE, 0);
+                Assert.True(Boot.Until(() => Boot.Window<UIHudBattlePVP1>() != null && Boot.Window<UIHudBattlePVP1>().mainComp != null && SceneObjectManager.LocalPlayer != null, 20f));
+                var hud = Boot.Window<UIHudBattlePVP1>().mainComp;
+                SceneObjectCharacter leader = SceneObjectManager.GetCharacterByRoleName("lead");
+                Assert.Equal(new[] { "lead", "member" }, hud.m_team_infor.GetChildren().OfType<NUIExport.hudBattlePVP1.UI_team_blood>().Select(i => i.m_name_infor.text));
 
-            lead.Move(0f, 0f, 6f);
-            Assert.True(Boot.Until(() => leader.transform.position.z > 5f));
-            Walk(hud, () => lead.Moved == SceneObjectManager.LocalPlayer.Ident.ToString());
+                lead.Move(0f, 0f, 6f);
+                Assert.True(Boot.Until(() => leader.transform.position.z > 5f));
+                Walk(hud, () => lead.Moved == SceneObjectManager.LocalPlayer.Ident.ToString());
+            });
         }
     }
 
