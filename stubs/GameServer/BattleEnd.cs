@@ -294,13 +294,7 @@ namespace GameServer
             }
             int[] item = m_BoxItems[row];
             m_BoxItems.RemoveAt(row);
-            Send(GlobalServerMsg.SERVER_RECORD_DELROW, w =>
-            {
-                w.WriteInt8(1);
-                w.WriteObject(m_Box);
-                w.WriteString("box_item_rec");
-                w.WriteInt32(row);
-            });
+            DeleteRow(m_Box, "box_item_rec", row);
             Give(item[1], item[2]);
             SendCustom(452, (int)SESRVER_CUSTOMMSG_EQUIPMENT.ESubProtocol.EQUIPMENT_SERVER_SUB_PICK_UP_ITEM);
         }

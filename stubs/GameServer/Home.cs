@@ -81,12 +81,12 @@ namespace GameServer
             });
         }
 
-        void DeleteRow(string record, int row)
+        void DeleteRow(ObjectID target, string record, int row)
         {
             Send(GlobalServerMsg.SERVER_RECORD_DELROW, w =>
             {
                 w.WriteInt8(1);
-                w.WriteObject(m_Role.Id);
+                w.WriteObject(target);
                 w.WriteString(record);
                 w.WriteInt32(row);
             });
@@ -151,7 +151,7 @@ namespace GameServer
                 {
                     int row = m_Role.Requests.IndexOf(request);
                     m_Role.Requests.RemoveAt(row);
-                    DeleteRow("BeRequestRecord", row);
+                    DeleteRow(m_Role.Id, "BeRequestRecord", row);
                     if (args.GetInt(3) == 1)
                     {
                         Accept(other, request.Value);
@@ -232,7 +232,7 @@ namespace GameServer
                 Session s = Online(role);
                 if (s != null)
                 {
-                    s.DeleteRow("FriendRecord", row);
+                    s.DeleteRow(s.m_Role.Id, "FriendRecord", row);
                 }
             }
         }
@@ -328,7 +328,7 @@ namespace GameServer
             }
             for (int row = old.Length - 1; row >= rows.Length; --row)
             {
-                s.DeleteRow("team_rec", row);
+                s.DeleteRow(s.m_Role.Id, "team_rec", row);
             }
             s.m_TeamRows = rows;
         }
