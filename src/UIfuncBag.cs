@@ -258,7 +258,7 @@ public class UIfuncBag : UIWindowTemplate<UIfuncBag, NUIExport.funcBag.UI_main>
             var itemInfo =
                 (UI_pickupItemsTitle)mainComp.m_pickupItems.AddItemFromPool(
                 UIPackage.GetItemURL("funcBag", "pickupItemsTitle"));
-            itemInfo.m_title.text = "funcbag_fujin";
+            itemInfo.m_title.text = NConfig.Helper.Language("funcbag_fujin");
             mainComp.m_c_PickUpItemList.selectedPage = "显示";
         }
 

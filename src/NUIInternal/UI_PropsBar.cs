@@ -59,9 +59,9 @@ namespace NUIInternal
                     if (BattleInfo.GetItemCount(btn.Key) == 0)
                     {
                         if (itemT.ItemType == (int)NConst.EItemModelType.Medical)
-                            NEventSystem.UI.Trigger(EventKeyUI.TipsInfoLocal, "Medical_nofull");
+                            NEventSystem.UI.Trigger(EventKeyUI.TipsInfoLocal, NConfig.Helper.Language("Medical_nofull"));
                         else if (itemT.ItemType == (int)NConst.EItemModelType.Grenade)
-                            NEventSystem.UI.Trigger(EventKeyUI.TipsInfoLocal, "grenade_without");
+                            NEventSystem.UI.Trigger(EventKeyUI.TipsInfoLocal, NConfig.Helper.Language("grenade_without"));
                         return;
                     }
 

@@ -169,6 +169,13 @@ namespace GameServer
             SetHp(target, knock ? 100 : 0);
             ObjectProp(target.Id, RoleProperty.Dead, target.Dead);
             SendSurvivors();
+            foreach (Session s in Present().Where(s => s.m_Role.Id == target.Id || s.m_Role.Id == sourceId))
+            {
+                // The kill message, before the notice that shows the kill count it raises: weapon, body part (1, not the head),
+                // knocked 1 or killed 2, the victim and the killer.
+                s.SendCustom(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_DEAD, weapon, 1, target.Dead, target.Name,
+                    source != null ? source.Name : "");
+            }
             // The notice for every player of the battle: the role, the source (none for the zone), the way (the weapon, 1 the
             // zone), 3 when a knocked-down role is finished off, 1 dead or 0 knocked down.
             SendAll(GlobalServerMsg.SERVER_SYSTEM_INFO, w =>
@@ -180,12 +187,6 @@ namespace GameServer
                     w.WriteVar(V(v));
                 }
             });
-            foreach (Session s in Present().Where(s => s.m_Role.Id == target.Id || s.m_Role.Id == sourceId))
-            {
-                // The kill message: weapon, body part (1, not the head), knocked 1 or killed 2, the victim and the killer.
-                s.SendCustom(700, (int)SERVER_CUSTOMMSG_FIGHT.ESubProtocol.FIGHT_SERVER_S2C_DEAD, weapon, 1, target.Dead, target.Name,
-                    source != null ? source.Name : "");
-            }
             if (knock)
             {
                 Fighter mate = m_Mates.FirstOrDefault(f => f.Dead == 0);

@@ -136,12 +136,22 @@ namespace GameServer
                     SendCustom(50, result == FriendSearchResult.FRIEND_RESULT_SUCCEED
                         ? new object[] { sub, (int)result, other.Name, 1, "", State(other) } : new object[] { sub, (int)result });
                 }
-                else if (module == 500 && other != null && other != m_Role && !other.Requests.Contains(request)
+                else if (module == 500 && other != null && other != m_Role
                     && (request.Value == REQUESTTYPE.REQUESTTYPE_FRIEND ? !m_Role.Friends.Contains(other)
                         : request.Value != REQUESTTYPE.REQUESTTYPE_DELETE_FRIEND || m_Role.Friends.Contains(other)))
                 {
-                    other.Requests.Add(request);
+                    // A request made again, while the first is unanswered, takes the first one's place as a new row.
+                    int row = other.Requests.IndexOf(request);
                     Session s = Online(other);
+                    if (row >= 0)
+                    {
+                        other.Requests.RemoveAt(row);
+                        if (s != null)
+                        {
+                            s.DeleteRow(other.Id, "BeRequestRecord", row);
+                        }
+                    }
+                    other.Requests.Add(request);
                     if (s != null)
                     {
                         s.SendRequest(request);
@@ -207,6 +217,19 @@ namespace GameServer
                     }
                     SyncTeam(from.Team);
                     break;
+            }
+        }
+
+        /// <summary>This role's state in the friend rows of its friends online, as it enters a scene or leaves.</summary>
+        void SyncFriendState()
+        {
+            foreach (Role friend in m_Role.Friends)
+            {
+                Session s = Online(friend);
+                if (s != null)
+                {
+                    s.SetCell("FriendRecord", friend.Friends.IndexOf(m_Role), 5, new Var((int)VarType.Int, State(m_Role)));
+                }
             }
         }
 

@@ -79,6 +79,10 @@ namespace GameServer
                 lock (m_Server.m_Lock)
                 {
                     m_Server.m_Sessions.Remove(this);
+                    if (m_Role != null)
+                    {
+                        SyncFriendState();
+                    }
                 }
             }
         }
@@ -251,6 +255,7 @@ namespace GameServer
                 WritePlayer(w);
             });
             DeliverRequests();
+            SyncFriendState();
         }
 
         void SetPlayerProp(string name, object value)

@@ -167,8 +167,8 @@ public class BattleActionTests
                 ((NUIExport.hudBattlePVP1.UI_DeathMessage)hud.m_DeathMessageList.GetChildAt(0)).m_content.text);
             Assert.InRange(BattleInfo.CurWeaponBullet, 1, 29);
             Assert.Equal(1, BattleInfo.KillNum);
-            Assert.Equal("Kills 1", hud.m_KDinfo.m_KILL.text);
-            Assert.Contains("b1fire killed Rival", hud.m_tipsInfo.m_killInfo.text);
+            Assert.Equal("1", hud.m_KDinfo.m_KILL.text);
+            Assert.Equal("1 kills", hud.m_tipsInfo.m_killnum.text);
             Assert.InRange(BattleInfo.HP, 1, 99);
             // The rival's shots made the marker of its rifle point back at it.
             Assert.NotEmpty(InjuryIndication._Instance.GetComponentsInChildren<AutomaticRifileIndication>(true));
@@ -227,6 +227,7 @@ public class BattleActionTests
             Assert.True(Stage.inst.Click(drop.m_confirmBtn));
             Assert.True(Boot.Until(() => BattleInfo.GetItemCount(20401) == 40, 3f));
             Assert.True(Boot.Until(() => BattleInfo.GetInteractiveItems().Values.Any(i => i.ItemTemplateID == 20401 && i.Number == 20), 2f));
+            Assert.Equal("Nearby", ((NUIExport.funcBag.UI_pickupItemsTitle)bag.mainComp.m_pickupItems.GetChildAt(0)).m_title.text);
         });
     }
 
@@ -252,6 +253,9 @@ public class BattleActionTests
     {
         Battle("b1grenade", (hud, player) =>
         {
+            // None of this medical item in the bag: the quick bar says so.
+            Assert.True(Stage.inst.Click(hud.m_PropsBar.m_icon4));
+            Assert.Equal("You have no medical items left.", hud.m_tipsInfo.m_tipsInfoLocal.text);
             UIfuncBag bag = OpenBag(hud);
             Assert.True(Stage.inst.Click(BagItem(bag, 70101)));
             Assert.True(Stage.inst.Click(bag.mainComp.m_Tips.m_Btns.m_Btn1));
@@ -266,6 +270,8 @@ public class BattleActionTests
             // The throw leaves the hand at the animator's key frame; the fuse burns on.
             Assert.Equal(BattleRoleCompThrowable.eThrowableState.Cast, player.m_CompThrowable.ThrowableState);
             Assert.True(Boot.Until(() => BattleInfo.HP == 70, 8f));
+            Assert.True(Stage.inst.Click(hud.m_PropsBar.m_icon0));
+            Assert.Equal("You have no grenades left.", hud.m_tipsInfo.m_tipsInfoLocal.text);
         });
     }
 

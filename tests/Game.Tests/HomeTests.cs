@@ -97,6 +97,14 @@ public class HomeTests
             // The request of another player is taken without asking.
             pal.Custom(500, (int)NConst.CustomMsg.REQUESTTYPE.REQUESTTYPE_FRIEND, "homefriend");
             Assert.True(Boot.Until(() => names(friends.m_myFriendList).SequenceEqual(new[] { "pal" })));
+
+            // The friend's state follows it out and back in.
+            Func<string> state = () => friends.m_myFriendList.GetChildAt(0).asCom.GetController("online").selectedPage;
+            Assert.Equal("online", state());
+            pal.Quit();
+            Assert.True(Boot.Until(() => state() == "offline"));
+            Peer.Join(s, "pal");
+            Assert.True(Boot.Until(() => state() == "online"));
         }
     }
 
@@ -203,18 +211,29 @@ public class HomeTests
     }
 
     [Fact]
-    public void AnInvitationIsDeclined()
+    public void AnInvitationIsDeclinedOrLeftToTimeOutThenAcceptedWhenMadeAgain()
     {
         using (var s = new server::GameServer.Server("127.0.0.1", 0, 0))
         {
             s.Start();
             Boot.Home(s, "homebox");
-            Peer.Join(s, "boxer").Custom(500, (int)NConst.CustomMsg.REQUESTTYPE.REQUESTTYPE_INVITE_TEAM, "homebox");
+            Peer boxer = Peer.Join(s, "boxer");
+            boxer.Custom(500, (int)NConst.CustomMsg.REQUESTTYPE.REQUESTTYPE_INVITE_TEAM, "homebox");
             Assert.True(Boot.Until(() => Dialog != null));
             Assert.True(Stage.inst.Click(Dialog.m_btnNo));
             Assert.Null(Dialog);
             Boot.Until(() => false, 0.2f);
             Assert.False(TeamModule.CurrentPlayer.HasTeam());
+
+            // Unanswered, the dialog goes after its 10 s; the invitation made again is asked again.
+            boxer.Custom(500, (int)NConst.CustomMsg.REQUESTTYPE.REQUESTTYPE_INVITE_CREATE_TEAM, "homebox");
+            Assert.True(Boot.Until(() => Dialog != null));
+            Assert.True(Boot.Until(() => Dialog == null, 12f));
+            boxer.Custom(500, (int)NConst.CustomMsg.REQUESTTYPE.REQUESTTYPE_INVITE_CREATE_TEAM, "homebox");
+            Assert.True(Boot.Until(() => Dialog != null));
+            Assert.True(Stage.inst.Click(Dialog.m_btnOk));
+            Assert.True(Boot.Until(() => TeamModule.CurrentPlayer.GetMatchingMemberCount() == 2));
+            Assert.Equal(0, Me.GetRecordRows("BeRequestRecord"));
         }
     }
 }
@@ -240,13 +259,22 @@ class Peer : MonoBehaviour, ISockCallee
         peer.m_Name = name;
         peer.m_Net.Init(string.Empty, peer);
         IGameReceiver receiver = peer.m_Net.GetGameSock().GetGameReceiver();
-        receiver.RegisterCallBack(SocketEvent.E_ON_LOGIN_SUCCEED, args => peer.Send(GlobalClineMsgId.CLIENT_CREATE_ROLE, w =>
+        receiver.RegisterCallBack(SocketEvent.E_ON_LOGIN_SUCCEED, args =>
         {
-            w.WriteInt32(0);
-            w.WriteInt8(0);
-            w.WriteString(name);
-            w.WriteUInt16(0);
-        }));
+            // A player joining again chooses the role it made.
+            if (args.GetInt(0) > 0)
+            {
+                peer.Send(GlobalClineMsgId.CLIENT_CHOOSE_ROLE, w => w.WriteString(name));
+                return;
+            }
+            peer.Send(GlobalClineMsgId.CLIENT_CREATE_ROLE, w =>
+            {
+                w.WriteInt32(0);
+                w.WriteInt8(0);
+                w.WriteString(name);
+                w.WriteUInt16(0);
+            });
+        });
         receiver.RegisterCallBack(SocketEvent.E_ON_ENTRY_SCENE, args =>
         {
             peer.m_Home = true;
@@ -269,6 +297,13 @@ class Peer : MonoBehaviour, ISockCallee
     void Update()
     {
         m_Net.Excutue();
+    }
+
+    /// <summary>The player quits: its connection closes.</summary>
+    public void Quit()
+    {
+        m_Net.ShutDown(false);
+        Destroy(gameObject);
     }
 
     void Send(int id, Action<StreamByteWriter> body)
