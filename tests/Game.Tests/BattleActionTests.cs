@@ -214,6 +214,8 @@ public class BattleActionTests
             Assert.True(Boot.Until(() => rifle.GetParts<WeaponGunPart>().Length == 2, 2f));
 
             UIfuncBag bag = OpenBag(hud);
+            Assert.Equal("Fitted on Assault Rifle", BagItem(bag, 30101).m_equipState.text);
+            Assert.Equal("Capacity 6/20", bag.mainComp.m_BagCapacity.text);
             Assert.True(Stage.inst.Click(BagItem(bag, 30101)));
             Assert.True(Stage.inst.Click(bag.mainComp.m_Tips.m_Btns.m_Btn1));
             Assert.True(Boot.Until(() => rifle.GetParts<WeaponGunPart>().Length == 1, 2f));
