@@ -41,11 +41,11 @@ public class AutomaticRifileIndication : IndicationBase {
             // about 2.3 s in total.
             imageTween = m_gImage.TweenFade(1f, 0.2f).OnComplete(() =>
             {
-                m_gImage.TweenFade(0.6f, 0.3f).OnComplete(() =>
+                imageTween = m_gImage.TweenFade(0.6f, 0.3f).OnComplete(() =>
                 {
-                    m_gImage.TweenFade(0.6f, 1.5f).OnComplete(() =>
+                    imageTween = m_gImage.TweenFade(0.6f, 1.5f).OnComplete(() =>
                     {
-                        m_gImage.TweenFade(0.0f, 0.3f).OnComplete(() =>
+                        imageTween = m_gImage.TweenFade(0.0f, 0.3f).OnComplete(() =>
                         {
                             // Hiding, the callback and deactivation run only if the whole chain
                             // finishes without Stop killing it.
@@ -63,8 +63,7 @@ public class AutomaticRifileIndication : IndicationBase {
     public override void Stop(System.Action doPlayerAfter = null)
     {
         base.Stop(doPlayerAfter);
-        // Only the first tween is held in imageTween, so Kill does not reach a fade step that has
-        // already begun.
+        // imageTween holds the fade step currently running, so Kill stops the chain at any step.
         imageTween.Kill();
     }
 
