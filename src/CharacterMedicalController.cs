@@ -73,9 +73,10 @@ public class CharacterMedicalController : StateMachineBehaviour {
 	// OnStateExit is called before OnStateExit is called on any state inside this state machine
 	override public void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
-        // Index 0 is read without a length check, so exit expects a next clip; moving into another
+        // With no next clip the exit is handled as leaving the heal; moving into another
         // heal clip sends nothing.
-        if (animator.GetNextAnimatorClipInfo(layerIndex)[0].clip.name != "Stand_Use bandages" &&
+        if (animator.GetNextAnimatorClipInfo(layerIndex).Length == 0 ||
+            animator.GetNextAnimatorClipInfo(layerIndex)[0].clip.name != "Stand_Use bandages" &&
             animator.GetNextAnimatorClipInfo(layerIndex)[0].clip.name != "Stand_Use Medical bag" &&
             animator.GetNextAnimatorClipInfo(layerIndex)[0].clip.name != "Stand_drinking energy drink" &&
             animator.GetNextAnimatorClipInfo(layerIndex)[0].clip.name != "Squat_Use bandages" &&
