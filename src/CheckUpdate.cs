@@ -63,6 +63,7 @@ public class CheckUpdate : MonoBehaviour {
 
     IEnumerator Download(string url)
     {
+        apkpath = Path.Combine(Application.persistentDataPath, "update.apk");
         using (var req = new UnityWebRequest(url, UnityWebRequest.kHttpVerbGET, new DownloadHandler(apkpath), null))
         {
             req.timeout = 3600;
