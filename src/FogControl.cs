@@ -108,7 +108,8 @@ public class FogControl : MonoBehaviour
             terrain.materialTemplate = mat;
             // A scale of exactly 1 restores the terrain's own basemapDistance; any other scale
             // forces 20000.
-            terrain.basemapDistance = (scale == 1) ? GetTerrainOrigin(terrain).basemapDistance : 20000;
+            var origin = GetTerrainOrigin(terrain);
+            terrain.basemapDistance = (scale == 1) ? origin.basemapDistance : 20000;
         }
 
     }
