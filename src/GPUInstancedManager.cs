@@ -204,8 +204,8 @@ public class GPUInstancedManager : MonoBehaviour
         int count = BitConverter.ToInt16(bytes, offset);
         offset += 2;
 
-        // The count is a signed 16-bit value. It must not exceed 1023, the fixed size of
-        // InstGroup.Matrix, or the matrix loop below throws.
+        // The count is a signed 16-bit value. Instances past 1023, the fixed size of
+        // InstGroup.Matrix, get no matrix in the loop below.
         if (bytes.Length - offset < TFSize * count)
         {
             return;
@@ -232,7 +232,7 @@ public class GPUInstancedManager : MonoBehaviour
             // Every instance is also kept in one flat list across all groups.
             mAllInstGroups.Tfs.Add(tf);
         }
-        for (int i = 0; i < g.Tfs.Count; ++i)
+        for (int i = 0; i < Math.Min(g.Tfs.Count, g.Matrix.Length); ++i)
         {
             g.Matrix[i] = Matrix4x4.identity;
             g.Matrix[i].SetTRS(g.Tfs[i].p, g.Tfs[i].Rot, Vector3.one);
