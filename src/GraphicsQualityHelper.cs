@@ -38,16 +38,23 @@ public class GraphicsQualityHelper
 
     public void SetNormalMapEnabled(bool value)
     {
-        Shader.DisableKeyword("_NORMALMAP");
+        if (value)
+        {
+            Shader.EnableKeyword("_NORMALMAP");
+        }
+        else
+        {
+            Shader.DisableKeyword("_NORMALMAP");
+        }
 
         LinkedList<Renderer> phaseOne = new LinkedList<Renderer>();
         Shader shader;
 
         foreach (Renderer renderer in EveryComponent<Renderer>())
         {
-            if (renderer.name.Contains("Bumped "))
+            if (!value && renderer.sharedMaterial && renderer.sharedMaterial.shader && renderer.sharedMaterial.shader.name.Contains("Bumped "))
             {
-                var backupName = renderer.name.Replace("Bumped ", string.Empty);
+                var backupName = renderer.sharedMaterial.shader.name.Replace("Bumped ", string.Empty);
                 shader = Shader.Find(backupName);
                 if (!shader)
                 {

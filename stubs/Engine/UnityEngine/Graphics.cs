@@ -75,6 +75,7 @@ namespace UnityEngine
             return s;
         }
         public static void DisableKeyword(string keyword) { s_DisabledKeywords.Add(keyword); }
+        public static void EnableKeyword(string keyword) { s_DisabledKeywords.Remove(keyword); }
     }
 
     public class Texture : Object
