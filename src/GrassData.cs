@@ -79,6 +79,8 @@ public class GrassData : ScriptableObject {
 
 
     public void Rebuild() {
+        int gridCount = Mathf.CeilToInt(mapWidth / gridWidth) + 1;
+        groupGrid = new GrassCullingGroup[gridCount, gridCount];
         for (int i = 0; i < rawData.Count; i++) {
             AddInst(rawData[i]);
         }
