@@ -120,7 +120,6 @@ public class GrassRenderer : MonoBehaviour {
         // NaN start value, so the first Update always counts as rotated.
         if (roationNow != lastRotation) {
             rotationDirty = true;
-            lastRotation = roationNow;
         }
 
         // In the editor, a null camera draws into every camera, including the scene view. In a
@@ -145,6 +144,8 @@ public class GrassRenderer : MonoBehaviour {
                         billVerticesTmp[j] = roationNow * Quaternion.Euler(0, 90, 0) * billVertices[j];
                     }
                     lodBillboard.mesh.SetVertices(billVerticesTmp);
+                    lastRotation = roationNow;
+                    rotationDirty = false;
                 }
                 // Matrix.Length equals the billboard array length, since both are built from the
                 // group's TRs.
