@@ -265,10 +265,10 @@ public class PistolIndication : IndicationBase
             // value acts as a wait), then 0.3 s out: 2.3 s total. Only at the end is the image
             // hidden, the callback run and the object deactivated.
             imageTween = m_gImage.TweenFade(1, 0.2f).OnComplete(() => {
-                m_gImage.TweenFade(0.6f, 0.3f).OnComplete(() => {
-                    m_gImage.TweenFade(0.6f, 1.5f).OnComplete(() =>
+                imageTween = m_gImage.TweenFade(0.6f, 0.3f).OnComplete(() => {
+                    imageTween = m_gImage.TweenFade(0.6f, 1.5f).OnComplete(() =>
                     {
-                        m_gImage.TweenFade(0, 0.3f).OnComplete(() =>
+                        imageTween = m_gImage.TweenFade(0, 0.3f).OnComplete(() =>
                         {
                             m_gImage.visible = false;
                             if (doPlayerAfter != null)
@@ -339,10 +339,10 @@ public class SniperRifleIndication : IndicationBase
             m_gImage.visible = true;
             // Same 2.3 s fade sequence as PistolIndication.
             imageTween = m_gImage.TweenFade(1, 0.2f).OnComplete(() => {
-                m_gImage.TweenFade(0.6f, 0.3f).OnComplete(() => {
-                    m_gImage.TweenFade(0.6f, 1.5f).OnComplete(() =>
+                imageTween = m_gImage.TweenFade(0.6f, 0.3f).OnComplete(() => {
+                    imageTween = m_gImage.TweenFade(0.6f, 1.5f).OnComplete(() =>
                     {
-                        m_gImage.TweenFade(0, 0.3f).OnComplete(() =>
+                        imageTween = m_gImage.TweenFade(0, 0.3f).OnComplete(() =>
                         {
                             m_gImage.visible = false;
                             if (doPlayerAfter != null)
