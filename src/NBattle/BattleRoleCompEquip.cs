@@ -90,7 +90,7 @@ namespace NBattle
             // 如果不是复制同一个武器的
 
 
-            if (ItemTemplateID != Target.m_WeaponItemTemplateID[index])
+            if (ItemTemplateID != Target.m_WeaponItemTemplateID[index] || m_Equips[index] == null)
 			{
                 Target.m_WeaponItemTemplateID[index] = ItemTemplateID;
                 CurWeapon = NFramework.AssetManager.ApplyAsset(NFramework.AssetManager.EAssetUsage.Battle, ItemTemplateID) as Weapon;
@@ -127,7 +127,7 @@ namespace NBattle
             }
             else
             {
-                if (ItemTemplateID != Target.m_WeaponItemTemplateID[equipIndex])
+                if (ItemTemplateID != Target.m_WeaponItemTemplateID[equipIndex] || m_Equips[equipIndex] == null)
                 {
                     Target.m_WeaponItemTemplateID[equipIndex] = ItemTemplateID;
                     m_Equips[equipIndex] = NFramework.AssetManager.ApplyAsset(NFramework.AssetManager.EAssetUsage.Battle, ItemTemplateID) as Weapon;
