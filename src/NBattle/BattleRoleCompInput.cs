@@ -729,7 +729,7 @@ namespace NBattle
                     if (Target.m_IsAim && !Target.m_FireState)
                     {
                         //左右
-                        if ((m_PosX > .0f && m_PosY <= -0.35f) || (m_PosY >= 0.35f))
+                        if ((m_PosY > 0.0f && m_PosY <= 0.35f) || (m_PosY >= 0.35f))
                         {
                             Target.UpdateMoveSpeedScalarFactor(ConfigReader.MoveSpeed.StandAimSlowlySpeed / 1000.0f);
 
@@ -1244,7 +1244,7 @@ namespace NBattle
                 {
                     Target.m_ActionState = 0;
                 }
-                else if (Target.m_ActionState != 1 && Target.m_ActionState != 3)
+                else if (!m_Change && Target.m_ActionState != 1 && Target.m_ActionState != 3)
                 {
                     Target.m_ActionState = 1;
                 }
