@@ -162,7 +162,7 @@ namespace NBattle
             {
                 // Only the first non-zero timestamp is kept, so the fixed update is registered
                 // once per instance; a zero timestamp leaves the engine unticked.
-                if (inst.BattleSceneCreateTimestampServer == 0)
+                if (inst.BattleSceneCreateTimestampServer == 0 && BattleSceneCreateTimestamp != 0)
                 {
                     TimeManager.AddFixedUpdate(OnFixedUpdate);
                     inst.BattleSceneCreateTimestampServer = BattleSceneCreateTimestamp;
