@@ -59,7 +59,7 @@ namespace NBattle
             bullet_inst.shooterPos = owner.Position;
             bullet_inst.weaponid = gun.ItemTemplateID;
             bullet_inst.ownerIsAI = ownerIsAI;
-            bullet_inst.ownerIsLocalRole = false;
+            bullet_inst.ownerIsLocalRole = owner.IsLocalRole;
             //调试用,如果配置有就替换
             if (NConfig.ReturntozeroReader.Zero.ContainsKey(bulletConfig))
             {
