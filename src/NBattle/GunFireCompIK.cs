@@ -173,8 +173,9 @@ namespace NBattle
 
             mRecoilEndTime = Time.time + mRecoilLength;
             mSnakeEndTime = Time.time + mSnakeLength;
-            // Resetting to 0 lets AfterFBBIK raise onCameraCallStart for this shot.
+            // Clearing the flag lets AfterFBBIK raise onCameraCallStart for this shot.
             mAccTime = 0f;
+            mCameraStarted = false;
         }
 
         // FBBIK callback, modify effector positions and increase them with the recoil offset
@@ -278,8 +279,12 @@ namespace NBattle
             // can raise onCameraCallEnd. The shake runs independently of the recoil end.
             if (Time.time < mSnakeEndTime + Time.deltaTime)
             {
-                if (mAccTime == 0 && onCameraCallStart != null)
-                    onCameraCallStart();
+                if (!mCameraStarted)
+                {
+                    mCameraStarted = true;
+                    if (onCameraCallStart != null)
+                        onCameraCallStart();
+                }
 
                 // Elapsed time since Fire, clamped to [0, shake length].
                 mAccTime = (Time.time + mSnakeLength - mSnakeEndTime);
@@ -374,6 +379,8 @@ namespace NBattle
         protected float mLastTime = 0f;
 
         private float mAccTime = 0;
+
+        private bool mCameraStarted = false;
 
         [Serializable]
         public enum eHandedness : int
