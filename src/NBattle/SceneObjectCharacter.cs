@@ -3418,6 +3418,17 @@ namespace NBattle
                                 if (m_CompEquip.CurWeapon.ItemTemplateID == Index)
                                 {
                                     int IndexOf_A = Array.IndexOf(m_SniperRifleTemplateID, Index);
+                                    switch (CurWeaponIndex())
+                                    {
+                                        case EEquipPos.EQUIP_TYPE_WEAPON:
+                                            m_CompEquip.Equipment(0).EquipToHand(m_Hand);
+                                            break;
+                                        case EEquipPos.EQUIP_TYPE_OFFHAND:
+                                            m_CompEquip.Equipment(1).EquipToHand(m_Hand);
+                                            break;
+                                        default:
+                                            break;
+                                    }
                                     ReloadActionStateChange("Invalid", true, gunWeapon.WeaponActionType);
                                 }
                             }
@@ -3831,7 +3842,7 @@ namespace NBattle
                         IKComp.SwichWeapon(WeaponGunId);
                         RefreshBulletConfig(0);
                     }
-                    StItemTemplate w_Id = ItemReader.ItemTemplate[WeaponGunId.ItemTemplateID];
+                    StItemTemplate w_Id = ItemReader.ItemTemplate[obj.ItemTemplateID];
                     switch (M_Animationtype)
                     {
                         case AnimationType.Stand:
