@@ -55,7 +55,10 @@ namespace NBattle
             Animator animator = GetComponent<Animator>();
             if (animator == null || animator.runtimeAnimatorController == null)
             {
-                animator = gameObject.AddComponent<Animator>();
+                if (animator == null)
+                {
+                    animator = gameObject.AddComponent<Animator>();
+                }
                 // Added and loaded from Resources when the door has no usable animator.
                 animator.runtimeAnimatorController = Resources.Load("Animation/Door/Door") as RuntimeAnimatorController;
             }
