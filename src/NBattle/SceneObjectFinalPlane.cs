@@ -66,9 +66,8 @@ namespace NBattle
                 // FixedUpdateInterval is in milliseconds; at 20 and speed 100 each tick moves 2
                 // units.
                 Vector3 mov = m_Dir * (float)Helper.FixedUpdateInterval / 1000.0f;
-                // Translate moves in local space; m_Dir is a world direction, and the two agree on
-                // x and z only while the plane faces along m_Dir with no extra pitch or roll.
-                this.transform.Translate(mov);
+                // m_Dir is a world direction, so the move is applied in world space.
+                this.transform.Translate(mov, Space.World);
                 if (IsLocalPlayerOnPlane && SceneObjectManager.LocalPlayer != null)
                 {
                     // While aboard, the player's body follows camera input instead of the plane.
