@@ -419,7 +419,7 @@ namespace NBattle
             // is used unchanged.
             if (!intersected) return origin;
 
-            return new Ray(onplanepos, onplanepos - (origin.origin + origin.direction));
+            return new Ray(onplanepos, origin.direction);
         }
 
 
