@@ -428,6 +428,7 @@ namespace NFramework
         public override void OnBeforeSceneStartSwitch()
         {
             m_PreloadIndex = 0;
+            m_WaitPreload.Clear();
             //释放预加载的资源
             foreach (Dictionary<int, GameObject> dic in Manager<AssetManager>.inst.m_PreloadAsset)
             {
