@@ -46,9 +46,10 @@ namespace NFramework
             // came from ShutDown; only on_connected and on_connect_failed reset it.
             m_NetOn = false;
 
-            // Any close, manual or not, shows this alert, and its callback quits the application.
-            NUIInternal.UIMessageBox.Alert("Relogged_in", 
-                () => { Helper.QuitApplication(); });
+            // A close that did not come from ShutDown shows this alert, and its callback quits the application.
+            if (!m_ManualClose)
+                NUIInternal.UIMessageBox.Alert("Relogged_in", 
+                    () => { Helper.QuitApplication(); });
 
             NEventSystem.UI.Trigger(EventKeyUI.ServerDisConnect, m_ManualClose.ToString());
             return true;
