@@ -382,7 +382,7 @@ namespace NFramework
         static void CheckTeach(TeachStepBase teachStep)
         {
             teachStep.DoTeach("CheckTeach");
-            if (teachStep.GetThisTeachType() == TeachType.TriggerTeach)
+            if (teachStep.GetThisTeachType() == TeachType.TriggerTeach && GetCheckTriggerTeach(teachStep) == null)
             {
                 CurCheckPlayTeach.Add(teachStep);
             }
@@ -716,13 +716,12 @@ namespace NFramework
         }
 
         /// <summary>
-        /// Writing is skipped while the info list is empty. A last change that empties the list,
-        /// such as removing the only info, is therefore never written, and the file keeps its
-        /// earlier state.
+        /// Writing is skipped only while the info list is null. An emptied list is still written,
+        /// so the file records that no progress is left.
         /// </summary>
         public static void SaveTeachJson()
         {
-            if (teachInfoItem.teachInfo == null || teachInfoItem.teachInfo.Count == 0)
+            if (teachInfoItem.teachInfo == null)
             {
                 WelvoLor.LogManager.LogWarningFormat("teachInfo is Null");
                 return;
