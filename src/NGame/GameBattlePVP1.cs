@@ -527,9 +527,9 @@ namespace NGame
 				if (2 == pickType) {
 					var handType = args.GetInt (5) - 1;
 					var handPos = (NConst.EEquipPos)handType;
-					// Uses the local player's current weapon template even when the role is
-					// remote.
-					var templateId = NBattle.BattleInfo.CurWeaponItemTemplateID;
+					// Uses the local player's current weapon template for the local role and the
+					// role's own equipped template otherwise.
+					var templateId = role.IsLocalRole ? NBattle.BattleInfo.CurWeaponItemTemplateID : NBattle.BattleInfo.GetEquipTemplateID (roleIdent.ToString (), handPos);
 					if (role.m_CompEquip.ChangeEquipState(handPos, templateId, pickNum))
 					{
 						if (role.IsLocalRole)
@@ -1067,8 +1067,10 @@ namespace NGame
 						if (isMainCharacter && role.m_SaveState) {
 							role.m_SaveState = false;
 							NBattle.SceneObjectCharacter target = NBattle.SceneObjectManager.GetCharacter (role.BeSaveIdnt);
-							target.m_BeSaving = false;
-							target.LocalCancelBeSave ();
+							if (target != null) {
+								target.m_BeSaving = false;
+								target.LocalCancelBeSave ();
+							}
 							role.BreakSavingOrSaved ();
 							role.m_isHelp = false;
 							NBattle.BattleInfo.CancelSavingDyingPersion ();
@@ -1076,7 +1078,9 @@ namespace NGame
 					}else if(role.m_SaveState){
 						role.m_SaveState = false;
 						NBattle.SceneObjectCharacter target = NBattle.SceneObjectManager.GetCharacter (role.BeSaveIdnt);
-						target.m_BeSaving = false;
+						if (target != null) {
+							target.m_BeSaving = false;
+						}
 						role.BreakSavingOrSaved ();
 					}
 				}
