@@ -66,7 +66,7 @@ namespace NHelper
                 if (movedirection)
                 {
                     value = value >> stackmove;
-                    if (value > 0)
+                    if (value != 0)
                     {
                         for (int i = 0; i < (4 - (stackmove / 8)); i++)
                         {
@@ -83,7 +83,7 @@ namespace NHelper
                 else
                 {
                     value = value << stackmove;
-                    if (value > 0)
+                    if (value != 0)
                     {
                         for (int i = 0; i < 4 - (stackmove / 8); i++)
                         {
@@ -93,6 +93,7 @@ namespace NHelper
                     }
                     else
                     {
+                        if (valuetemp == 0) break;
                         movedirection = true;
                         stackmove = 0;
                     }
@@ -271,7 +272,7 @@ namespace NHelper
 
         public static byte[] GetFileContent(string local_res_path)
         {
-            using (FileStream fs = new FileStream(local_res_path, FileMode.Open))
+            using (FileStream fs = new FileStream(local_res_path, FileMode.Open, FileAccess.Read))
             {
                 byte[] bytes = new byte[fs.Length];
 
