@@ -48,7 +48,7 @@ namespace NShadowTraceTest
 
 		/// <summary>
 		/// Creates the mirror lazily on the first packet. If creation returned early, shadow is
-		/// still null and the call below throws.
+		/// still null and the packet is ignored.
 		/// </summary>
 		public void OnNetShadowData(NShadowTrace.NetShadowData data)
 		{
@@ -56,7 +56,8 @@ namespace NShadowTraceTest
 			{
 				CreateFakeRemoteRole();
 			}
-			shadow.OnNetShadowData(data);
+			if (shadow != null)
+				shadow.OnNetShadowData(data);
 		}
 
 		public void OnFixedUpdate(float deltaTime)
