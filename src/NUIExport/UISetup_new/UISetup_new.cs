@@ -144,8 +144,7 @@ namespace NUIExport.UISetup_new
 			m_btnmoren = (GButton)GetChild("btnmoren");
 			m_btnbaocun = (GButton)GetChild("btnbaocun");
 			m_m_custom = (GGroup)GetChild("m_custom");
-			// Child "medicine" is looked up twice; GetChild returns the first match, so this field
-			// and m_medicine_2 refer to the same object.
+			// Two children are named "medicine"; GetChild returns the first match, which is this label.
 			m_medicine = (GLabel)GetChild("medicine");
 			m_explain1 = (GTextField)GetChild("explain1");
 			m_explain2 = (GTextField)GetChild("explain2");
@@ -154,9 +153,20 @@ namespace NUIExport.UISetup_new
 			m_base = (GButton)GetChild("base");
 			m_opreation = (GButton)GetChild("opreation");
 			m_advanced = (GButton)GetChild("advanced");
-			// Casting that same object to GButton throws if it is not a button-derived type.
-			m_medicine_2 = (GButton)GetChild("medicine");
+			// The tab button is the second child named "medicine".
+			m_medicine_2 = (GButton)GetChildByNameAt("medicine", 1);
 			m_custom = (GButton)GetChild("custom");
+		}
+
+		private GObject GetChildByNameAt(string name, int occurrence)
+		{
+			for (int i = 0; i < numChildren; i++)
+			{
+				GObject child = GetChildAt(i);
+				if (child.name == name && occurrence-- == 0)
+					return child;
+			}
+			return null;
 		}
 	}
 
