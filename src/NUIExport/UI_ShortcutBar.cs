@@ -148,7 +148,7 @@ namespace NUIExport
                             m_btn.selected = !m_btn.selected;
                         }
                         // Duplicates are skipped so each template fills one slot.
-                        if (!m_templateIDs.Contains(templateID))
+                        if (!m_templateIDs.Contains(templateID) && m_templateIDs.Count < m_props.Count)
                         {
                             m_templateIDs.Add(templateID);
                         }
