@@ -58,7 +58,11 @@ namespace NUIInternal
                 {
                     m_dropNum = m_num;
                 }
-                // Writes the clamped count back to the slider so both controls match.
+                // Writes the clamped count back to the field and slider so all controls match.
+                if (m_data.m_dropNum.text != m_dropNum.ToString())
+                {
+                    m_data.m_dropNum.text = m_dropNum.ToString();
+                }
                 m_data.m_NumSlider.value = (float)m_dropNum / (float)m_num * 100f;
             });
             m_data.m_addBtn.onClick.Add(() => 

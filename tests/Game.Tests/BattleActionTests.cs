@@ -224,6 +224,9 @@ public class BattleActionTests
             Assert.True(Stage.inst.Click(BagItem(bag, 20401)));
             Assert.True(Stage.inst.Click(bag.mainComp.m_Tips.m_btnDrop2));
             NUIExport.funcBag.UI_Dropitemsnumtips drop = bag.mainComp.m_DropAmmunition;
+            drop.m_dropNum.text = "99";
+            drop.m_dropNum.onChanged.Call();
+            Assert.Equal("60", drop.m_dropNum.text);
             drop.m_dropNum.text = "20";
             drop.m_dropNum.onChanged.Call();
             Assert.True(Stage.inst.Click(drop.m_confirmBtn));
