@@ -70,18 +70,25 @@ namespace NUIInternal
             if (dialog.m_title == null && window.frame != null)
                 dialog.m_title = window.frame.GetChild("title") as GTextField;
 
-            // Every button that exists, and the timer's timeout, hides the window; a callback
-            // added later runs alongside the hide.
+            // Every button that exists, and the timer's timeout, hides the window and disposes it
+            // on the next frame; a callback added later runs alongside the hide.
+            EventCallback0 close = () => HideAndDispose(window);
             if (dialog.m_btnOk != null)
-                dialog.m_btnOk.onClick.Add(window.Hide);
+                dialog.m_btnOk.onClick.Add(close);
             if (dialog.m_btnCancel != null)
-                dialog.m_btnCancel.onClick.Add(window.Hide);
+                dialog.m_btnCancel.onClick.Add(close);
             if (dialog.m_btnNo != null)
-                dialog.m_btnNo.onClick.Add(window.Hide);
+                dialog.m_btnNo.onClick.Add(close);
 
             if(dialog.m_timer!=null)
-                dialog.m_timer.onTimeout.Add(window.Hide);
+                dialog.m_timer.onTimeout.Add(close);
             return dialog;
+        }
+
+        private static void HideAndDispose(Window window)
+        {
+            window.Hide();
+            Timers.inst.CallLater(param => window.Dispose());
         }
 
         public void SetContentArgs(params object[] args)

@@ -46,6 +46,9 @@ namespace FairyGUI
 
         public void AddUpdate(TimerCallback callback) { Add(0, 0, callback, null); }
 
+        // Runs the callback once, on the next frame.
+        public void CallLater(TimerCallback callback) { Add(0, 1, callback, null); }
+
         public void Remove(TimerCallback callback)
         {
             Item t = m_Items.Find(i => i.callback == callback && !i.deleted);
