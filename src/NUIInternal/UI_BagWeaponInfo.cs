@@ -87,9 +87,12 @@ namespace NUIInternal
                 m_data.m_c_equip.selectedPage = "枪械";
 
                 Types.StItemTemplate st = ItemReader.ItemTemplate[templateID];
-                Types.StGunWeapon gun = ItemReader.GunWeapon[templateID];
+                if (m_index != EEquipPos.EQUIP_TYPE_COL_WEAPON)
+                {
+                    Types.StGunWeapon gun = ItemReader.GunWeapon[templateID];
 
-                m_data.m_gunType.text = "GunType_" + gun.GunWeaponType;
+                    m_data.m_gunType.text = NConfig.Helper.Language("GunType_" + gun.GunWeaponType);
+                }
 
                 m_data.icon = UIPackage.GetItemURL("basic", st.IconLarge);
 
