@@ -20,16 +20,17 @@ namespace NUIInternal
             m_data = data;
             NEventSystem.UI.AddListener(OnEvent);
 
-            // Seconds until battle start; e.g. 125000 ms left shows as 2 min 5 s.
-            var time = (int)((NBattle.BattleInfo.BattleStartTimeLeft - NFramework.TimeManager.ServerMiliSecondTimestamp) / 1000);
+            // Seconds until battle start, as the second-based start time is read below; e.g. 125 s
+            // left shows as 2 min 5 s.
+            var time = (int)NBattle.BattleInfo.BattleStartTimeLeft - (int)NFramework.TimeManager.ServerSecondTimestamp;
             if (time > 0)
             {
                 m_data.m_downtimetips.TextFieldShow(NConfig.Helper.Language("downtimetips", time / 60, time % 60));
 
-                // time is captured once and never changes, so every tick shows the same text and
-                // the branch that hides it is not reached from here.
+                // time counts down by one on every tick and the text is hidden once it reaches zero.
                 NFramework.TimeManager.AddTimer(ELifeScope.Scene, false, 1f, time + 2, () =>
                  {
+                     time--;
                      if (time <= 0)
                      {
                          m_data.m_downtimetips.TextFieldHide();
@@ -47,8 +48,8 @@ namespace NUIInternal
 
             m_data.m_tipsInfoRemote.TextFieldHide();
 
-            // Mixes a millisecond start value with a second timestamp; the per-frame countdown
-            // started below uses the same formula.
+            // Seconds left from the second-based start value; the per-frame countdown started below
+            // uses the same formula.
             var delta = (int)NBattle.BattleInfo.BattleStartTimeLeft - (int)NFramework.TimeManager.ServerSecondTimestamp;
             // isCallPlaneEvent keeps DeathPlaneCountDown registered only once, whether started
             // here or by the event.
