@@ -30,13 +30,14 @@ namespace NUIInternal
             m_data.m_time.text = string.Format("{0:F1}s", (100 - (double)context.data) / 100 * m_time);
             if (((double)context.data) == 100)
             {
+                m_data.visible = false;
                 if (m_callBack != null)
                 {
-                    m_callBack();
-                    // The callback is cleared before hiding, so it runs at most once per start.
+                    delegate_void_void cb = m_callBack;
+                    // The callback is cleared before it runs, so it runs at most once per start.
                     m_callBack = null;
+                    cb();
                 }
-                m_data.visible = false;
             }
         }
 
