@@ -176,13 +176,13 @@ public class SenesitiveWord
 	public static string ConvertToFilterWords(string raw,bool IsReplaceSpecialWords = false)
 	{
 		// With the flag set, the result is English letters removed and, if a blocked word is
-		// found, masked; if none is found, the untouched original is returned.
+		// found, special characters removed and masked; if none is found, the untouched original is returned.
 		var raw_changed=IsReplaceSpecialWords?DestorySpecialWords(raw,ENGLISHCHAR):raw;
 		var result = string.Empty;
 
 		if (HasBlockWords(raw_changed, IsReplaceSpecialWords))
 		{
-			result = WordsFilter(raw_changed);		
+			result = WordsFilter(IsReplaceSpecialWords ? DestorySpecialWords(raw_changed, HAVESPACE_SPECIALSTR) : raw_changed);		
 		}
         else
             result = raw;
