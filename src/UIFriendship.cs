@@ -298,11 +298,12 @@ public class UIFriendship : UIWindowTemplate<UIFriendship, NUIExport.UIFriendshi
                     status = args.GetInt(pos++)
                 };
                 break;
-            // These results keep the previous searchData, so a player found by an earlier search
-            // is still shown for a later miss.
+            // These results clear searchData, so no player from an earlier search is shown for a
+            // later miss.
             case NConst.CustomMsg.FriendSearchResult.FRIEND_RESULT_NOT_EXIST:
             case NConst.CustomMsg.FriendSearchResult.FRIEND_RESULT_OFFLINE:
                 // 列表里没有这个玩家
+                searchData = null;
                 break;
             default:
                 throw new ArgumentException();

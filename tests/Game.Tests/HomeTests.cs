@@ -85,6 +85,10 @@ public class HomeTests
             Assert.True(Stage.inst.Click(friends.m_btn_search));
             Assert.True(Boot.Until(() => friends.m_searchResult.selectedPage == "succeed" && friends.m_searchResultList.numChildren == 1));
             Assert.True(Stage.inst.Click(friends.m_searchResultList.GetChildAt(0).asCom.GetChild("btnAdd")));
+            friends.m_text_search.text = "nobody";
+            Assert.True(Stage.inst.Click(friends.m_btn_search));
+            Assert.True(Boot.Until(() => friends.m_searchResult.selectedPage == "notExist"));
+            Assert.Equal(0, friends.m_searchResultList.numChildren);
             Assert.True(Stage.inst.Click(friends.GetChild("tabFriends")));
             Assert.Equal("friends", friends.m_c1.selectedPage);
             Assert.True(Boot.Until(() => names(friends.m_myFriendList).SequenceEqual(new[] { "pal" })));
