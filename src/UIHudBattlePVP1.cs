@@ -470,6 +470,10 @@ public class UIHudBattlePVP1 : UIWindowTemplate<UIHudBattlePVP1, NUIExport.hudBa
         });
         mainComp.m_fireBtn2.onTouchEnd.Add((FairyGUI.EventContext context) =>
         {
+            if (touchBtn3)
+            {
+                return;
+            }
             mainComp.m_btnSeeYou.isFireBtnDown = false;
             UserInputManager.ManualFireEnd();
             this.m_CharacterController.UnAimAt();
@@ -792,7 +796,7 @@ public class UIHudBattlePVP1 : UIWindowTemplate<UIHudBattlePVP1, NUIExport.hudBa
             else
             {
                 m_AutoRuning = false;
-                this.m_CharacterController.m_AutoRunning = true;
+                this.m_CharacterController.m_AutoRunning = false;
                 m_CanManualMove = true;
                 if (!UserInputManager.m_MovingStop)
                 {
