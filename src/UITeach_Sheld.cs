@@ -54,6 +54,7 @@ public static class UITeach_Sheld {
         }
 
         if (isShowBtn) {
+            UI_TeachTips.m_tipsBtn.visible = true;
             UI_TeachTips.m_tipsBtn.onClick.Set(() => {
                 if (tipsList != null && tipsList.Count != 0) {
                     UI_TeachTips.m_testShow.text = tipsList[0];
@@ -195,6 +196,7 @@ public static class UITeach_Sheld {
 
         //关闭UI
         if (isShowBtn) {
+            ui_teachTips.m_tipsBtn.visible = true;
             // Skip closes at once regardless of pages left.
             ui_teachTips.m_tipsBtn.onClick.Set(() => {
                 ui_teachTips.visible = false;
@@ -239,6 +241,7 @@ public static class UITeach_Sheld {
             return;
         }
         T_typingEffect = new TypingEffect(ui_teachTips.m_testShow);
+        TypingEffect typingEffect = T_typingEffect;
         ui_teachTips.guide_Name = teachName;
         ui_teachTips.visible = true;
 
@@ -249,6 +252,8 @@ public static class UITeach_Sheld {
         //关闭教学UI
         ui_teachTips.m_tipsBtn.onClick.Set(() => {
             ui_teachTips.visible = false;
+            CoroutineManager.StopCoroutine(coroutine);
+            Timers.inst.Remove(PrintText);
             if (JumpOver != null) {
                 JumpOver();
             }
@@ -256,13 +261,13 @@ public static class UITeach_Sheld {
         //切换UI文本
         ui_teachTips.m_teach_continue.onClick.Set(() => {
             if (tipsList != null && tipsList.Count != 0) {
-                T_typingEffect.Cancel();
+                typingEffect.Cancel();
                 // Pressing continue restarts the loop to show the next page now.
                 CoroutineManager.StopCoroutine(coroutine);
-                coroutine = CoroutineManager.DoCoroutine(AutoPageTuring(ui_teachTips, tipsList, T_typingEffect, invertal));
+                coroutine = CoroutineManager.DoCoroutine(AutoPageTuring(ui_teachTips, tipsList, typingEffect, invertal));
             } else {
                 ui_teachTips.visible = false;
-                T_typingEffect.Cancel();
+                typingEffect.Cancel();
                 Timers.inst.Remove(PrintText);
                 if (JumpOver != null) {
                     JumpOver();
