@@ -14,7 +14,7 @@ public class WFX_LightFlicker : MonoBehaviour {
     }
  
     /// <summary>
-    /// Resets the timer every time interval, but the light itself is never changed here.
+    /// Toggles the light and resets the timer every time interval.
     /// </summary>
     IEnumerator Flicker()
     {
@@ -25,6 +25,7 @@ public class WFX_LightFlicker : MonoBehaviour {
                 timer -= Time.deltaTime;
                 yield return null;
             } while (timer > 0);
+            GetComponent<Light>().enabled = !GetComponent<Light>().enabled;
             timer = time;
         }
     }
