@@ -36,6 +36,10 @@ public class YMSpontaneousSpeech : YMTalkBase
             failResult(tErrorCode.ToString());
             return;
         }
+        if (actionSuccess != null)
+        {
+            actionSuccess();
+        }
     }
     public void Login(string strUserId, Action<string> failResult = null)
     {
