@@ -70,7 +70,7 @@ public class YMSpontaneousSpeechCallBack : UnityEngine.MonoBehaviour, LoginListe
 
     public void OnLogin(ErrorCode errorcode, string strYouMeID)
     {
-        // Only Success and NotLogin reach a delegate; any other error code is ignored.
+        // Success reaches loginSuccess; every other error code reaches loginFail.
         if (errorcode == ErrorCode.Success)
         {
             UnityEngine.Debug.LogError("Login Success : " + strYouMeID);
@@ -81,7 +81,7 @@ public class YMSpontaneousSpeechCallBack : UnityEngine.MonoBehaviour, LoginListe
                 loginSuccess(errorcode.ToString());
             }
         }
-        else if (errorcode == ErrorCode.NotLogin)
+        else
         {
             if (loginFail != null)
             {
