@@ -204,7 +204,7 @@ namespace NUIExport.funcBag
 				var ammunition = NConfig.ItemReader.ItemTemplate[weapon.Ammunition];
 				m_Info.m_subTitle.text = ammunition.Name;
 				m_Info.icon = UIPackage.GetItemURL("basic", template.IconLarge);
-				m_Info.m_gunType.text = "GunType_" + weapon.GunWeaponType;
+				m_Info.m_gunType.text = NConfig.Helper.Language("GunType_" + weapon.GunWeaponType);
 				var isAddRate = 0;
 				var isAddDamage = 0;
 				var isAddScatter = 0;
