@@ -282,18 +282,18 @@ public class UIhudHomematching : UIWindowTemplate<UIhudHomematching, NUIExport.h
     }
     public void RefreshTeamMembers()
     {
-        var λ = LobbySpawnPoints.Instance;
+        var spawnPoints = LobbySpawnPoints.Instance;
         int memberCount = TeamModule.CurrentPlayer.GetMatchingMemberCount();
         // A solo player with at most one model on stage skips re-spawning the stage and only
         // refreshes the panels.
-        if (λ.ModelsInStage <= 1 && memberCount <= 1) {
+        if (spawnPoints.ModelsInStage <= 1 && memberCount <= 1) {
             this.RefreshTeamMembers2();
             return;
         }
 
         // The stage is rebuilt only when its model count differs from the member count. Otherwise
         // just the panels are refreshed.
-        if (λ.ModelsInStage != TeamModule.CurrentPlayer.GetMatchingMemberCount()) {
+        if (spawnPoints.ModelsInStage != TeamModule.CurrentPlayer.GetMatchingMemberCount()) {
             this.RefreshTeamMembers1();
         }
         this.RefreshTeamMembers2();
@@ -312,10 +312,10 @@ public class UIhudHomematching : UIWindowTemplate<UIhudHomematching, NUIExport.h
             memberSequence = Enumerable.Repeat(new TeamModule.MatchingPlayerInfo {Name = selfName}, 1);
         }
 
-        var λ = LobbySpawnPoints.Instance;
-        λ.RefreshMembers(memberSequence);
+        var spawnPoints = LobbySpawnPoints.Instance;
+        spawnPoints.RefreshMembers(memberSequence);
 
-        IEnumerable<UnityEngine.Vector3> λuiPoints = λ.GetUIPoints();
+        IEnumerable<UnityEngine.Vector3> uiPoints = spawnPoints.GetUIPoints();
 
         if (this.memberPanels == null) {
             this.memberPanels = new System.Collections.Generic.List<UI_name_information>() {
@@ -327,10 +327,10 @@ public class UIhudHomematching : UIWindowTemplate<UIhudHomematching, NUIExport.h
         // Members and stage points are walked together, so the shorter sequence sets how many
         // panels are placed.
         using (var pInfo = memberSequence.GetEnumerator()) {
-            using (var uiPoint = λuiPoints.GetEnumerator()) {
+            using (var uiPoint = uiPoints.GetEnumerator()) {
                 while (pInfo.MoveNext() && uiPoint.MoveNext()) {
                     TeamModule.MatchingPlayerInfo pMatchingInfo = pInfo.Current;
-                    Vector3 pλUiPoint = uiPoint.Current;
+                    Vector3 pUiPoint = uiPoint.Current;
 
                     // i is incremented before it is used as an index. So the first member goes to
                     // panel 1, and panel 0 (the template) is not positioned by this loop.
@@ -346,7 +346,7 @@ public class UIhudHomematching : UIWindowTemplate<UIhudHomematching, NUIExport.h
                         this.memberPanels.Insert(i, copy);
                     }
 
-                    var viewPoint = UnityEngine.Camera.main.WorldToScreenPoint(pλUiPoint);
+                    var viewPoint = UnityEngine.Camera.main.WorldToScreenPoint(pUiPoint);
                     // Unity screen coordinates start at the bottom-left, but FairyGUI global
                     // coordinates start at the top-left. For example, on a 1080-high screen y =
                     // 100 becomes 980 before GlobalToLocal.
@@ -370,8 +370,8 @@ public class UIhudHomematching : UIWindowTemplate<UIhudHomematching, NUIExport.h
 
     private void RefreshTeamMembers2()
     {
-        var λ = LobbySpawnPoints.Instance;
-        var points = λ.GetUIPoints();
+        var spawnPoints = LobbySpawnPoints.Instance;
+        var points = spawnPoints.GetUIPoints();
 
         if (this.memberPanels == null) {
             this.memberPanels = new System.Collections.Generic.List<UI_name_information>() {
@@ -549,11 +549,11 @@ public class UIhudHomematching : UIWindowTemplate<UIhudHomematching, NUIExport.h
 
     private void TeamModeChoose_OnChanged(EventContext ctx)
     {
-        var λ = (GComboBox) ctx.sender;
+        var comboBox = (GComboBox) ctx.sender;
         // Only a leader or a solo player may change the mode. For other members, the local choice
         // is not sent.
         if (TeamModule.CurrentPlayer.IsLeader || !TeamModule.CurrentPlayer.HasTeam()) {
-            string sValue = λ.value;
+            string sValue = comboBox.value;
             EBeginMatchingParams mValue = (EBeginMatchingParams) Enum.Parse(
                 typeof(EBeginMatchingParams), sValue);
             TeamModule.SyncTeamMode(TeamModule.BeginMatchingParamToTeamType(mValue), false);
@@ -562,17 +562,17 @@ public class UIhudHomematching : UIWindowTemplate<UIhudHomematching, NUIExport.h
 
     private void TeamModeChoose_ButtonControllerChanged(EventContext ctx)
     {
-        var λ = (Controller) ctx.sender;
+        var controller = (Controller) ctx.sender;
         // The arrow state follows the button controller: the "down" page selects index 1, and any
         // other page selects 0.
-        mainComp.m_teamModelChoose_down.selectedIndex = λ.selectedPage == "down" ? 1 : 0;
+        mainComp.m_teamModelChoose_down.selectedIndex = controller.selectedPage == "down" ? 1 : 0;
     }
 
     private void AutoMatch_OnChanged(EventContext ctx)
     {
-        var λ = (GButton) ctx.sender;
+        var button = (GButton) ctx.sender;
         if (TeamModule.CurrentPlayer.IsLeader || !TeamModule.CurrentPlayer.HasTeam()) {
-            TeamModule.SyncMatchMode(λ.selected, false);
+            TeamModule.SyncMatchMode(button.selected, false);
         }
     }
 
@@ -708,8 +708,7 @@ public class UIhudHomematching : UIWindowTemplate<UIhudHomematching, NUIExport.h
             UnityEngine.Debug.LogFormat("Team mode changed to: {0}", targetMode);
         }
 
-        var λ = targetMode;
         mainComp.m_teamModelChoose.value = targetMode.ToString();
-        return λ;
+        return targetMode;
     }
 }
