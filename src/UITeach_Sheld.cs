@@ -384,8 +384,8 @@ public static class UITeach_Sheld {
     /// <param name="DeltyScale">偏移缩放</param>
     public static void SetScaleAndPosByOneBtn(this TeachWrapper t_wrapper, GObject gObject, Vector2 DeltyPos, float DeltyScale) {
         var goWrapper = t_wrapper.GetCurrentWrapper();
-        var bnsrPos = gObject.parent.TransformPoint(gObject.xy, GRoot.inst);
-        goWrapper.SetXY(bnsrPos.x + DeltyPos.x, bnsrPos.y + DeltyPos.y);
+        var rootPos = gObject.parent.TransformPoint(gObject.xy, GRoot.inst);
+        goWrapper.SetXY(rootPos.x + DeltyPos.x, rootPos.y + DeltyPos.y);
         // Dividing by 100 then multiplying by 100 leaves the width; e.g. width 120 and DeltyScale
         // 0 scales by 120.
         var finalScale = (gObject.size.x / 100) * 100 + DeltyScale;
@@ -394,8 +394,8 @@ public static class UITeach_Sheld {
 
     public static void SetPosByTargetUI(this TeachWrapper t_wrapper, GObject gObject) {
         var goWrapper = t_wrapper.GetCurrentWrapper();
-        var bnsrPos = gObject.parent.TransformPoint(gObject.xy, GRoot.inst);
-        goWrapper.SetXY(bnsrPos.x, bnsrPos.y);
+        var rootPos = gObject.parent.TransformPoint(gObject.xy, GRoot.inst);
+        goWrapper.SetXY(rootPos.x, rootPos.y);
     }
 
     /// <summary>
