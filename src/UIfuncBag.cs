@@ -405,11 +405,8 @@ public class UIfuncBag : UIWindowTemplate<UIfuncBag, NUIExport.funcBag.UI_main>
             item.Value.ShowWeapon();
         }
 
-        // Both the enum name and the component name say a helmet pairs with a vest and a cloth
-        // pairs with a helmet, but they are crossed here. Whatever slot this is given decides what
-        // gets shown.
-        ShowArmor(mainComp.m_armorHelmet, NConst.EEquipPos.EQUIP_TYPE_CLOTH);
-        ShowArmor(mainComp.m_armorBulletproofVests, NConst.EEquipPos.EQUIP_TYPE_HELMET);
+        ShowArmor(mainComp.m_armorHelmet, NConst.EEquipPos.EQUIP_TYPE_HELMET);
+        ShowArmor(mainComp.m_armorBulletproofVests, NConst.EEquipPos.EQUIP_TYPE_CLOTH);
     }
 
     private void ShowArmor(UI_Armor_btn uiInfo, NConst.EEquipPos index)

@@ -137,8 +137,8 @@ namespace NHelper
             HMACSHA1 myHMACSHA1 = new HMACSHA1();
 
             //得到加密的密钥并改变成byte类型赋给HMACSHA1对象的Key属性
-            myHMACSHA1.Key = System.Text.Encoding.UTF8.GetBytes(text_to_encrypt);
-            byte[] bytes = System.Text.Encoding.UTF8.GetBytes(encrypt_key);
+            myHMACSHA1.Key = System.Text.Encoding.UTF8.GetBytes(encrypt_key);
+            byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text_to_encrypt);
             byte[] computedHash = myHMACSHA1.ComputeHash(bytes);
             string resultHmacsha1 = Convert.ToBase64String(computedHash);
             return resultHmacsha1;

@@ -237,6 +237,7 @@ public class ToolsTests
         string key = "0123456789abcdef", iv = Convert.ToBase64String(new byte[16]);
         Assert.Equal("secret", Encrypt.AES_Decrypt(Encrypt.AES_Encrypt("secret", key, iv, 1234567), key, iv, 1234567).TrimEnd('\0'));
         Assert.Equal("5D41402ABC4B2A76B9719D911017C592", Encrypt.MD5_bytes(Encoding.UTF8.GetBytes("hello")));
+        Assert.Equal("3nybhbi3iqa8ino29wqQcBydtNk=", Encrypt.HMACSHAR1_Encrypt("The quick brown fox jumps over the lazy dog", "key"));
 
         Hashtable json = "{\"name\":\"a\",\"list\":[1,2]}".hashtableFromJson();
         Assert.Equal("a", json["name"]);
